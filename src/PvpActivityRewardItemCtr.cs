@@ -1,0 +1,15 @@
+using UnityEngine;
+using bj;
+using UnityEngine.UI;
+
+public class PvpActivityRewardItemCtr : MonoBehaviour
+{
+    public Image ItemImage;
+    public Text ItemCountText;
+
+    public void RenderItem(GoodsInfo info)
+    {
+        ItemImage.sprite = IconManager.Instance.GetSpriteOfItemByItemId((int)info.id);
+        ItemCountText.text = string.Format("X{0}", info.num);
+    }
+}

@@ -1,0 +1,120 @@
+using UnityEngine;
+
+public class HStoreData  
+{
+    public BuyManager.EN_KindType KindID;
+
+    public string KindName;
+	
+	public float Price;
+	
+	public float SalePrice;
+	
+	public float SalePercent;
+	
+	public int GoodTag;
+}
+
+
+public class ServerAdress
+{
+    private static string m_alladdress;
+    private static bool m_change = false;
+    
+    //test add
+    private static string testInAdd = "http://192.168.1.252";
+    
+    //outter
+    private static string ipadd = "http://203.0.113.2";
+    private static string stradd = "http://game-server.example";
+    
+    static Encryption encry = new Encryption();
+
+    public static string AllAddress
+    {
+        get {
+			if(FunctionSwitch.m_isDebug){
+				m_alladdress = testInAdd;
+			}else{
+				if(!m_change){
+					m_alladdress = ipadd;
+				}else{
+					m_alladdress = stradd;
+				}
+			}
+            return m_alladdress;
+        }
+        set
+        {
+			if(!FunctionSwitch.m_isDebug){
+				m_change = true;
+				if(m_alladdress == ipadd){
+					m_alladdress = stradd;
+				}else{
+					m_alladdress = ipadd;
+				}
+			}
+        }
+    }
+
+    public static string PVPAddress
+    {
+        get
+        {
+            string _prefix = ServerAdress.AllAddress;
+            return _prefix + ":8100/bj";
+        }
+    }
+
+    public static string EndlessMarchAddress
+    {
+        get
+        {
+            string _prefix = ServerAdress.AllAddress;
+            return _prefix + ":9080/";
+        }
+    }
+
+    public static string TimeServerAddress
+    {
+        get
+        {
+            string _prefix = ServerAdress.AllAddress;
+            return _prefix + ":9300/xlfps";
+        }
+    }
+
+
+    public static byte[] DataEncrypt(string content)
+    {
+		return encry.Encrypt(System.Text.Encoding.UTF8.GetBytes(content));
+    }
+
+    public static byte[] DataDecode(byte[] datas)
+    {
+        byte[] newBytes = new byte[datas.Length - 1];
+        for (int i = 0; i < datas.Length - 1; i++)
+        {
+            newBytes[i] = datas[i];
+        }
+        byte[] ret = encry.Decrypt(newBytes);
+        return ret;
+    }
+
+
+    public static byte[] Uncompress(byte[] datas)
+    {
+        byte[] ret = Ionic.Zlib.ZlibStream.UncompressBuffer(datas);
+        return ret;
+    }
+}
+
+
+public class PortMgr
+{
+    public static string CollectGetReward = "9080/collect_get_reward";
+    
+    public static string CollectRewardStatus = "9080/collect_reward_status";
+    
+    public static string FpsUserInfo = "9080/fps_user_info";
+}

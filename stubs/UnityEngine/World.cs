@@ -134,9 +134,12 @@ namespace UnityEngine
             foreach (MonoBehaviour b in behaviours) if (Live(b) && b.m_started) Send(b, message);
         }
 
+        /// <summary>Unloads the scene: its objects get OnDisable and OnDestroy, as at a level change.</summary>
         internal static void Clear()
         {
-            foreach (GameObject g in Objects) { g.m_destroyed = true; foreach (Component c in g.m_components) c.m_destroyed = true; }
+            foreach (GameObject g in Objects.ToArray())
+                if (g.transform.parent == null)
+                    try { DestroyNow(g); } catch (Exception) { }
             Objects.Clear();
             s_destroyQueue.Clear();
             s_levelToLoad = null;

@@ -53,6 +53,7 @@ public class DestructableManager : MonoBehaviour
 			Config.ID=objectConfig.getInt(i,"ID");
 			Config.scene=objectConfig.get(i,"Scene");
 			Config.ObjID=objectConfig.getInt(i,"ObjID");
+			Config.BuffID=objectConfig.getInt(i,"BuffID");
 			Config.name=objectConfig.get(i,"Name");
 			Config.pos=new Vector3(
 				objectConfig.getFloat(i,"PosX"),

@@ -3,6 +3,55 @@
 /// </summary>
 public class GameDefine
 {
+    //多语言列名, GAME_LANGUAGE 为其下标
+    public static string[] GamelanDir = { "CN", "EN" };
+    public static int GAME_LANGUAGE = 0;
+
+    //物品类型, the values of the items_type columns
+    public enum EN_ObjectType
+    {
+        ObjectGold = 0,
+        ObjectDiamond = 1,
+        ObjectItem = 2,
+        ObjectHonor = 3,
+    }
+
+    //奖励物品
+    public struct ObjectInfo
+    {
+        public int objectId;
+        public EN_ObjectType objectType;
+        public int objectNum;
+    }
+
+    //全局消息
+    public enum MessageType
+    {
+        E_PlayerDead,
+    }
+
+    //战斗行为事件
+    public enum ActionEvent
+    {
+        Event_Victory,
+        Event_Dead,
+    }
+
+    //PVP队伍
+    public enum PVP_Define
+    {
+        PlayerTeam,
+        EnemyTeam,
+        AllTeam,
+    }
+
+    //每日数据类型
+    public enum DailyDataType
+    {
+        e_killNum,
+        e_headShoot,
+    }
+
     //载具关卡特效
     public enum E_VehicleEffectType
     {

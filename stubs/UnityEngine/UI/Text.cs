@@ -1,4 +1,4 @@
-// Stand-in for Unity's UI (UnityEngine.UI): the graphic that shows a text.
+// Stand-in for Unity's UI (UnityEngine.UI): the graphics that show a text or an image.
 namespace UnityEngine.UI
 {
     public class Graphic : MonoBehaviour
@@ -9,5 +9,10 @@ namespace UnityEngine.UI
     public class Text : Graphic
     {
         public string text = "";
+    }
+
+    public class Image : Graphic
+    {
+        public Sprite sprite;
     }
 }

@@ -1,0 +1,49 @@
+//游戏模式
+public enum EN_MODETYPE
+{
+    E_Adventure,
+    E_PVP,
+    E_PvpAsyn,
+    E_Infinite,
+    E_Golden1,
+    E_Golden2,
+    E_Golden3,
+}
+
+/// <summary>
+/// The level being played and its mode.
+/// </summary>
+public class GlobalLevelData
+{
+    private static GlobalLevelData m_instance;
+
+    public static GlobalLevelData Instance
+    {
+        get
+        {
+            if (m_instance == null)
+            {
+                m_instance = new GlobalLevelData();
+            }
+            return m_instance;
+        }
+    }
+
+    private EN_MODETYPE m_curModeType = EN_MODETYPE.E_Adventure;
+
+    public EN_MODETYPE CurModeType
+    {
+        get { return m_curModeType; }
+    }
+
+    public void SetModeType(EN_MODETYPE _type)
+    {
+        m_curModeType = _type;
+    }
+
+    //冒险关卡在level表中的id
+    public static string GetAdventrureLevelId(int _levelNum)
+    {
+        return _levelNum.ToString();
+    }
+}

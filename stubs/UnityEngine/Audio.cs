@@ -1,0 +1,18 @@
+// Stand-in for the Unity engine: AudioSource and AudioClip. No sound is made; the source records
+// its play state.
+namespace UnityEngine
+{
+    public class AudioClip : Object { }
+
+    public class AudioSource : Behaviour
+    {
+        public AudioClip clip;
+        public bool loop;
+        public float volume = 1;
+        public bool isPlaying { get; private set; }
+        public bool isPaused { get; private set; }
+        public void Play() { isPlaying = true; isPaused = false; }
+        public void Pause() { if (isPlaying) { isPlaying = false; isPaused = true; } }
+        public void Stop() { isPlaying = false; isPaused = false; }
+    }
+}

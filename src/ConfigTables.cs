@@ -66,9 +66,10 @@ public class pvp_level_all
 
 public class pvp_level_all_match
 {
+    //the match table that PVPData built from the server's opponents, else the shipped one
     public static CSVReader Instance()
     {
-        return ConfigManager.GetCsvData("pvp_level_all_match");
+        return PVPData.Instance.LevelData ?? ConfigManager.GetCsvData("pvp_level_all_match");
     }
 }
 

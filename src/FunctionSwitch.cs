@@ -41,6 +41,11 @@ public static class FunctionSwitch
     /// </summary>
     public static string VERSION = GAME_CONFIG.getById("001", "gameversion");
 
+    /// <summary>
+    /// Row 001 of GAME_CONFIG, column server_address: when set, every ServerAdress address uses it.
+    /// </summary>
+    public static string SERVER_ADDRESS = GAME_CONFIG.getById("001", "server_address");
+
     public static bool DATAREPORTCLOSE = false;//数据统计,true关闭，false开启
 
     public static bool XLCWDATA = false;

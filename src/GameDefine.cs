@@ -16,6 +16,14 @@ public class GameDefine
         ObjectHonor = 3,
     }
 
+    //计价单位
+    public enum EN_UnitType
+    {
+        UnitRMB,
+        UnitDiamond,
+        UnitGold,
+    }
+
     //奖励物品
     public struct ObjectInfo
     {
@@ -43,6 +51,13 @@ public class GameDefine
         PlayerTeam,
         EnemyTeam,
         AllTeam,
+    }
+
+    //PVP对手来源
+    public enum PVP_MODE
+    {
+        P_matching,
+        P_robot,
     }
 
     //每日数据类型

@@ -1,3 +1,5 @@
+using CodeStage.AntiCheat.ObscuredTypes;
+
 //游戏模式
 public enum EN_MODETYPE
 {
@@ -29,6 +31,11 @@ public class GlobalLevelData
         }
     }
 
+    //当前关卡
+    public ObscuredInt levelNum = 1;
+    //已开启的最高关卡
+    public int m_maxLevelNum = 1;
+
     private EN_MODETYPE m_curModeType = EN_MODETYPE.E_Adventure;
 
     public EN_MODETYPE CurModeType
@@ -39,6 +46,28 @@ public class GlobalLevelData
     public void SetModeType(EN_MODETYPE _type)
     {
         m_curModeType = _type;
+    }
+
+    private int m_scrollLevelCount;
+
+    public void SetScrollLevelCount(int _count)
+    {
+        m_scrollLevelCount = _count;
+    }
+
+    public int GetStageNumber()
+    {
+        return levelNum;
+    }
+
+    public string GetMaxLevelName()
+    {
+        return level.Instance().getById(GetAdventrureLevelId(m_maxLevelNum), "name");
+    }
+
+    public string GetCurModeTypeName()
+    {
+        return m_curModeType.ToString();
     }
 
     //冒险关卡在level表中的id

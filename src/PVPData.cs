@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using GameDefine;
-using StateManager;
+using static GameDefine;
 using UnityEngine;
 using CodeStage.AntiCheat.ObscuredTypes;
 

@@ -14,6 +14,20 @@ public class HeroData
     public int hero_ID;
     public int hero_cur_level = 1;
     public float hero_Equip_combat_add;
+    public float hero_total_def;
+    public int hero_max_hp = 1000;
+
+    public int GetHeroMaxHP()
+    {
+        return hero_max_hp;
+    }
+}
+
+//装备栏中的武器
+public class EquipWeapon
+{
+    public int m_UniqueID;
+    public int m_weaponID;
 }
 
 //武器数据
@@ -43,6 +57,8 @@ public class PlayerDataManager
     public GameData P_gameData = SaveManager.Instance.LoadGameData();
     public HeroData m_playerData = new HeroData();
     public WeaponData[] m_weaponData = { new WeaponData(), new WeaponData(), new WeaponData() };
+    //装备的三把武器, slot 0 holds the first gun
+    public EquipWeapon[] P_weaponData = { new EquipWeapon { m_UniqueID = 1, m_weaponID = 1101 }, new EquipWeapon(), new EquipWeapon() };
 
     public ObscuredInt GoldMoney
     {
@@ -58,6 +74,10 @@ public class PlayerDataManager
     //钻石变化
     public void DiamondsChange(int _num)
     {
+        if (_num < 0)
+        {
+            SaveManager.Instance.SaveCostDiamond(SaveManager.Instance.LoadCostDiamond() - _num);
+        }
         PlayerPrefs.SetInt("Diamonds", Diamonds + _num);
         vp_GlobalEvent.Send(EventName.PLAYERDATACHANGE);
     }

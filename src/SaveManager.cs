@@ -1,5 +1,18 @@
 using System;
+using System.Collections.Generic;
 using UnityEngine;
+
+//一种模式的进度
+public class ModeData
+{
+    public int m_throughGate;
+
+    //已通关的关卡数
+    public int GetThroughGateNumber()
+    {
+        return m_throughGate;
+    }
+}
 
 /// <summary>
 /// Saves and loads the player's records through PlayerPrefs.
@@ -19,6 +32,9 @@ public class SaveManager
             return m_instance;
         }
     }
+
+    //各模式进度, by EN_MODETYPE
+    public ModeData[] ModeGroup = { new ModeData(), new ModeData(), new ModeData(), new ModeData(), new ModeData(), new ModeData(), new ModeData() };
 
     public float GetHonor()
     {
@@ -54,6 +70,74 @@ public class SaveManager
     public static string DailyKey(GameDefine.DailyDataType _type)
     {
         return "DailyData_" + _type + "_" + DateTime.Now.ToString("yyyyMMdd");
+    }
+
+    //累计消耗
+    public float LoadCostGold()
+    {
+        return PlayerPrefs.GetFloat("CostGold", 0);
+    }
+
+    public float LoadCostDiamond()
+    {
+        return PlayerPrefs.GetFloat("CostDiamond", 0);
+    }
+
+    public void SaveCostDiamond(float _num)
+    {
+        PlayerPrefs.SetFloat("CostDiamond", _num);
+    }
+
+    public void SaveUID(int _uid)
+    {
+        PlayerPrefs.SetInt("UID", _uid);
+    }
+
+    public void SavePlayerNetName(string _name)
+    {
+        PlayerPrefs.SetString("PlayerNetName", _name);
+    }
+
+    //收集活动
+    public int GetCollectActID()
+    {
+        return PlayerPrefs.GetInt("CollectActID", 0);
+    }
+
+    public void SaveCollectActID(int _id)
+    {
+        PlayerPrefs.SetInt("CollectActID", _id);
+    }
+
+    public int GetCollectDropID()
+    {
+        return PlayerPrefs.GetInt("CollectDropID", 0);
+    }
+
+    public void SaveCollectDropID(int _id)
+    {
+        PlayerPrefs.SetInt("CollectDropID", _id);
+    }
+
+    //宝箱ID, each followed by ','
+    public string GetCollectDropIDRange()
+    {
+        return PlayerPrefs.GetString("CollectDropIDRange", string.Empty);
+    }
+
+    public void SaveCollectDropIDRange(string _range)
+    {
+        PlayerPrefs.SetString("CollectDropIDRange", _range);
+    }
+
+    public List<int> GetCollectDropIDRangeList()
+    {
+        List<int> list = new List<int>();
+        foreach (string id in GetCollectDropIDRange().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
+        {
+            list.Add(int.Parse(id));
+        }
+        return list;
     }
 
     //最高连杀

@@ -33,6 +33,7 @@ public class ServerAdress
     public static string AllAddress
     {
         get {
+			if(!string.IsNullOrEmpty(FunctionSwitch.SERVER_ADDRESS) && FunctionSwitch.SERVER_ADDRESS != "-1") return FunctionSwitch.SERVER_ADDRESS;
 			if(FunctionSwitch.m_isDebug){
 				m_alladdress = testInAdd;
 			}else{

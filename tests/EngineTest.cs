@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Threading;
 using UnityEngine;
 using Xunit;
 
@@ -18,6 +20,18 @@ public abstract class EngineTest : IDisposable
     }
 
     public void Dispose() { Directory.Delete(m_folder, true); }
+
+    /// <summary>Runs frames, as the game would while it waits for the server, until done.</summary>
+    protected static void Pump(Func<bool> done)
+    {
+        Stopwatch watch = Stopwatch.StartNew();
+        while (!done())
+        {
+            if (watch.Elapsed.TotalSeconds > 10) throw new TimeoutException();
+            UnityHost.Step();
+            Thread.Sleep(1);
+        }
+    }
 
     protected static GameObject Open(string view) { return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(view)); }
 }

@@ -15,6 +15,9 @@ namespace UnityEngine
         public override string name { get { return m_gameObject == null ? base.name : m_gameObject.name; } set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; } }
         public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
         public bool CompareTag(string t) { return m_gameObject.CompareTag(t); }
+        // Unity 4's shortcuts: the first such component on the object, or null.
+        public Collider collider { get { return GetComponent<Collider>(); } }
+        public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
@@ -59,6 +62,8 @@ namespace UnityEngine
         }
         public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.m_done = true; m_coroutines.Remove(routine); } }
         public void StopCoroutine(IEnumerator routine) { m_coroutines.RemoveAll(c => c.m_routine == routine && (c.m_done = true)); }
+        /// <summary>In Unity this stops only coroutines started with StartCoroutine(string); none are.</summary>
+        public void StopCoroutine(string methodName) { }
         public void StopAllCoroutines() { foreach (Coroutine c in m_coroutines) c.m_done = true; m_coroutines.Clear(); }
 
         internal void StepCoroutines()

@@ -114,7 +114,11 @@ namespace UnityEngine
                 {
                     if (f.IsInitOnly || f.GetCustomAttribute<NonSerializedAttribute>() != null) continue;
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !(t.Namespace ?? "").StartsWith("UnityEngine")) continue;
-                    f.SetValue(to, CopyValue(f.GetValue(from), map));
+                    object v = f.GetValue(from);
+                    if (v == null || v is string || f.FieldType.IsValueType || v is Object || v is Array || v is IList) f.SetValue(to, CopyValue(v, map));
+                    else if (v is Events.UnityEvent) f.SetValue(to, Activator.CreateInstance(v.GetType()));
+                    else if (v.GetType().GetCustomAttribute<SerializableAttribute>() != null && v.GetType().Assembly != typeof(object).Assembly)
+                        f.SetValue(to, typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null));
                 }
             }
         }

@@ -13,6 +13,8 @@ namespace UnityEngine
         static List<KeyValuePair<Object, float>> s_destroyQueue = new List<KeyValuePair<Object, float>>();
         static Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
         internal static string s_levelToLoad;
+        /// <summary>The physics step, run after FixedUpdate once colliders exist.</summary>
+        internal static Action s_physics;
 
         internal static object Send(Component c, string message)
         {
@@ -111,7 +113,7 @@ namespace UnityEngine
                     var routine = Send(b, "Start") as IEnumerator;
                     if (routine != null) b.StartCoroutine(routine);
                 }
-            if (Time.timeScale > 0) Call(behaviours, "FixedUpdate");
+            if (Time.timeScale > 0) { Call(behaviours, "FixedUpdate"); if (s_physics != null) s_physics(); }
             Call(behaviours, "Update");
             foreach (MonoBehaviour b in behaviours) if (b.gameObject.activeInHierarchy && !b.m_destroyed) b.StepCoroutines();
             UnityHost.RaiseFrame();

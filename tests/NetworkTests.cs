@@ -135,13 +135,11 @@ public class NetworkTests : EngineTest, IDisposable
 
         int diamonds = PlayerDataManager.GetInstance().Diamonds;
         second.Find("ExchangeButton").GetComponent<Button>().onClick.Invoke();
-        Pump(() => m_server.Commands.FindAll(c => c == 1019).Count == 2);
-        UnityHost.Step();
+        Pump(() => second.Find("RestNumText").GetComponent<Text>().text == "奖品剩余数量：199");
         Assert.Equal("兑换成功！", PopText());
         Assert.Equal(diamonds + 100, (int)PlayerDataManager.GetInstance().Diamonds);
         Assert.Equal(10, ItemManager.instance.getItemNumById(501));
         Assert.True(second.Find("Exchanged").gameObject.activeSelf);
-        Assert.Equal("奖品剩余数量：199", second.Find("RestNumText").GetComponent<Text>().text);
         Assert.Equal("10", board.Find("CollectText").GetComponent<Text>().text);
 
         m_server.Collect.reward_info.Find(t => t.reward_level == 1).surplus_award_people = 0;

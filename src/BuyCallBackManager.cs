@@ -102,12 +102,12 @@ public class BuyCallBackManager : MonoBehaviour
         // resumed.
         if (results[0].Equals("fail") || results[0].Equals("cancel"))
         {
-            PayResultFail(results[1]);
+            PayResultFail(result.Substring(results[0].Length + 1));
 
         }
         else if(results[0].Equals("succeed"))
         {
-            PayResultSucceed(results[1]);
+            PayResultSucceed(result.Substring(results[0].Length + 1));
 
         }
     }

@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+
 /// <summary>
 /// The shop: the kinds of goods the game sells.
 /// </summary>
@@ -20,6 +22,36 @@ public class BuyManager
             m_instance = new BuyManager();
         }
         return m_instance;
+    }
+
+    //补给
+    public List<string> SupplyStrList = new List<string>();
+
+    //特卖商店
+    public List<HStoreData> m_hStoreList = new List<HStoreData>();
+
+    public void HStoreInit()
+    {
+        m_hStoreList.Clear();
+    }
+
+    public void AddHStoreData(HStoreData _data)
+    {
+        m_hStoreList.Add(_data);
+    }
+
+    //SDK计费点对应的商品
+    public EN_KindType GetKindIdByBuyId(string _buyId)
+    {
+        CSVReader shop = ConfigManager.GetCsvData("shop");
+        for (int i = 0; i < shop.num(); i++)
+        {
+            if (shop.get(i, "buy_id") == _buyId)
+            {
+                return (EN_KindType)shop.getInt(i, "id");
+            }
+        }
+        return (EN_KindType)(-1);
     }
 
     //商品价格, from the shop table

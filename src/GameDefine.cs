@@ -7,6 +7,9 @@ public class GameDefine
     public static string[] GamelanDir = { "CN", "EN" };
     public static int GAME_LANGUAGE = 0;
 
+    //签到活动, as the SDK's sign_in entry gave it
+    public static UDAct SIGN_ACT;
+
     //物品类型, the values of the items_type columns
     public enum EN_ObjectType
     {
@@ -74,5 +77,13 @@ public class GameDefine
         E_Fire,
         E_Fail,
         E_Victory,
+    }
+
+    //AI行为状态, kept in a tree's m_ActType
+    public enum AIActType
+    {
+        E_Idle,
+        E_Move,
+        E_Attack,
     }
 }

@@ -74,6 +74,13 @@ public class PopUiManager
         ShowPresentPopUI(EN_PopType.e_NetError, "网络异常(" + _code + ")");
     }
 
+    //钻石礼包
+    public void ShowBigDiamond()
+    {
+        Close(false);
+        m_curPop = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("PopUI/BigDiamond"));
+    }
+
     //关闭当前弹窗
     public void Close()
     {

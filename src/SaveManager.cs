@@ -83,6 +83,17 @@ public class SaveManager
         return PlayerPrefs.GetFloat("CostDiamond", 0);
     }
 
+    //累计充值
+    public float LoadCostMoney()
+    {
+        return PlayerPrefs.GetFloat("CostMoney", 0);
+    }
+
+    public void SaveCostMoney(float _num)
+    {
+        PlayerPrefs.SetFloat("CostMoney", _num);
+    }
+
     public void SaveCostDiamond(float _num)
     {
         PlayerPrefs.SetFloat("CostDiamond", _num);

@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using SimpleJSON;
 
 //活动统计类型
 public enum EN_CDTYPE
@@ -28,7 +30,21 @@ public class UDActMgr
         }
     }
 
+    //返利活动
+    public UDAct m_rebateAct;
+    public bool m_isOpenRebate;
+
     public Dictionary<EN_CDTYPE, int> m_statistics = new Dictionary<EN_CDTYPE, int>();
+
+    //返利活动 opens while Status is 1 and the server time is inside its window
+    public void OpenRebate(JSONNode _node, DateTime _netTime)
+    {
+        m_rebateAct = new UDAct();
+        m_rebateAct.m_status = _node["Status"].AsInt;
+        m_rebateAct.m_beginTime = (string)_node["StartTime"];
+        m_rebateAct.m_endTime = (string)_node["Deadline"];
+        m_isOpenRebate = m_rebateAct.m_status == 1 && Convert.ToDateTime(m_rebateAct.m_beginTime) <= _netTime && _netTime <= Convert.ToDateTime(m_rebateAct.m_endTime);
+    }
 
     public void StatisticsData(EN_CDTYPE _type, int _num)
     {

@@ -50,6 +50,7 @@ namespace BestHTTP
         public HTTPRequest Send()
         {
             var message = new HttpRequestMessage(MethodType == HTTPMethods.Post ? HttpMethod.Post : HttpMethod.Get, Uri);
+            message.Headers.ConnectionClose = true;
             if (RawData != null || MethodType == HTTPMethods.Post) message.Content = new ByteArrayContent(RawData ?? new byte[0]);
             var cancel = new CancellationTokenSource(ConnectTimeout + Timeout);
             s_client.SendAsync(message, cancel.Token).ContinueWith(t =>

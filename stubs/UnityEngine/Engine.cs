@@ -114,6 +114,8 @@ namespace UnityEngine
         public static string loadedLevelName { get { return s_loadedLevelName; } }
         /// <summary>The level loads at the end of the frame: objects not kept by DontDestroyOnLoad go.</summary>
         public static void LoadLevel(string name) { World.s_levelToLoad = name; }
+        public static bool isQuitting { get; internal set; }
+        public static void Quit() { isQuitting = true; }
     }
 
     public static class SystemInfo

@@ -45,6 +45,17 @@ namespace UnityEngine
 
         public bool CompareTag(string t) { return tag == t; }
 
+        /// <summary>Calls the method of that name, with the argument, on every MonoBehaviour here.</summary>
+        public void SendMessage(string methodName, object value)
+        {
+            foreach (Component c in m_components.ToArray())
+            {
+                if (!(c is MonoBehaviour)) continue;
+                var m = c.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new[] { value.GetType() }, null);
+                if (m != null) m.Invoke(c, new[] { value });
+            }
+        }
+
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
         public Component AddComponent(Type type)
         {

@@ -87,6 +87,7 @@ namespace UnityEngine
             copy.layer = source.layer;
             copy.tag = source.tag;
             map[source] = copy;
+            if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
             Transform st = source.transform, ct = copy.transform;
             map[st] = ct;
             ct.localPosition = st.localPosition; ct.localRotation = st.localRotation; ct.localScale = st.localScale;
@@ -108,7 +109,7 @@ namespace UnityEngine
         // copied hierarchy pointed at their copies.
         static void CopyFields(Component from, Component to, Dictionary<Object, Object> map)
         {
-            for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
+            for (Type t = from.GetType(); t != typeof(Component) && t != typeof(Behaviour) && t != typeof(MonoBehaviour) && t != typeof(Transform) && t != null; t = t.BaseType)
             {
                 foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
@@ -116,7 +117,12 @@ namespace UnityEngine
                     if (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null && !(t.Namespace ?? "").StartsWith("UnityEngine")) continue;
                     object v = f.GetValue(from);
                     if (v == null || v is string || f.FieldType.IsValueType || v is Object || v is Array || v is IList) f.SetValue(to, CopyValue(v, map));
-                    else if (v is Events.UnityEvent) f.SetValue(to, Activator.CreateInstance(v.GetType()));
+                    else if (v is Events.UnityEvent)
+                    {
+                        var e = (Events.UnityEvent)Activator.CreateInstance(v.GetType());
+                        foreach (var p in ((Events.UnityEvent)v).m_persistent) e.m_persistent.Add(new KeyValuePair<Object, string>((Object)CopyValue(p.Key, map), p.Value));
+                        f.SetValue(to, e);
+                    }
                     else if (v.GetType().GetCustomAttribute<SerializableAttribute>() != null && v.GetType().Assembly != typeof(object).Assembly)
                         f.SetValue(to, typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(v, null));
                 }

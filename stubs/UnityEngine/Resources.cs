@@ -1,9 +1,10 @@
 // Stand-in for the Unity engine: Resources.Load over the game's Resources folder, with TextAsset,
-// Sprite and views. A view (prefab) is a text file, one line per object:
+// Sprite, views and tree assets (a blank .asset file loads as an ExternalBehaviorTree). A view
+// (prefab) is a text file, one line per object:
 //   <path from the root> [!] [Component ...] [Component.member=value ...]
 // '!' marks the object inactive. A value is a literal (quoted when it holds spaces; vectors and
 // colours as "x,y,z"), @path for an object of the same view, @@path for another view; a list of
-// values is joined by ','.
+// values is joined by ','. An event (a button's onClick) takes @path:Component.Method listeners.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -70,6 +71,7 @@ namespace UnityEngine
                         var texture = new Texture2D { name = name };
                         return type.IsAssignableFrom(typeof(Sprite)) ? new Sprite { name = name, texture = texture } : (Object)texture;
                     }
+            if (type.IsAssignableFrom(typeof(BehaviorDesigner.Runtime.ExternalBehaviorTree)) && File.Exists(file + ".asset")) return new BehaviorDesigner.Runtime.ExternalBehaviorTree { name = name };
             return null;
         }
     }
@@ -177,6 +179,18 @@ namespace UnityEngine
                 Array a = Array.CreateInstance(e, list.Count);
                 list.CopyTo(a, 0);
                 return a;
+            }
+            if (typeof(Events.UnityEvent).IsAssignableFrom(type))
+            {
+                var e = (Events.UnityEvent)Activator.CreateInstance(type);
+                foreach (string call in text.Split(','))
+                {
+                    string[] parts = call.Substring(1).Split(':');
+                    int dot = parts[1].LastIndexOf('.');
+                    Component target = objects[parts[0]].GetComponent(TypeOf(parts[1].Substring(0, dot)));
+                    e.m_persistent.Add(new KeyValuePair<Object, string>(target, parts[1].Substring(dot + 1)));
+                }
+                return e;
             }
             if (text.StartsWith("@"))
             {

@@ -124,5 +124,9 @@ namespace UnityEngine
         }
     }
 
-    public class RectTransform : Transform { }
+    public class RectTransform : Transform
+    {
+        public Vector2 sizeDelta;
+        public Vector3 anchoredPosition3D { get { return localPosition; } set { localPosition = value; } }
+    }
 }

@@ -32,6 +32,7 @@ namespace UnityEngine
             Input.s_pressed.Clear();
             Input.s_keysDown.Clear();
             Application.s_loadedLevelName = "";
+            Application.isQuitting = false;
             Platform = RuntimePlatform.WindowsEditor;
             Random.Reset(1);
             PlayerPrefs.Reload();

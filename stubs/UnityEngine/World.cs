@@ -18,13 +18,17 @@ namespace UnityEngine
 
         internal static object Send(Component c, string message)
         {
-            if (!(c is MonoBehaviour)) return null;
+            return c is MonoBehaviour ? Call(c, message) : null;
+        }
+
+        internal static object Call(Object c, string message)
+        {
             Type t = c.GetType();
             string key = t.FullName + "." + message;
             MethodInfo m;
             if (!s_methods.TryGetValue(key, out m))
             {
-                for (; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
+                for (; m == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
                     m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
                 s_methods[key] = m;
             }

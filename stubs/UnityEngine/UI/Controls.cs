@@ -5,7 +5,10 @@ using UnityEngine.EventSystems;
 
 namespace UnityEngine
 {
-    public class Canvas : Behaviour { }
+    public class Canvas : Behaviour
+    {
+        public float planeDistance = 100;
+    }
 }
 
 namespace UnityEngine.UI

@@ -14,5 +14,6 @@ namespace UnityEngine.UI
     public class Image : Graphic
     {
         public Sprite sprite;
+        public void SetNativeSize() { }
     }
 }

@@ -1,0 +1,20 @@
+using UnityEngine;
+
+/// <summary>
+/// The money activity's entry on the main screen; its state is static so the wealth panel and
+/// the SDK callbacks can read it.
+/// </summary>
+public class MoneyActivityChange : MonoBehaviour
+{
+    //活动入口
+    public static GameObject m_moneyActivity;
+    //活动是否开启, 1 open
+    public static int m_isOpenMoney;
+    //活动期间的充值金额
+    public static int m_rmb;
+
+    void Awake()
+    {
+        m_moneyActivity = gameObject;
+    }
+}

@@ -12,7 +12,7 @@ namespace Example
         public static int Main(string[] args)
         {
             UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
-            string view = args.Length > 0 ? args[0] : "PopUI/FirstBuyDiamond";
+            string view = args.Length > 0 ? args[0] : "MoneyActivity/wealthActivity";
             int frames = args.Length > 1 ? int.Parse(args[1]) : 50;
             GameObject template = Resources.Load<GameObject>(view);
             if (template == null)

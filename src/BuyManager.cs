@@ -40,6 +40,17 @@ public class BuyManager
         m_hStoreList.Add(_data);
     }
 
+    //已购买的商品
+    public bool IsBought(EN_KindType _kind)
+    {
+        return UnityEngine.PlayerPrefs.GetInt("Bought_" + (int)_kind, 0) == 1;
+    }
+
+    public void SetBought(EN_KindType _kind)
+    {
+        UnityEngine.PlayerPrefs.SetInt("Bought_" + (int)_kind, 1);
+    }
+
     //SDK计费点对应的商品
     public EN_KindType GetKindIdByBuyId(string _buyId)
     {

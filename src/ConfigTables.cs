@@ -112,3 +112,11 @@ public class MutiImageLan
         return ConfigManager.GetCsvData("MutiImageLan");
     }
 }
+
+public class enemy_skill
+{
+    public static CSVReader Instance()
+    {
+        return ConfigManager.GetCsvData("enemy_skill");
+    }
+}

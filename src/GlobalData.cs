@@ -13,4 +13,17 @@ public class GlobalData
     //匹配对手的数值是系数还是绝对值
     public static bool m_isPvpCoeMatch;
     public static int m_pvpEnemyIndex;
+    //载具关卡难度
+    public static AdvEntryMode CurAdvMode = AdvEntryMode.EASY;
+    //当前可打的弱点
+    public static int m_weakSpotIndex;
+    public static bool m_weakSpotAttack;
+}
+
+//冒险难度
+public enum AdvEntryMode
+{
+    EASY,
+    MIDDLE,
+    HARD,
 }

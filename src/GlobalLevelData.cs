@@ -31,6 +31,9 @@ public class GlobalLevelData
         }
     }
 
+    //每章的关卡数
+    public const int LEVELS_PER_CHAPTER = 2;
+
     //当前关卡
     public ObscuredInt levelNum = 1;
     //已开启的最高关卡
@@ -68,6 +71,12 @@ public class GlobalLevelData
     public string GetCurModeTypeName()
     {
         return m_curModeType.ToString();
+    }
+
+    //关卡所在章节, 1-based
+    public int GetLevelPageEx(int _levelNum)
+    {
+        return (_levelNum - 1) / LEVELS_PER_CHAPTER + 1;
     }
 
     //冒险关卡在level表中的id

@@ -33,4 +33,15 @@ public class GunDataManager
     {
         return m_guns.Find(g => g.UniqueID == _uniqueId);
     }
+
+    public GunData GetGunDataByWeaponID(int _weaponID)
+    {
+        return m_guns.Find(g => g.WeaponID == _weaponID);
+    }
+
+    //拥有几把同款枪; _weaponID is a star id, weaponId*1000 + star*10
+    public int GetSameGun(int _weaponID)
+    {
+        return m_guns.FindAll(g => g.WeaponID == _weaponID / 1000).Count;
+    }
 }

@@ -23,4 +23,10 @@ public class IconManager
     {
         return Resources.Load<Sprite>(_name);
     }
+
+    //道具图标, by the items table
+    public Sprite GetSpriteOfItemByItemId(int _id)
+    {
+        return GetSpriteByImgName(items.Instance().getById(_id.ToString(), "items_pic"));
+    }
 }

@@ -6,4 +6,10 @@ using UnityEngine;
 public class PlayerData : MonoBehaviour
 {
     public WeaponData WeaponData = new WeaponData();
+
+    //英雄数据
+    public HeroData HeroData1
+    {
+        get { return PlayerDataManager.GetInstance().m_playerData; }
+    }
 }

@@ -21,6 +21,9 @@ public class HeroData
     {
         return hero_max_hp;
     }
+
+    //英雄的武器攻击加成, a share of the fire power
+    public float hero_total_wpn;
 }
 
 //装备栏中的武器
@@ -36,6 +39,16 @@ public class WeaponData
     public int wpn_ID;
     public ObscuredInt wpn_type;
     public float Weapon_all_combat;
+    //火力, 暴击率 (0 to 1), 暴击倍率, 爆头倍率, 弹匣
+    public ObscuredFloat Weapon_fire_power;
+    public ObscuredFloat Weapon_crit;
+    public ObscuredFloat Crit_damage = 1;
+    public ObscuredFloat headshot_damage = 1;
+    public ObscuredFloat Weapon_magazine_size;
+    public string sound_reload;
+    //装了特殊子弹
+    public bool m_IsLoadSpecialBullet;
+    public ItemData BulletItem;
 }
 
 /// <summary>
@@ -59,6 +72,22 @@ public class PlayerDataManager
     public WeaponData[] m_weaponData = { new WeaponData(), new WeaponData(), new WeaponData() };
     //装备的三把武器, slot 0 holds the first gun
     public EquipWeapon[] P_weaponData = { new EquipWeapon { m_UniqueID = 1, m_weaponID = 1101 }, new EquipWeapon(), new EquipWeapon() };
+
+    //装备栏各槽的武器id
+    public int GetFirstWeaponIDs()
+    {
+        return P_weaponData[0].m_weaponID;
+    }
+
+    public int GetSecondWeaponIDs()
+    {
+        return P_weaponData[1].m_weaponID;
+    }
+
+    public int GetThirdWeaponIDs()
+    {
+        return P_weaponData[2].m_weaponID;
+    }
 
     public ObscuredInt GoldMoney
     {

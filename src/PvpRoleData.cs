@@ -14,6 +14,9 @@ public class PvpRoleData
     public int m_dead;
     public int m_grenadeCount;
     public int m_rpgCount;
+    //第一次出生, at its own side's entrance
+    public bool m_isFirst;
+    public UnityEngine.Vector3 m_nextPos;
 }
 
 /// <summary>

@@ -151,6 +151,64 @@ public class SaveManager
         return list;
     }
 
+    //月签到: the days claimed this month, and the date of the last check-in
+    public int GetAttendanceMonthDay()
+    {
+        return PlayerPrefs.GetInt("attendanceMonthDays", 0);
+    }
+
+    public void AttendanceMonthDayClear()
+    {
+        PlayerPrefs.SetInt("attendanceMonthDays", 0);
+    }
+
+    //累计签到天数
+    public void SaveAttMonthDay()
+    {
+        PlayerPrefs.SetInt("attendanceTotalDays", PlayerPrefs.GetInt("attendanceTotalDays", 0) + 1);
+    }
+
+    public int GetLastYear()
+    {
+        return PlayerPrefs.GetInt("attendanceLastYear", 0);
+    }
+
+    public void SetLastYear(int _year)
+    {
+        PlayerPrefs.SetInt("attendanceLastYear", _year);
+    }
+
+    public int GetLastMonth()
+    {
+        return PlayerPrefs.GetInt("attendanceLastMonth", 0);
+    }
+
+    public void SetLastMonth(int _month)
+    {
+        PlayerPrefs.SetInt("attendanceLastMonth", _month);
+    }
+
+    public int GetLastDays()
+    {
+        return PlayerPrefs.GetInt("attendanceLastDays", 0);
+    }
+
+    public void SetLastDays(int _day)
+    {
+        PlayerPrefs.SetInt("attendanceLastDays", _day);
+    }
+
+    //冒险关卡星级, one entry per level
+    public int[] loadLevelStar()
+    {
+        int[] stars = new int[level.Instance().num()];
+        for (int i = 0; i < stars.Length; i++)
+        {
+            stars[i] = PlayerPrefs.GetInt("LevelStar" + (i + 1), 0);
+        }
+        return stars;
+    }
+
     //最高连杀
     public static void saveCommboNum(int _num)
     {

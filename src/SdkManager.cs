@@ -42,6 +42,7 @@ public class SdkManager
         {
             AddObjectManager.Instance.AddObjectByObjectInfo(info, (int)DataReportManager.instance.POP_PLACE);
         }
+        BuyManager.GetInstance().SetBought(kind);
         SaveManager.Instance.SaveCostMoney(SaveManager.Instance.LoadCostMoney() + float.Parse(_price));
         ObscuredPrefs.SetInt("newpay_paycount", ObscuredPrefs.GetInt("newpay_paycount", 0) + 1);
         vp_GlobalEvent<BuyManager.EN_KindType, EN_PAYSTATE>.Send(EventName.SDKPAYHANDLE, kind, EN_PAYSTATE.PAYSTATE_SUCCEED);

@@ -148,8 +148,9 @@ public class NetworkTests : EngineTest, IDisposable
         Assert.Equal("兑换失败\n\n本期奖励已兑完", PopText());
         m_server.CollectActiveId = 2;
         m_server.Collect.reward_info.Find(t => t.reward_level == 1).surplus_award_people = 5;
+        bj.CollectActiveInfo shown = CollectionManager.Instance.CollectActivityInfo;
         first.Find("ExchangeButton").GetComponent<Button>().onClick.Invoke();
-        Pump(() => PopText() == "数据异常，无法参与活动");
+        Pump(() => PopText() == "数据异常，无法参与活动" && CollectionManager.Instance.CollectActivityInfo != shown);
     }
 
     [Fact]

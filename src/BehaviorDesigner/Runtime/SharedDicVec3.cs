@@ -1,0 +1,35 @@
+using System;
+using System.Collections.Generic;
+using BehaviorDesigner.Runtime;
+using UnityEngine;
+
+namespace BehaviorDesigner.Runtime
+{
+    [Serializable]
+    public class SharedDicVec3 : SharedVariable
+    {
+        [SerializeField]
+        Dictionary<Vector3, Blindage> mValue;
+
+        public Dictionary<Vector3, Blindage> Value
+        {
+            get { return mValue; }
+            set { mValue = value; }
+        }
+        public override object GetValue()
+        {
+            return mValue;
+        }
+        public override void SetValue(object value)
+        {
+            mValue = (Dictionary<Vector3, Blindage>)value;
+        }
+
+        public override string ToString()
+        {
+            return mValue == null ? "null" : mValue.Count.ToString() + " Objects";
+        }
+
+        public static implicit operator SharedDicVec3(Dictionary<Vector3, Blindage> value) { return new SharedDicVec3 { Value = value }; }
+    }
+}

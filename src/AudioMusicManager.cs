@@ -36,6 +36,17 @@ public class AudioMusicManager
         }
     }
 
+    //清空音效池: the pooled sources stop with their object, and the next effect makes a new one
+    public static void ClearPool()
+    {
+        if (m_audioObject != null)
+        {
+            Object.Destroy(m_audioObject);
+        }
+        m_audioObject = null;
+        m_effects.Clear();
+    }
+
     //在给定的AudioSource上播放的音效, by id
     private static Dictionary<string, AudioSource> m_sourceEffects = new Dictionary<string, AudioSource>();
 

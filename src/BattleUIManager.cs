@@ -19,6 +19,45 @@ public class BattleUIManager
         }
     }
 
+    //事件遮罩, each a child of JoyRoot's EventMask named after its type
+    public enum HideMaskType
+    {
+        E_commom,
+    }
+
+    private Transform m_joyRoot;
+
+    //摇杆和按钮的根节点
+    public Transform JoyRoot
+    {
+        get
+        {
+            if (m_joyRoot == null)
+            {
+                m_joyRoot = GameObject.Find("joyStickControl").transform;
+            }
+            return m_joyRoot;
+        }
+    }
+
+    //战斗界面能否触摸
+    public bool m_touchEnable = true;
+
+    public void SetTouchEnable(bool _enable)
+    {
+        m_touchEnable = _enable;
+    }
+
+    //隐藏事件遮罩, or show it (_hide false) to hold off the battle's touches
+    public void HideEventMask(bool _hide, HideMaskType _type)
+    {
+        Transform mask = JoyRoot.Find("EventMask/" + _type);
+        if (mask != null)
+        {
+            mask.gameObject.SetActive(!_hide);
+        }
+    }
+
     //在父节点下打开界面
     public RectTransform InitUI(Transform _parent, string _path)
     {

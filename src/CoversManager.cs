@@ -20,6 +20,22 @@ public class CoversManager : MonoBehaviour
         public Transform targetTransform;
         public CoverPoint centerPoint = new CoverPoint();
         public List<CoverPoint> subPoints = new List<CoverPoint>();
+
+        //掩体所在的位置
+        public Vector3 targetPosition
+        {
+            get { return targetTransform.position; }
+        }
+
+        //到这个掩体要停下
+        public bool ShouldStop = true;
+
+        //掩体上名为_name的站位点, or its centre when it has none
+        public Vector3 GetPos(string _name)
+        {
+            Transform point = targetTransform.Find(_name);
+            return point != null ? point.position : centerPoint.pos;
+        }
     }
 
     public static CoversManager Instance;
@@ -78,6 +94,41 @@ public class CoversManager : MonoBehaviour
     public int GetCoverCount(EnemyModel.E_PVP_TEAM _team)
     {
         return GetList(_team).Count;
+    }
+
+    //玩家方掩体的个数
+    public int GetPosListCount()
+    {
+        return GetList(EnemyModel.E_PVP_TEAM.Player).Count;
+    }
+
+    public CoverPointEntry getItemByIndex(int _index)
+    {
+        return GetList(EnemyModel.E_PVP_TEAM.Player)[_index];
+    }
+
+    public List<CoverPointEntry> GetEnemyCoverList()
+    {
+        return GetList(EnemyModel.E_PVP_TEAM.Enemy);
+    }
+
+    //玩家的运动方向和所在掩体
+    public int RunDir = 1;
+    public int curIndex;
+
+    //新一段关卡: the covers now set in the scene are taken anew
+    public void AddSceneCovers()
+    {
+        m_selfList = CreateEntries(m_selfCovers);
+        m_enemyList = CreateEntries(m_enemyCovers);
+    }
+
+    //玩家的下一个掩体: the one _dir before _index, kept inside the list; curIndex becomes its index
+    public CoverPointEntry getNextItem(int _dir, int _index)
+    {
+        List<CoverPointEntry> list = GetList(EnemyModel.E_PVP_TEAM.Player);
+        curIndex = Mathf.Clamp(_index - _dir, 0, list.Count - 1);
+        return list[curIndex];
     }
 
     public CoverPointEntry GetSelfCover(int _index)

@@ -15,6 +15,7 @@ public class DamageInfo
         EnemyExplosion,
         OilExplosion,
         BuffDamage,
+        PlayerExplosion,
     }
 
     //攻击者: PlayerData, Cannon or EnemyModel by Type

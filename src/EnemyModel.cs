@@ -93,6 +93,8 @@ public class EnemyModel : MonoBehaviour
     public GameObject LaserOwner;
     public GameObject MuzzleFlashOwer;
     public Vector3 NextTarget;
+    //身体挂点, [0] the chest that chains and aims go to
+    public Transform[] BodyPoint;
     //空降落点
     public Vector3 targetDropPos;
     public bool dead;

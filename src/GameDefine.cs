@@ -39,6 +39,18 @@ public class GameDefine
     public enum MessageType
     {
         E_PlayerDead,
+        //技能: 释放, 打断, 分裂弹销毁, 子弹伤害数据
+        MSG_CREAFESKILLEFFECT,
+        MSG_BREAKSKILL,
+        MSG_SPLITDESTORY,
+        MSG_INITDAMAGEDATA,
+        //空袭标记: 轰炸, 销毁
+        MSG_DAWNLIGHTCREATE,
+        MSG_DAWNLIGHTDESTORY,
+        //单条闪电链
+        MSG_SINGLELIGHTCHAIN,
+        //场景物体被摧毁
+        MSG_DESTORYSCENEOBJ,
     }
 
     //战斗行为事件
@@ -77,6 +89,21 @@ public class GameDefine
         E_Fire,
         E_Fail,
         E_Victory,
+    }
+
+    //战斗状态
+    public enum E_GameState
+    {
+        E_GamePlay,
+        E_Dead,
+        E_GameOver,
+    }
+
+    //冒险关卡模式, the values of the level table's mode column
+    public enum E_ADVMode
+    {
+        Normal = 0,
+        Vehicle = 1,
     }
 
     //AI行为状态, kept in a tree's m_ActType

@@ -63,6 +63,12 @@ public class GlobalLevelData
         return levelNum;
     }
 
+    //载具关卡的难度, the level table's vehicle_mode
+    public AdvEntryMode GetVehicleLevelMode(int _levelNum)
+    {
+        return (AdvEntryMode)level.Instance().getIntById(GetAdventrureLevelId(_levelNum), "vehicle_mode");
+    }
+
     public string GetMaxLevelName()
     {
         return level.Instance().getById(GetAdventrureLevelId(m_maxLevelNum), "name");

@@ -9,6 +9,8 @@ public class ResoucesLoading
 {
     public const string ENEMYGRENADE = "Battle/EnemyGrenade";
     public const string PARACHUTE = "Battle/Parachute";
+    public const string SCENESUPPLIES = "Battle/sceneSupplies";
+    public const string SKILLBULLET = "Battle/SkillSplitBullet";
 
     private static ResoucesLoading m_instance;
 

@@ -91,7 +91,7 @@ namespace UnityEngine
                 c.gameObject.m_components.Remove(c);
                 return;
             }
-            if (go.m_inScene && go.activeInHierarchy) ActiveChanged(go, false);
+            if (go.m_inScene && go.activeInHierarchy) { go.m_activeSelf = false; ActiveChanged(go, false); }
             foreach (GameObject g in Tree(go).ToArray())
             {
                 foreach (Component c in g.m_components.ToArray())

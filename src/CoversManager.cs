@@ -64,8 +64,7 @@ public class CoversManager : MonoBehaviour
     {
         if (m_selfList == null)
         {
-            m_selfList = CreateEntries(m_selfCovers);
-            m_enemyList = CreateEntries(m_enemyCovers);
+            AddSceneCovers();
         }
         return _team == EnemyModel.E_PVP_TEAM.Enemy ? m_enemyList : m_selfList;
     }
@@ -99,12 +98,12 @@ public class CoversManager : MonoBehaviour
     //玩家方掩体的个数
     public int GetPosListCount()
     {
-        return GetList(EnemyModel.E_PVP_TEAM.Player).Count;
+        return GetCoverCount(EnemyModel.E_PVP_TEAM.Player);
     }
 
     public CoverPointEntry getItemByIndex(int _index)
     {
-        return GetList(EnemyModel.E_PVP_TEAM.Player)[_index];
+        return GetSelfCover(_index);
     }
 
     public List<CoverPointEntry> GetEnemyCoverList()

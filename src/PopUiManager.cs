@@ -58,8 +58,7 @@ public class PopUiManager
 
     public void ShowPresentPopUI(EN_PopType _type, string _text, bool _isCancel = false, int _num = 0, Action _callback = null)
     {
-        Close(false);
-        m_curPop = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("PopUI/" + _type));
+        Open(_type.ToString());
         m_callback = _callback;
         Transform text = m_curPop.transform.Find("text");
         if (_text != null && text != null)
@@ -77,8 +76,14 @@ public class PopUiManager
     //钻石礼包
     public void ShowBigDiamond()
     {
+        Open("BigDiamond");
+    }
+
+    //打开 Resources/PopUI 下的弹窗, in place of the one open
+    private void Open(string _name)
+    {
         Close(false);
-        m_curPop = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("PopUI/BigDiamond"));
+        m_curPop = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("PopUI/" + _name));
     }
 
     //关闭当前弹窗

@@ -47,11 +47,10 @@ public class WeaponDataManager
         return parts;
     }
 
-    //key is "weaponId_star"; its wpnConfig row id is weaponId*1000 + star*10
+    //key is "weaponId_star"; its wpnConfig row is WeaponStarManager's id for it
     public ST_WEAPON GetWeaponData(string _key)
     {
-        string[] parts = _key.Split('_');
-        string id = (int.Parse(parts[0]) * 1000 + int.Parse(parts[1]) * 10).ToString();
+        string id = WeaponStarManager.Instance.GetWeaponID(_key).ToString();
         ST_WEAPON data = new ST_WEAPON();
         data.Attack = wpnConfig.Instance().getFloatById(id, "Attack");
         data.Penetrate = wpnConfig.Instance().getFloatById(id, "Penetrate");

@@ -33,5 +33,8 @@ public abstract class EngineTest : IDisposable
         }
     }
 
+    /// <summary>The text of the popup PopUiManager has open.</summary>
+    protected static string PopText() { return PopUiManager.GetInstance().CurPop.transform.Find("text").GetComponent<UnityEngine.UI.Text>().text; }
+
     protected static GameObject Open(string view) { return (GameObject)UnityEngine.Object.Instantiate(Resources.Load(view)); }
 }

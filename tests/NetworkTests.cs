@@ -10,8 +10,6 @@ public class NetworkTests : EngineTest, IDisposable
 
     void IDisposable.Dispose() { m_server.Stop(); Dispose(); }
 
-    static string PopText() { return PopUiManager.GetInstance().CurPop.transform.Find("text").GetComponent<Text>().text; }
-
     [Fact]
     public void N1_NetUtilRequestsReachTheServer()
     {

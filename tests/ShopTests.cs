@@ -12,8 +12,6 @@ public class ShopTests : EngineTest
         return new GameObject(SdkManager.CALLBACK_OBJECT).AddComponent<BuyCallBackManager>();
     }
 
-    static string PopText() { return PopUiManager.GetInstance().CurPop.transform.Find("text").GetComponent<Text>().text; }
-
     [Fact]
     public void P1_GoodsAreGrantedOnlyWhenPaid()
     {

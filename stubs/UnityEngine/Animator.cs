@@ -54,18 +54,14 @@ namespace UnityEngine
 
         static void Step()
         {
-            foreach (GameObject go in World.Objects.ToArray())
+            foreach (Animator a in FindObjectsOfType<Animator>())
             {
-                if (!go.activeInHierarchy) continue;
-                foreach (Animator a in go.m_components.OfType<Animator>().ToArray())
+                if (!a.m_enabled) continue;
+                foreach (int layer in a.m_states.Keys.ToArray())
                 {
-                    if (a.m_destroyed || !a.m_enabled) continue;
-                    foreach (int layer in a.m_states.Keys.ToArray())
-                    {
-                        AnimatorStateInfo info = a.m_states[layer];
-                        info.m_normalizedTime += Time.deltaTime * a.speed / StateLength;
-                        a.m_states[layer] = info;
-                    }
+                    AnimatorStateInfo info = a.m_states[layer];
+                    info.m_normalizedTime += Time.deltaTime * a.speed / StateLength;
+                    a.m_states[layer] = info;
                 }
             }
         }

@@ -49,11 +49,7 @@ namespace UnityEngine
         public void SendMessage(string methodName, object value)
         {
             foreach (Component c in m_components.ToArray())
-            {
-                if (!(c is MonoBehaviour)) continue;
-                var m = c.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, new[] { value.GetType() }, null);
-                if (m != null) m.Invoke(c, new[] { value });
-            }
+                if (c is MonoBehaviour) World.Call(c, methodName, value, true);
         }
 
         public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }

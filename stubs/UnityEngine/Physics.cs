@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Runtime.CompilerServices;
 
 namespace UnityEngine
@@ -181,16 +180,10 @@ namespace UnityEngine
     public static class Physics
     {
         static Dictionary<Tuple<Collider, Collider>, bool> s_contacts = new Dictionary<Tuple<Collider, Collider>, bool>(new PairComparer());
-        static Dictionary<string, MethodInfo> s_methods = new Dictionary<string, MethodInfo>();
 
         static List<Collider> Colliders(int layerMask)
         {
-            var list = new List<Collider>();
-            foreach (GameObject go in World.Objects.ToArray())
-                if ((layerMask & (1 << go.layer)) != 0 && go.activeInHierarchy)
-                    foreach (Component c in go.m_components)
-                        if (c is Collider && ((Collider)c).Live) list.Add((Collider)c);
-            return list;
+            return Object.FindObjectsOfType<Collider>().Where(c => (layerMask & (1 << c.gameObject.layer)) != 0 && c.Live).ToList();
         }
 
         /// <summary>A collider that holds the origin is not hit, as in Unity.</summary>
@@ -322,25 +315,7 @@ namespace UnityEngine
             if (body != null && body.gameObject != self.gameObject) targets.Add(body.gameObject);
             foreach (GameObject go in targets)
                 foreach (MonoBehaviour b in go.m_components.OfType<MonoBehaviour>().ToArray())
-                    if (!b.m_destroyed) Invoke(b, message, arg);
-        }
-
-        static void Invoke(MonoBehaviour b, string message, object arg)
-        {
-            Type t = b.GetType();
-            string key = t.FullName + "." + message;
-            MethodInfo m;
-            if (!s_methods.TryGetValue(key, out m))
-            {
-                const BindingFlags flags = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
-                for (; m == null && t != typeof(MonoBehaviour); t = t.BaseType)
-                    m = t.GetMethods(flags).FirstOrDefault(x => x.Name == message && (x.GetParameters().Length == 0
-                        || x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(arg)));
-                s_methods[key] = m;
-            }
-            if (m == null) return;
-            try { m.Invoke(b, m.GetParameters().Length == 0 ? null : new[] { arg }); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); }
+                    if (!b.m_destroyed) World.Call(b, message, arg, true);
         }
 
         // Pairs by reference, in either order: a destroyed collider compares equal to null.

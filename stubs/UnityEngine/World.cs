@@ -21,19 +21,24 @@ namespace UnityEngine
             return c is MonoBehaviour ? Call(c, message) : null;
         }
 
-        internal static object Call(Object c, string message)
+        /// <summary>
+        /// Calls the method of that name by reflection, as Unity sends a message. With an argument,
+        /// a method that takes it or one that takes nothing will do.
+        /// </summary>
+        internal static object Call(Object c, string message, object arg = null, bool hasArg = false)
         {
             Type t = c.GetType();
-            string key = t.FullName + "." + message;
+            string key = t.FullName + "." + message + (hasArg && arg != null ? "(" + arg.GetType().FullName + ")" : "()");
             MethodInfo m;
             if (!s_methods.TryGetValue(key, out m))
             {
                 for (; m == null && t != typeof(MonoBehaviour) && t != null; t = t.BaseType)
-                    m = t.GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly, null, Type.EmptyTypes, null);
+                    m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly).FirstOrDefault(x => x.Name == message
+                        && (x.GetParameters().Length == 0 || hasArg && x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType.IsInstanceOfType(arg)));
                 s_methods[key] = m;
             }
             if (m == null) return null;
-            try { return m.Invoke(c, null); }
+            try { return m.Invoke(c, m.GetParameters().Length == 0 ? null : new[] { arg }); }
             catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); return null; }
         }
 

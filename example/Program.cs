@@ -14,6 +14,10 @@ namespace Example
             UnityHost.ResourcesPath = Path.Combine(AppContext.BaseDirectory, "Resources");
             string view = args.Length > 0 ? args[0] : "MoneyActivity/wealthActivity";
             int frames = args.Length > 1 ? int.Parse(args[1]) : 50;
+            // The game's launch: the saved honor, the analytics SDKs and the money activity's state.
+            CurrencyManager.Instance.Init();
+            DataReportManager.instance.DataReportInit();
+            MoneyActivitySave.LoadAll();
             GameObject template = Resources.Load<GameObject>(view);
             if (template == null)
             {

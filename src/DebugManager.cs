@@ -92,7 +92,7 @@ public class DebugManager : MonoBehaviour
         }
         else
         {
-            vp_GlobalEvent.Send(EventName.VEHICLE_GAME_SUCCESS);
+            vp_GlobalEvent.Send(EventName.VEHICLE_SUCCESS);
             
         }
     }

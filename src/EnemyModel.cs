@@ -152,11 +152,32 @@ public class EnemyModel : MonoBehaviour
     void OnEnable()
     {
         vp_TargetEvent<float>.Register(gameObject, EventName.ADDENEMYHP, AddHp);
+        vp_TargetEvent<DamageInfo>.Register(gameObject, EventName.DAMAGE, Damage);
+        //身上的碰撞体, so hits on them damage this enemy
+        foreach (Collider c in GetComponentsInChildren<Collider>())
+        {
+            ColliderCache.Instance.Add(c.gameObject, gameObject);
+        }
     }
 
     void OnDisable()
     {
         vp_TargetEvent<float>.Unregister(gameObject, EventName.ADDENEMYHP, AddHp);
+        vp_TargetEvent<DamageInfo>.Unregister(gameObject, EventName.DAMAGE, Damage);
+    }
+
+    //受伤: the hit's damage by BattleUtil's rules, down to 0
+    void Damage(DamageInfo damage)
+    {
+        if (dead)
+        {
+            return;
+        }
+        BattleUtil.AttackStu stu = new BattleUtil.AttackStu();
+        BattleUtil.Instance.GetAttackStu(damage, stu);
+        damage.DamageF = Mathf.Max(stu.attack, 1) * stu.attackWeight * stu.critDamage + UnityEngine.Random.Range(0, 5);
+        Enemy_CurrentHp = Mathf.Max(Enemy_CurrentHp - damage.DamageF, 0);
+        dead = Enemy_CurrentHp <= 0;
     }
 
     //加血, up to full HP

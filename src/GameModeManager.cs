@@ -17,8 +17,6 @@ public class GameModeManager
         }
     }
 
-    public bool m_isVehicleMode;
-
     //关卡模式说明
     public string ModeDescribe(int _levelNum)
     {
@@ -28,7 +26,7 @@ public class GameModeManager
     //载具关卡
     public bool IsVehicleMode()
     {
-        return m_isVehicleMode;
+        return GlobalLevelData.Instance.CurModeType == EN_MODETYPE.E_Adventure && AdventureUIManager.GetLevelModeById(GlobalLevelData.Instance.levelNum) == (int)GameDefine.E_ADVMode.Vehicle;
     }
 
     public bool m_isAdPvpMode;

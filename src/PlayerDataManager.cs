@@ -146,5 +146,6 @@ public class PlayerDataManager
         }
         PlayerPrefs.SetInt("Diamonds", Diamonds + _num);
         vp_GlobalEvent.Send(EventName.PLAYERDATACHANGE);
+        vp_GlobalEvent.Send(EventName.CHANGE_DIAMOND);
     }
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Opens the game's popups: each type is a view under Resources/PopUI whose "text" child shows
-/// the message. Close removes the popup and calls back.
+/// the message and whose "button" child closes it. Close removes the popup and calls back.
 /// </summary>
 public class PopUiManager
 {
@@ -84,6 +84,7 @@ public class PopUiManager
     {
         Close(false);
         m_curPop = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("PopUI/" + _name));
+        m_curPop.transform.Find("button").GetComponent<Button>().onClick.AddListener(Close);
     }
 
     //关闭当前弹窗

@@ -38,6 +38,12 @@ public class SdkManager
             vp_GlobalEvent<BuyManager.EN_KindType, EN_PAYSTATE>.Send(EventName.SDKPAYHANDLE, kind, EN_PAYSTATE.PAYSTATE_FAIL);
             return;
         }
+        //财富活动期间的充值, counted before the goods change the diamonds the panel shows
+        if (BuyCallBackManager.m_isOpenMoneyActivity)
+        {
+            MoneyActivityChange.m_rmb += (int)float.Parse(_price);
+            MoneyActivitySave.SaveAll();
+        }
         foreach (GameDefine.ObjectInfo info in RewardManager.GetReward(ConfigManager.GetCsvData("shop").getById(_kindId, "goods")))
         {
             AddObjectManager.Instance.AddObjectByObjectInfo(info, (int)DataReportManager.instance.POP_PLACE);

@@ -112,15 +112,50 @@ public class BattleObjectTests : EngineTest, IDisposable
         for (int i = 0; i < 20; i++) { aim.FireEffect(); Step(); least = Math.Min(least, left.position.x); }
         Assert.Equal(0.7f, least, 3);
 
+        // Losing and winning the level: G8's test, through DebugManager, which sends them.
+    }
+
+    [Fact]
+    public void G8_DebugWinAndLoseFollowTheMode()
+    {
+        Hear<GameDefine.ActionEvent, int>(E.ACTIONEVENT);
+        DebugManager debug = new GameObject("debug").AddComponent<DebugManager>();
+        GlobalData.CurPvpType = 1;
+        GlobalData.CurPvpMode = GameDefine.PVP_MODE.P_robot;
+        PVPData.Instance.ClearData();
+        PVPData.Instance.AddInitialData();
+        Dictionary<GameDefine.PVP_Define, List<PvpRoleData>> teams = PVPData.Instance.PvpTeamDic;
+        teams[GameDefine.PVP_Define.EnemyTeam].AddRange(teams[GameDefine.PVP_Define.AllTeam].FindAll(r => r.m_team == EnemyModel.E_PVP_TEAM.Enemy));
+        PVPGameStatistics.ClearData();
+        PVPGameStatistics.addTeamKillNum(EnemyModel.E_PVP_TEAM.Enemy);
+        GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_PVP);
+        debug.VictorNow();
+        int toWin = PVP_mode.Instance().getIntById("1", "PVP_kill");
+        Assert.Equal(toWin - 1, teams[GameDefine.PVP_Define.PlayerTeam][0].m_kill);
+        Assert.Equal(toWin - 1, teams[GameDefine.PVP_Define.EnemyTeam][0].m_dead);
+        Assert.Equal(toWin, (int)PVPGameStatistics.GetTeamKillNum(EnemyModel.E_PVP_TEAM.Player));
+        debug.FailNow();
+        Assert.Equal(1, teams[GameDefine.PVP_Define.PlayerTeam][0].m_dead);
+        Assert.Equal(1, (int)PVPGameStatistics.GetTeamKillNum(EnemyModel.E_PVP_TEAM.Enemy));
+
+        GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_Adventure);
+        GlobalLevelData.Instance.levelNum = 3;
+        debug.VictorNow();
+        debug.FailNow();
+        Assert.Equal(new[] { E.ACTIONEVENT + ":Event_Dead|11", E.ACTIONEVENT + ":Event_Victory|11", E.ACTIONEVENT + ":Event_Dead|11" }, m_heard);
+
+        // A vehicle level (level.txt mode 1): the live VehicleController loses, revives and wins.
+        PlayerData player = Vehicle(6).GetComponent<PlayerData>();
         m_heard.Clear();
-        vp_GlobalEvent.Send(E.VEHICLE_FAIL);
-        Assert.Equal(GameDefine.E_GameState.E_Dead, data.m_gameState);
-        Assert.False(vehicle.GetComponent<NavMeshAgent>().enabled);
+        Hear(E.GIVEUPFIRE, E.POPSUCESSBOARD);
+        Hear<GameDefine.E_VehicleEffectType>(E.VEHICLE_EFFECT);
+        debug.FailNow();
+        Assert.Equal(GameDefine.E_GameState.E_Dead, PlayerDataManager.GetInstance().m_gameState);
+        Assert.False(player.GetComponent<NavMeshAgent>().enabled);
         Assert.NotNull(GameObject.Find("joyStickControl/EventMask/E_commom"));
         RunFor(1.05f);
         Assert.Equal("e_ReBorn(Clone)", PopUiManager.GetInstance().CurPop.name);
-
-        vp_GlobalEvent.Send(E.VEHICLE_SUCCESS);
+        debug.VictorNow();
         RunFor(1.05f);
         Assert.Equal(1101, player.WeaponData.wpn_ID);
         Assert.Equal(new[] { E.GIVEUPFIRE, E.VEHICLE_EFFECT + ":E_Victory", E.POPSUCESSBOARD }, m_heard);
@@ -168,7 +203,9 @@ public class BattleObjectTests : EngineTest, IDisposable
 
     static EnemyModel Boss(float hp)
     {
-        EnemyModel model = new GameObject("boss").AddComponent<EnemyModel>();
+        var go = new GameObject("boss") { layer = Layers.Enemy };
+        go.AddComponent<SphereCollider>();
+        EnemyModel model = go.AddComponent<EnemyModel>();
         model.gameObject.AddComponent<BehaviorDesigner.Runtime.BehaviorTree>();
         model.enemy_HP = model.Enemy_CurrentHp = hp;
         model.Loaded = true;
@@ -184,8 +221,18 @@ public class BattleObjectTests : EngineTest, IDisposable
         EnemyModel boss = Boss(1000);
         boss.gameObject.AddComponent<Level15BoosAk>();
         Step();
-        boss.Enemy_CurrentHp = 499;
-        Step();
+        // The player's gun of power 300 shoots it through BattleUtil: the second shot takes it under half.
+        PlayerData player = new GameObject("player").AddComponent<PlayerData>();
+        player.WeaponData = new WeaponData { Weapon_fire_power = 300 };
+        Transform gun = new GameObject("gun").transform;
+        gun.position = P(0, 0, -5);
+        for (int shots = 1; shots <= 2; shots++)
+        {
+            Assert.Equal(1, Time.timeScale);
+            BattleUtil.AttackOnePoint(new DamageInfo(player, DamageInfo.DamageType.PlayerBullet, gun, 0), 10, Layers.Mask.BulletBlockers);
+            Step();
+        }
+        Assert.InRange((float)boss.Enemy_CurrentHp, 392f, 400f);
         Assert.Equal(0, Time.timeScale);
         Assert.Equal("BOSS太强，体验下M4A1吧！", TextAt("TipCanvas(Clone)/TipButton/systemBoard/boardText").text);
         GameObject.Find("TipCanvas(Clone)/TipButton").GetComponent<Button>().onClick.Invoke();
@@ -267,6 +314,7 @@ public class BattleObjectTests : EngineTest, IDisposable
         SingleVoiceEffect voice = now.gameObject.AddComponent<SingleVoiceEffect>();
         voice.isPlayOnAwake = true;
         voice.m_audioClip = clip;
+        later.clip = clip;
         voice = later.gameObject.AddComponent<SingleVoiceEffect>();
         voice.isLoop = false;
         voice.m_DelayTime = 0.5f;

@@ -5,15 +5,6 @@ using Xunit;
 using Msg = GameDefine.MessageType;
 using Option = SceneItemManager.SceneItemOption;
 
-/// <summary>Takes the damage an attack sends to its object.</summary>
-public class SkillDamageTarget : MonoBehaviour
-{
-    public List<float> m_damage = new List<float>();
-    void OnEnable() { vp_TargetEvent<DamageInfo>.Register(gameObject, EventName.DAMAGE, Damage); }
-    void OnDisable() { vp_TargetEvent<DamageInfo>.Unregister(gameObject, EventName.DAMAGE, Damage); }
-    void Damage(DamageInfo d) { m_damage.Add(d.DamageF); }
-}
-
 /// <summary>Scene pickups, the supply drop and the player's skills, run as the battle runs them.</summary>
 public class BattleObjectTests2 : EngineTest
 {
@@ -25,8 +16,8 @@ public class BattleObjectTests2 : EngineTest
         return t;
     }
 
-    /// <summary>An enemy on the Enemy layer whose collider is its damage root, chest at its centre.</summary>
-    static SkillDamageTarget Enemy(string name, Vector3 pos, int layer = Layers.Enemy)
+    /// <summary>An enemy of 1000 HP on the Enemy layer, made of the game's classes: its collider, then its EnemyModel, chest at its centre.</summary>
+    static EnemyModel Enemy(string name, Vector3 pos, int layer = Layers.Enemy)
     {
         var go = new GameObject(name);
         go.layer = layer;
@@ -35,9 +26,12 @@ public class BattleObjectTests2 : EngineTest
         var model = go.AddComponent<EnemyModel>();
         model.PvpRoleData = new PvpRoleData();
         model.BodyPoint = new[] { Point("body", pos, go.transform) };
-        ColliderCache.Instance.Add(go, go);
-        return go.AddComponent<SkillDamageTarget>();
+        model.enemy_HP = model.Enemy_CurrentHp = 1000;
+        return model;
     }
+
+    /// <summary>The HP an enemy lost: a skill's whole damage and the 0 to 4 that every hit adds.</summary>
+    static void AssertLost(float damage, EnemyModel enemy) { Assert.InRange(1000 - enemy.Enemy_CurrentHp, damage, damage + 4); }
 
     static CSVReader ItemTable(string renew, int item) { return new CSVReader("scene_item", "d\r\nid#renew#itms_1#items_1_weight#itms_2#items_2_weight#itms_3#items_3_weight\r\n1#" + renew + "#" + item + "#100#403#0#403#0"); }
 
@@ -94,11 +88,11 @@ public class BattleObjectTests2 : EngineTest
             Assert.Equal(new Vector3(2, 0, 20), SceneItemManager.Instance.CurrentEnemyItem.transform.position);
             Vector2 cover = SceneItemManager.Instance.GetItemCoverIndex(EnemyModel.E_PVP_TEAM.Enemy);
             Assert.Equal(1, cover.x + cover.y);
-            SkillDamageTarget partner = Enemy("partner", new Vector3(2, 0, 1), Layers.Partner);
-            SkillDamageTarget enemy = Enemy("enemy", new Vector3(2, 0, 21));
+            EnemyModel partner = Enemy("partner", new Vector3(2, 0, 1), Layers.Partner);
+            EnemyModel enemy = Enemy("enemy", new Vector3(2, 0, 21));
             UnityHost.Step();
-            Assert.Equal(1, partner.GetComponent<EnemyModel>().PvpRoleData.m_rpgCount);
-            Assert.Equal(1, enemy.GetComponent<EnemyModel>().PvpRoleData.m_rpgCount);
+            Assert.Equal(1, partner.PvpRoleData.m_rpgCount);
+            Assert.Equal(1, enemy.PvpRoleData.m_rpgCount);
             Assert.Empty(Object.FindObjectsOfType<SceneItem>());
         }
         finally { SceneItemManager.Instance.LoadConfigData(ItemTable("-1", 401), "1"); }
@@ -171,7 +165,7 @@ public class BattleObjectTests2 : EngineTest
     [Fact]
     public void B14_SplitBulletFliesAndDamagesTheEnemyItTouches()
     {
-        SkillDamageTarget enemy = Enemy("enemy", new Vector3(0, 0, 4));
+        EnemyModel enemy = Enemy("enemy", new Vector3(0, 0, 4));
         GameObject bullet = ResoucesLoading.Instance.Instantiate(ResoucesLoading.SKILLBULLET, Vector3.zero, Quaternion.identity);
         Assert.False(bullet.transform.Find("ef_fenliedan_tuowei").gameObject.activeSelf);
         // The blast sweeps 0.01 ahead and, as in Unity, skips what its sphere already holds.
@@ -179,9 +173,9 @@ public class BattleObjectTests2 : EngineTest
         Assert.True(bullet.transform.Find("ef_fenliedan_tuowei").gameObject.activeSelf);
         UnityHost.RunFrames(4);
         Assert.Equal(new Vector3(0, 0, 3), bullet.transform.position);
-        Assert.Empty(enemy.m_damage);
+        Assert.Equal(1000f, (float)enemy.Enemy_CurrentHp);
         UnityHost.Step();
-        Assert.Equal(new[] { 120f }, enemy.m_damage);
+        AssertLost(120, enemy);
         Assert.True(bullet == null);
     }
 
@@ -211,25 +205,25 @@ public class BattleObjectTests2 : EngineTest
         SkillManager.GetInstance().SetCurSkillInfo(new SkillInfo { m_skill_damage = 80.9f, m_damage_scale = 3, m_skill_duration = 1, mres_hit_effect = "ef_hongzha_baozha", mres_Hit_body_sound = "bomb" });
         try
         {
-            SkillDamageTarget near = Enemy("near", new Vector3(10, 0, 3)), far = Enemy("far", Vector3.zero);
+            EnemyModel near = Enemy("near", new Vector3(10, 0, 3)), far = Enemy("far", Vector3.zero);
             var mark = new GameObject("mark").AddComponent<SkillWarnning>();
             UnityHost.RunFor(1);
             sight = new Vector3(10, 0, 1);
             UnityHost.RunFor(0.9f);
             Assert.Equal(sight, mark.transform.position);
-            Assert.Empty(near.m_damage);
+            Assert.Equal(1000f, (float)near.Enemy_CurrentHp);
             UnityHost.RunFor(0.2f);
             Assert.True(mark == null);
             Assert.Equal(sight, GameObject.Find("ef_hongzha_baozha(Clone)").transform.position);
-            Assert.Equal(new[] { 80f }, near.m_damage);
-            Assert.Empty(far.m_damage);
+            AssertLost(80, near);
+            Assert.Equal(1000f, (float)far.Enemy_CurrentHp);
             UnityHost.RunFor(1);
             Assert.Null(GameObject.Find("ef_hongzha_baozha(Clone)"));
 
             // A strike message brings its own skill and strikes at once where the marker stands.
             mark = new GameObject("mark").AddComponent<SkillWarnning>();
             Send(mark.gameObject, "GlobalMessageType", Msg.MSG_DAWNLIGHTCREATE, new SkillInfo { m_skill_damage = 5, m_damage_scale = 3, mres_hit_effect = "ef_hongzha_baozha", mres_Hit_body_sound = "bomb" });
-            Assert.Equal(new[] { 5f }, far.m_damage);
+            AssertLost(5, far);
         }
         finally
         {
@@ -241,8 +235,8 @@ public class BattleObjectTests2 : EngineTest
     [Fact]
     public void B14_ChainsGoToEachTargetWithAClearPath()
     {
-        SkillDamageTarget a = Enemy("a", new Vector3(5, 0, 0)), b = Enemy("b", new Vector3(0, 0, 5));
-        SkillDamageTarget behindB = Enemy("d", new Vector3(0, 0, 10)), behindWall = Enemy("c", new Vector3(-6, 0, 0));
+        EnemyModel a = Enemy("a", new Vector3(5, 0, 0)), b = Enemy("b", new Vector3(0, 0, 5));
+        EnemyModel behindB = Enemy("d", new Vector3(0, 0, 10)), behindWall = Enemy("c", new Vector3(-6, 0, 0));
         new GameObject("wall").AddComponent<BoxCollider>().transform.position = new Vector3(-3, 0, 0);
         var info = new SkillInfo { m_skill_duration = 2, mres_prefab_name = "ef_shandianlian" };
         info.m_TargetTraList.AddRange(new[] { a.transform, null, b.transform, behindWall.transform, behindB.transform });

@@ -131,7 +131,11 @@ public class BattleTaskTests : EngineTest
         Assert.False(audio.isPlaying);
         m_enemy.WeaponData.sound_reload = "reload_ak";
         Run(new AcChangeBullet());
-        Assert.True(Plays("DownMask2.CrouchReload") && audio.isPlaying && audio.spatialBlend == 1);
+        Assert.True(Plays("DownMask2.CrouchReload") && audio.isPlaying && audio.clip.name == "reload_ak" && audio.spatialBlend == 1);
+        audio.Stop();
+        m_enemy.WeaponData.sound_reload = "no_such_sound";
+        Run(new AcChangeBullet());
+        Assert.False(audio.isPlaying);
 
         (m_enemy.m_alertMark = new GameObject("alert")).SetActive(false);
         Run(new AcAlert());
@@ -462,7 +466,9 @@ public class BattleTaskTests : EngineTest
             GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_PvpAsyn);
             PVPData.Instance.ClientInfo = new pvp.ClientInfo { guninfo = { new pvp.GunInfo { type = 2, damage = 5 }, new pvp.GunInfo { type = 1, damage = 77 } } };
             Assert.Equal(77f, Stu(player, DT.PlayerBullet, body).attack);
-            GameModeManager.Instance.m_isVehicleMode = true;
+            // A vehicle level (level.txt mode 1) fixes it by difficulty.
+            GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_Adventure);
+            GlobalLevelData.Instance.levelNum = 6;
             GlobalData.CurAdvMode = AdvEntryMode.HARD;
             Assert.Equal(10505f, Stu(player, DT.PlayerBullet, body).attack);
         }
@@ -473,7 +479,7 @@ public class BattleTaskTests : EngineTest
             GlobalData.m_weakSpotAttack = false;
             GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_Adventure);
             PVPData.Instance.ClientInfo = null;
-            GameModeManager.Instance.m_isVehicleMode = false;
+            GlobalLevelData.Instance.levelNum = 1;
             GlobalData.CurAdvMode = AdvEntryMode.EASY;
         }
 

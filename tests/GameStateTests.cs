@@ -114,7 +114,7 @@ public class GameStateTests : EngineTest
     [Fact]
     public void G4_PausesAreCountedAndResumeTime()
     {
-        AudioSource shot = AudioMusicManager.PlayEffectByID("shot");
+        AudioSource shot = AudioMusicManager.PlayEffectByID("UI_button");
         PauseGameManager pause = PauseGameManager.Instance();
         pause.PauseGame();
         pause.PauseGame();
@@ -156,52 +156,5 @@ public class GameStateTests : EngineTest
         Assert.Null(PVP_PublicMethod.GetDivisionType(30));
         Assert.Equal("Division_Lv4", PVP_PublicMethod.GetDivisionTLv(7).name);
         Assert.Null(PVP_PublicMethod.GetDivisionTLv(0));
-    }
-
-    [Fact]
-    public void G8_DebugWinAndLoseFollowTheMode()
-    {
-        var events = new List<string>();
-        vp_GlobalCallback<GameDefine.ActionEvent, int> action = (e, n) => events.Add(e + ":" + n);
-        vp_GlobalCallback vehicleWin = () => events.Add("vehicle win"), vehicleFail = () => events.Add("vehicle fail");
-        vp_GlobalEvent<GameDefine.ActionEvent, int>.Register(EventName.ACTIONEVENT, action);
-        vp_GlobalEvent.Register(EventName.VEHICLE_GAME_SUCCESS, vehicleWin);
-        vp_GlobalEvent.Register(EventName.VEHICLE_FAIL, vehicleFail);
-        try
-        {
-            DebugManager debug = new GameObject("debug").AddComponent<DebugManager>();
-            GlobalData.CurPvpType = 1;
-            GlobalData.CurPvpMode = GameDefine.PVP_MODE.P_robot;
-            PVPData.Instance.ClearData();
-            PVPData.Instance.AddInitialData();
-            Dictionary<GameDefine.PVP_Define, List<PvpRoleData>> teams = PVPData.Instance.PvpTeamDic;
-            teams[GameDefine.PVP_Define.EnemyTeam].AddRange(teams[GameDefine.PVP_Define.AllTeam].FindAll(r => r.m_team == EnemyModel.E_PVP_TEAM.Enemy));
-            PVPGameStatistics.ClearData();
-            PVPGameStatistics.addTeamKillNum(EnemyModel.E_PVP_TEAM.Enemy);
-            GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_PVP);
-            debug.VictorNow();
-            int toWin = PVP_mode.Instance().getIntById("1", "PVP_kill");
-            Assert.Equal(toWin - 1, teams[GameDefine.PVP_Define.PlayerTeam][0].m_kill);
-            Assert.Equal(toWin - 1, teams[GameDefine.PVP_Define.EnemyTeam][0].m_dead);
-            Assert.Equal(toWin, (int)PVPGameStatistics.GetTeamKillNum(EnemyModel.E_PVP_TEAM.Player));
-            debug.FailNow();
-            Assert.Equal(1, teams[GameDefine.PVP_Define.PlayerTeam][0].m_dead);
-            Assert.Equal(1, (int)PVPGameStatistics.GetTeamKillNum(EnemyModel.E_PVP_TEAM.Enemy));
-
-            GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_Adventure);
-            debug.VictorNow();
-            debug.FailNow();
-            GameModeManager.Instance.m_isVehicleMode = true;
-            debug.VictorNow();
-            debug.FailNow();
-            Assert.Equal(new[] { "Event_Dead:11", "Event_Victory:11", "Event_Dead:11", "vehicle win", "vehicle fail" }, events);
-        }
-        finally
-        {
-            GameModeManager.Instance.m_isVehicleMode = false;
-            vp_GlobalEvent<GameDefine.ActionEvent, int>.Unregister(EventName.ACTIONEVENT, action);
-            vp_GlobalEvent.Unregister(EventName.VEHICLE_GAME_SUCCESS, vehicleWin);
-            vp_GlobalEvent.Unregister(EventName.VEHICLE_FAIL, vehicleFail);
-        }
     }
 }

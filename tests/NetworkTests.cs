@@ -140,10 +140,23 @@ public class NetworkTests : EngineTest, IDisposable
         Assert.True(second.Find("Exchanged").gameObject.activeSelf);
         Assert.Equal("10", board.Find("CollectText").GetComponent<Text>().text);
 
+        // A physical prize (type 9) opens the phone board and sends its tier for the player's details.
+        m_server.Collect.reward_info.Find(t => t.reward_level == 5).is_unlocked = true;
+        ItemManager.instance.SetItemNum(501, 160);
+        vp_GlobalEvent<bj.CollectActiveInfo>.Send(EventName.REFRESH_COLLECTION_ACT, GetCollectActivity().collect_info);
+        int phoneTier = 0;
+        vp_GlobalCallback<int> phone = t => phoneTier = t;
+        vp_GlobalEvent<int>.Register(EventName.PHONE_UPLOAD_COLLECTION, phone);
+        bj.CollectActiveInfo before = CollectionManager.Instance.CollectActivityInfo;
+        board.Find("AwardScroll/grid/Award5/ExchangeButton").GetComponent<Button>().onClick.Invoke();
+        Pump(() => CollectionManager.Instance.CollectActivityInfo != before);
+        vp_GlobalEvent<int>.Unregister(EventName.PHONE_UPLOAD_COLLECTION, phone);
+        Assert.Equal("e_PhoneBoard(Clone)", PopUiManager.GetInstance().CurPop.name);
+        Assert.True(phoneTier == 5 && ItemManager.instance.getItemNumById(501) == 10 && PlayerPrefs.GetInt("CollectReward5") == 1);
+
         m_server.Collect.reward_info.Find(t => t.reward_level == 1).surplus_award_people = 0;
         first.Find("ExchangeButton").GetComponent<Button>().onClick.Invoke();
-        Pump(() => PopText() != "兑换成功！");
-        Assert.Equal("兑换失败\n\n本期奖励已兑完", PopText());
+        Pump(() => PopText() == "兑换失败\n\n本期奖励已兑完");
         m_server.CollectActiveId = 2;
         m_server.Collect.reward_info.Find(t => t.reward_level == 1).surplus_award_people = 5;
         bj.CollectActiveInfo shown = CollectionManager.Instance.CollectActivityInfo;

@@ -81,6 +81,9 @@ public class ShopTests : EngineTest
         {
             server.Clock = new DateTime(2026, 5, 10, 12, 0, 0);
             BuyCallBackManager sdk = CallbackObject();
+            GameObject entry = new GameObject("moneyEntry");
+            entry.AddComponent<MoneyActivityChange>();
+            entry.SetActive(false);
             string window = "\"Status\":1,\"StartTime\":\"2026-05-01 00:00:00\",\"Deadline\":\"2026-05-31 23:59:59\"";
             sdk.ActiveInfoCallBack("{\"status\":0,\"data\":[" +
                 "{\"active_name\":\"fund\"," + window + "}," +
@@ -95,10 +98,14 @@ public class ShopTests : EngineTest
             Assert.Equal(BuyManager.EN_KindType.e_BestPre, BuyManager.GetInstance().m_hStoreList[0].KindID);
             Assert.Equal("2026-05-31 23:59:59", GameDefine.SIGN_ACT.m_endTime);
             Assert.Equal("维护公告", NoticeBoardData.Instance.NoticeList[0].content);
+            Assert.True(entry.activeSelf);
+            BuyCallBackManager.OpenRebate(SimpleJSON.JSON.Parse("{" + window + "}"), new DateTime(2026, 6, 1));
+            Assert.False(BuyCallBackManager.m_isOpenMoneyActivity);
+            Assert.Equal(0, MoneyActivityChange.m_isOpenMoney);
+            Assert.False(entry.activeSelf);
+            BuyCallBackManager.OpenRebate(SimpleJSON.JSON.Parse("{" + window + "}"), new DateTime(2026, 5, 20));
+            Assert.True(entry.activeSelf);
         }
-        BuyCallBackManager.OpenRebate(SimpleJSON.JSON.Parse("{\"Status\":1,\"StartTime\":\"2026-05-01\",\"Deadline\":\"2026-05-31\"}"), new DateTime(2026, 6, 1));
-        Assert.False(BuyCallBackManager.m_isOpenMoneyActivity);
-        Assert.Equal(0, MoneyActivityChange.m_isOpenMoney);
     }
 
     [Fact]
@@ -119,18 +126,28 @@ public class ShopTests : EngineTest
     [Fact]
     public void P6_WealthActivityJoinsWithDiamonds()
     {
+        MoneyActivitySave.LoadAll();
         GameObject entry = new GameObject("moneyEntry");
         entry.AddComponent<MoneyActivityChange>();
-        WealthChange.m_wealthIndex = 0;
-        MoneyActivityChange.m_rmb = 1000;
-        PlayerDataManager.GetInstance().DiamondsChange(100);
+        BuyCallBackManager sdk = CallbackObject();
+        BuyCallBackManager.OpenRebate(SimpleJSON.JSON.Parse("{\"Status\":1,\"StartTime\":\"2026-05-01\",\"Deadline\":\"2026-05-31\"}"), new DateTime(2026, 5, 10));
+        PlayerDataManager.GetInstance().DiamondsChange(40);
         WealthChange.OpenWealthActivity();
         UnityHost.Step();
         Assert.False(entry.activeSelf);
         Transform board = GameObject.Find("wealthActivity").transform.Find("growUpCanvas/moneyBoard");
         int cost = WealthActivity.Instance().getIntById("1", "diamond_cost");
         Assert.Equal(cost.ToString(), board.Find("getDiamondBG/getDiamond").GetComponent<Text>().text);
+        Assert.False(board.Find("btnImage/enter").gameObject.activeSelf);
+
+        // Tier 1 needs a recharge of 6 during the activity: only a paid one counts; its 60 diamonds show.
+        sdk.PayResultFail("0|001|6|1");
+        Assert.Equal("0", board.Find("needConsumeBG/needConsume1").GetComponent<Text>().text);
+        sdk.PayResultSucceed("0|001|6|2");
+        Assert.Equal("6", board.Find("needConsumeBG/needConsume1").GetComponent<Text>().text);
+        Assert.Equal(6, PlayerPrefs.GetInt("MoneyActivity_rmb"));
         Assert.Equal("剩余钻石：100", board.Find("shengyuBG/shengyu").GetComponent<Text>().text);
+        Assert.True(board.Find("btnImage/enter").gameObject.activeSelf);
 
         int tips = 0;
         vp_GlobalCallback tip = () => tips++;
@@ -159,15 +176,11 @@ public class ShopTests : EngineTest
     }
 
     [Fact]
-    public void P7_FirstBuyCloseRemovesThePopupAtTheEndOfTheFrame()
+    public void P7_FirstBuyCloseButtonRemovesThePopup()
     {
         GameObject popup = Open("PopUI/FirstBuyDiamond");
-        Transform title = popup.transform.Find("title");
-        popup.GetComponent<FirstBuyDiamond>().Close();
-        Assert.True(popup != null);
+        popup.transform.Find("closeButton").GetComponent<Button>().onClick.Invoke();
         UnityHost.Step();
-        Assert.True(popup == null);
-        Assert.True(title == null);
         Assert.Null(GameObject.Find("FirstBuyDiamond(Clone)"));
     }
 

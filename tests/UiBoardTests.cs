@@ -36,7 +36,7 @@ public class UiBoardTests : EngineTest
             Assert.Equal(gold + 1000, (int)PlayerDataManager.GetInstance().GoldMoney);
             UnityHost.RunFor(1.6f);
             Assert.False(canvas.transform.Find("checkText").gameObject.activeSelf);
-            left.Find("month").GetComponent<AttendanceMonth>().CloseAttendance();
+            canvas.transform.Find("board/closeButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(canvas.activeSelf);
 
             server.Clock = new DateTime(2026, 4, 2, 9, 0, 0);
@@ -50,6 +50,14 @@ public class UiBoardTests : EngineTest
             Assert.Equal(1, SaveManager.Instance.GetAttendanceMonthDay());
             Assert.Equal(gold + 2000, (int)PlayerDataManager.GetInstance().GoldMoney);
         }
+
+        // With the time server down, the error popup's button closes it and the window.
+        GameObject down = Open("Attendance/AttendanceCanvas");
+        down.transform.Find("board/leftBoard/month").GetComponent<AttendanceMonth>().TryShow();
+        Pump(() => PopUiManager.GetInstance().CurPop != null);
+        Assert.Equal("e_NetError(Clone)", PopUiManager.GetInstance().CurPop.name);
+        PopUiManager.GetInstance().CurPop.transform.Find("button").GetComponent<Button>().onClick.Invoke();
+        Assert.True(PopUiManager.GetInstance().CurPop == null && !down.activeSelf);
     }
 
     [Fact]

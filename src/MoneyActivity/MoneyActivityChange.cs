@@ -16,5 +16,17 @@ public class MoneyActivityChange : MonoBehaviour
     void Awake()
     {
         m_moneyActivity = gameObject;
+        vp_GlobalEvent.Register(EventName.OPEN_MONEY_ACTIVITY, OpenMoneyActivity);
+    }
+
+    void OnDestroy()
+    {
+        vp_GlobalEvent.Unregister(EventName.OPEN_MONEY_ACTIVITY, OpenMoneyActivity);
+    }
+
+    //服务器开启或关闭活动: the entry shows while it is open
+    void OpenMoneyActivity()
+    {
+        gameObject.SetActive(BuyCallBackManager.m_isOpenMoneyActivity);
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: AudioSource and AudioClip. No sound is made; the source records
-// its play state.
+// its play state, and plays only when it has a clip.
 namespace UnityEngine
 {
     public class AudioClip : Object { }
@@ -13,7 +13,7 @@ namespace UnityEngine
         public float spatialBlend;
         public bool isPlaying { get; private set; }
         public bool isPaused { get; private set; }
-        public void Play() { isPlaying = true; isPaused = false; }
+        public void Play() { if (clip == null) return; isPlaying = true; isPaused = false; }
         public void Pause() { if (isPlaying) { isPlaying = false; isPaused = true; } }
         public void Stop() { isPlaying = false; isPaused = false; }
     }

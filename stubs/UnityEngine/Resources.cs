@@ -1,5 +1,5 @@
 // Stand-in for the Unity engine: Resources.Load over the game's Resources folder, with TextAsset,
-// Sprite, views and tree assets (a blank .asset file loads as an ExternalBehaviorTree). A view
+// Sprite, AudioClip, views and tree assets (a blank .asset file loads as an ExternalBehaviorTree). A view
 // (prefab) is a text file, one line per object:
 //   <path from the root> [!] [Component ...] [Component.member=value ...]
 // '!' marks the object inactive. A value is a literal (quoted when it holds spaces; vectors and
@@ -71,6 +71,7 @@ namespace UnityEngine
                         var texture = new Texture2D { name = name };
                         return type.IsAssignableFrom(typeof(Sprite)) ? new Sprite { name = name, texture = texture } : (Object)texture;
                     }
+            if (type.IsAssignableFrom(typeof(AudioClip)) && File.Exists(file + ".wav")) return new AudioClip { name = name };
             if (type.IsAssignableFrom(typeof(BehaviorDesigner.Runtime.ExternalBehaviorTree)) && File.Exists(file + ".asset")) return new BehaviorDesigner.Runtime.ExternalBehaviorTree { name = name };
             return null;
         }

@@ -40,10 +40,7 @@ namespace BehaviorDesigner.Runtime
     }
 
     [Serializable]
-    public class SharedInt : SharedVariable<int>
-    {
-        public static implicit operator SharedInt(int value) { return new SharedInt { mValue = value }; }
-    }
+    public class SharedInt : SharedVariable<int> { }
 
     [Serializable]
     public class SharedFloat : SharedVariable<float>
@@ -64,10 +61,7 @@ namespace BehaviorDesigner.Runtime
     }
 
     [Serializable]
-    public class SharedVector3 : SharedVariable<Vector3>
-    {
-        public static implicit operator SharedVector3(Vector3 value) { return new SharedVector3 { mValue = value }; }
-    }
+    public class SharedVector3 : SharedVariable<Vector3> { }
 
     [Serializable]
     public class SharedTransform : SharedVariable<Transform>
@@ -105,8 +99,6 @@ namespace BehaviorDesigner.Runtime
             v.SetValue(value);
         }
 
-        public void Clear() { m_variables.Clear(); }
-
         static SharedVariable Create(object value)
         {
             if (value is int) return new SharedInt();
@@ -129,9 +121,8 @@ namespace BehaviorDesigner.Runtime
 
         public SharedVariable GetVariable(string name) { return m_variables.Get(name); }
         public void SetVariable(string name, SharedVariable item) { m_variables.Set(name, item); }
-        public void SetVariableValue(string name, object value) { m_variables.SetValue(name, value); }
 
-        /// <summary>Empties the global variables, e.g. for UnityHost.Reset between tests.</summary>
-        internal static void Reset() { s_instance.m_variables.Clear(); }
+        /// <summary>Empties the global variables; UnityHost.Reset calls it between tests.</summary>
+        internal static void Reset() { s_instance.m_variables = new VariableSet(); }
     }
 }

@@ -7,7 +7,7 @@ using UnityEngine;
 
 namespace BehaviorDesigner.Runtime.Tasks
 {
-    public enum TaskStatus { Inactive, Failure, Success, Running }
+    public enum TaskStatus { Failure, Success, Running }
 
     public abstract class Task
     {
@@ -36,8 +36,6 @@ namespace BehaviorDesigner.Runtime.Tasks
     [AttributeUsage(AttributeTargets.Class, AllowMultiple = false, Inherited = true)]
     public class TaskCategoryAttribute : Attribute
     {
-        readonly string m_category;
-        public TaskCategoryAttribute(string category) { m_category = category; }
-        public string Category { get { return m_category; } }
+        public TaskCategoryAttribute(string category) { }
     }
 }

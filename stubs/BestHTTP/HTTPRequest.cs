@@ -9,7 +9,7 @@ using UnityEngine;
 
 namespace BestHTTP
 {
-    public enum HTTPMethods { Get, Head, Post, Put, Delete }
+    public enum HTTPMethods { Get, Post }
 
     public delegate void OnRequestFinishedDelegate(HTTPRequest originalRequest, HTTPResponse response);
 
@@ -39,7 +39,6 @@ namespace BestHTTP
         public byte[] RawData;
 
         public HTTPRequest(Uri uri) : this(uri, HTTPMethods.Get, null) { }
-        public HTTPRequest(Uri uri, OnRequestFinishedDelegate callback) : this(uri, HTTPMethods.Get, callback) { }
         public HTTPRequest(Uri uri, HTTPMethods method, OnRequestFinishedDelegate callback)
         {
             Uri = uri;

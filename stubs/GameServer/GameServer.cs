@@ -48,15 +48,12 @@ public class GameServer : IDisposable
     public Dictionary<uint, Role> Roles = new Dictionary<uint, Role>();
     public uint NextUid = 10001;
     public List<string> SensitiveWords = new List<string> { "admin", "fuck", "shit", "官方", "客服", "傻逼" };
-    public List<CheatInfo> Uploads = new List<CheatInfo>();
 
     //1009, 1011: match type (PVP_mode id) -> ai_data_type of the opponents
     public Dictionary<int, int> AiDataTypes = new Dictionary<int, int> { { 1, 1 }, { 2, 2 }, { 3, 2 } };
     public int OpponentCount = 5;
     public List<string> AiNames = new List<string> { "孤狼", "Ghost", "夜鹰", "Viper", "老兵", "Falcon", "铁血", "Shadow" };
     public bool MatchPending;
-    public int LastMatchType;
-    public int Fights;
 
     //1019, 1021, 1027
     public int CollectActiveType = (int)EnmActiveType.EnmActiveCollect;
@@ -260,7 +257,6 @@ public class GameServer : IDisposable
         // A total past int's range is a negative count that went through uint.
         if (c.gold > int.MaxValue || c.diamonds > int.MaxValue || c.consume_gold > int.MaxValue || c.consume_diamond > int.MaxValue)
             return new UploadRoleRes { RetCode = RET_DATA_ABNORMAL };
-        Uploads.Add(c);
         return new UploadRoleRes { RetCode = RET_OK };
     }
 
@@ -302,7 +298,6 @@ public class GameServer : IDisposable
             }
         }
         MatchPending = true;
-        LastMatchType = req.match_type;
         return res;
     }
 
@@ -317,7 +312,6 @@ public class GameServer : IDisposable
         if (!MatchPending)
             return new CSEnterFightRes { RetCode = RET_NOT_MATCHED };
         MatchPending = false;
-        Fights++;
         return new CSEnterFightRes { RetCode = RET_OK };
     }
 

@@ -8,11 +8,11 @@ namespace SimpleJSON
     public static class JSON
     {
         /// <summary>The parsed tree; null for an empty text. Malformed text throws System.Text.Json.JsonException.</summary>
-        public static JSONNode Parse(string aJSON)
+        public static JSONNode Parse(string json)
         {
-            if (string.IsNullOrWhiteSpace(aJSON))
+            if (string.IsNullOrWhiteSpace(json))
                 return null;
-            using (JsonDocument doc = JsonDocument.Parse(aJSON))
+            using (JsonDocument doc = JsonDocument.Parse(json))
             {
                 return new JSONNode(doc.RootElement.Clone());
             }
@@ -40,35 +40,37 @@ namespace SimpleJSON
             m_Missing = true;
         }
 
-        private bool IsNullNode
+        /// <summary>A null reference, a missing node or a JSON null.</summary>
+        private static bool IsNull(object o)
         {
-            get { return m_Missing || m_Element.ValueKind == JsonValueKind.Null; }
+            JSONNode node = o as JSONNode;
+            return ReferenceEquals(o, null) || (!ReferenceEquals(node, null) && (node.m_Missing || node.m_Element.ValueKind == JsonValueKind.Null));
         }
 
-        public JSONNode this[string aKey]
+        public JSONNode this[string key]
         {
             get
             {
                 JsonElement child;
-                if (!m_Missing && m_Element.ValueKind == JsonValueKind.Object && aKey != null && m_Element.TryGetProperty(aKey, out child))
+                if (!m_Missing && m_Element.ValueKind == JsonValueKind.Object && key != null && m_Element.TryGetProperty(key, out child))
                     return new JSONNode(child);
                 return new JSONNode();
             }
         }
 
-        /// <summary>The element at aIndex of an array, or the value of the aIndex-th key of an object.</summary>
-        public JSONNode this[int aIndex]
+        /// <summary>The element at that index of an array, or the value of the index-th key of an object.</summary>
+        public JSONNode this[int index]
         {
             get
             {
-                if (aIndex >= 0 && aIndex < Count)
+                if (index >= 0 && index < Count)
                 {
                     if (m_Element.ValueKind == JsonValueKind.Array)
-                        return new JSONNode(m_Element[aIndex]);
+                        return new JSONNode(m_Element[index]);
                     int i = 0;
                     foreach (JsonProperty p in m_Element.EnumerateObject())
                     {
-                        if (i++ == aIndex)
+                        if (i++ == index)
                             return new JSONNode(p.Value);
                     }
                 }
@@ -144,18 +146,19 @@ namespace SimpleJSON
             return m_Element.GetRawText();
         }
 
-        public static implicit operator string(JSONNode d)
+        /// <summary>The Value; null for a missing node or a JSON null.</summary>
+        public static implicit operator string(JSONNode node)
         {
-            return (d == null) ? null : d.Value;
+            if (IsNull(node))
+                return null;
+            return node.Value;
         }
 
         public static bool operator ==(JSONNode a, object b)
         {
-            bool aIsNull = ReferenceEquals(a, null) || a.IsNullNode;
-            JSONNode nb = b as JSONNode;
-            bool bIsNull = ReferenceEquals(b, null) || (!ReferenceEquals(nb, null) && nb.IsNullNode);
-            if (aIsNull || bIsNull)
-                return aIsNull && bIsNull;
+            bool an = IsNull(a), bn = IsNull(b);
+            if (an || bn)
+                return an && bn;
             return ReferenceEquals(a, b);
         }
 

@@ -16,56 +16,38 @@ internal static class vp_EventTable
 {
     public static void Add<D>(Dictionary<string, List<D>> table, string name, D callback) where D : Delegate
     {
-        if (string.IsNullOrEmpty(name))
-            throw new ArgumentNullException("name");
-        if (callback == null)
-            throw new ArgumentNullException("callback");
         List<D> list;
         if (!table.TryGetValue(name, out list))
-        {
-            list = new List<D>();
-            table.Add(name, list);
-        }
+            table[name] = list = new List<D>();
         list.Add(callback);
     }
 
     public static void Remove<D>(Dictionary<string, List<D>> table, string name, D callback) where D : Delegate
     {
-        if (string.IsNullOrEmpty(name))
-            throw new ArgumentNullException("name");
-        if (callback == null)
-            throw new ArgumentNullException("callback");
         List<D> list;
-        if (!table.TryGetValue(name, out list))
-            return;
-        list.Remove(callback);
-        if (list.Count == 0)
+        if (table.TryGetValue(name, out list) && list.Remove(callback) && list.Count == 0)
             table.Remove(name);
     }
 
     /// <summary>A copy of the handlers of an event, so handlers may unregister while it is sent; null if none.</summary>
     public static D[] Get<D>(Dictionary<string, List<D>> table, string name) where D : Delegate
     {
-        if (string.IsNullOrEmpty(name))
-            throw new ArgumentNullException("name");
         List<D> list;
-        if (table == null || !table.TryGetValue(name, out list) || list.Count == 0)
-            return null;
-        return list.ToArray();
+        return table != null && table.TryGetValue(name, out list) ? list.ToArray() : null;
     }
 }
 
 /// <summary>Global events: every handler registered under the name is called; with none, Send does nothing.</summary>
 public static class vp_GlobalEvent
 {
-    private static Dictionary<string, List<vp_GlobalCallback>> m_Callbacks = new Dictionary<string, List<vp_GlobalCallback>>();
+    private static Dictionary<string, List<vp_GlobalCallback>> m_handlers = new Dictionary<string, List<vp_GlobalCallback>>();
 
-    public static void Register(string name, vp_GlobalCallback callback) { vp_EventTable.Add(m_Callbacks, name, callback); }
-    public static void Unregister(string name, vp_GlobalCallback callback) { vp_EventTable.Remove(m_Callbacks, name, callback); }
+    public static void Register(string name, vp_GlobalCallback callback) { vp_EventTable.Add(m_handlers, name, callback); }
+    public static void Unregister(string name, vp_GlobalCallback callback) { vp_EventTable.Remove(m_handlers, name, callback); }
 
     public static void Send(string name)
     {
-        vp_GlobalCallback[] callbacks = vp_EventTable.Get(m_Callbacks, name);
+        vp_GlobalCallback[] callbacks = vp_EventTable.Get(m_handlers, name);
         if (callbacks == null)
             return;
         foreach (vp_GlobalCallback c in callbacks)
@@ -75,14 +57,14 @@ public static class vp_GlobalEvent
 
 public static class vp_GlobalEvent<T>
 {
-    private static Dictionary<string, List<vp_GlobalCallback<T>>> m_Callbacks = new Dictionary<string, List<vp_GlobalCallback<T>>>();
+    private static Dictionary<string, List<vp_GlobalCallback<T>>> m_handlers = new Dictionary<string, List<vp_GlobalCallback<T>>>();
 
-    public static void Register(string name, vp_GlobalCallback<T> callback) { vp_EventTable.Add(m_Callbacks, name, callback); }
-    public static void Unregister(string name, vp_GlobalCallback<T> callback) { vp_EventTable.Remove(m_Callbacks, name, callback); }
+    public static void Register(string name, vp_GlobalCallback<T> callback) { vp_EventTable.Add(m_handlers, name, callback); }
+    public static void Unregister(string name, vp_GlobalCallback<T> callback) { vp_EventTable.Remove(m_handlers, name, callback); }
 
     public static void Send(string name, T arg1)
     {
-        vp_GlobalCallback<T>[] callbacks = vp_EventTable.Get(m_Callbacks, name);
+        vp_GlobalCallback<T>[] callbacks = vp_EventTable.Get(m_handlers, name);
         if (callbacks == null)
             return;
         foreach (vp_GlobalCallback<T> c in callbacks)
@@ -92,14 +74,14 @@ public static class vp_GlobalEvent<T>
 
 public static class vp_GlobalEvent<T, U>
 {
-    private static Dictionary<string, List<vp_GlobalCallback<T, U>>> m_Callbacks = new Dictionary<string, List<vp_GlobalCallback<T, U>>>();
+    private static Dictionary<string, List<vp_GlobalCallback<T, U>>> m_handlers = new Dictionary<string, List<vp_GlobalCallback<T, U>>>();
 
-    public static void Register(string name, vp_GlobalCallback<T, U> callback) { vp_EventTable.Add(m_Callbacks, name, callback); }
-    public static void Unregister(string name, vp_GlobalCallback<T, U> callback) { vp_EventTable.Remove(m_Callbacks, name, callback); }
+    public static void Register(string name, vp_GlobalCallback<T, U> callback) { vp_EventTable.Add(m_handlers, name, callback); }
+    public static void Unregister(string name, vp_GlobalCallback<T, U> callback) { vp_EventTable.Remove(m_handlers, name, callback); }
 
     public static void Send(string name, T arg1, U arg2)
     {
-        vp_GlobalCallback<T, U>[] callbacks = vp_EventTable.Get(m_Callbacks, name);
+        vp_GlobalCallback<T, U>[] callbacks = vp_EventTable.Get(m_handlers, name);
         if (callbacks == null)
             return;
         foreach (vp_GlobalCallback<T, U> c in callbacks)
@@ -109,14 +91,14 @@ public static class vp_GlobalEvent<T, U>
 
 public static class vp_GlobalEvent<T, U, V>
 {
-    private static Dictionary<string, List<vp_GlobalCallback<T, U, V>>> m_Callbacks = new Dictionary<string, List<vp_GlobalCallback<T, U, V>>>();
+    private static Dictionary<string, List<vp_GlobalCallback<T, U, V>>> m_handlers = new Dictionary<string, List<vp_GlobalCallback<T, U, V>>>();
 
-    public static void Register(string name, vp_GlobalCallback<T, U, V> callback) { vp_EventTable.Add(m_Callbacks, name, callback); }
-    public static void Unregister(string name, vp_GlobalCallback<T, U, V> callback) { vp_EventTable.Remove(m_Callbacks, name, callback); }
+    public static void Register(string name, vp_GlobalCallback<T, U, V> callback) { vp_EventTable.Add(m_handlers, name, callback); }
+    public static void Unregister(string name, vp_GlobalCallback<T, U, V> callback) { vp_EventTable.Remove(m_handlers, name, callback); }
 
     public static void Send(string name, T arg1, U arg2, V arg3)
     {
-        vp_GlobalCallback<T, U, V>[] callbacks = vp_EventTable.Get(m_Callbacks, name);
+        vp_GlobalCallback<T, U, V>[] callbacks = vp_EventTable.Get(m_handlers, name);
         if (callbacks == null)
             return;
         foreach (vp_GlobalCallback<T, U, V> c in callbacks)
@@ -127,15 +109,15 @@ public static class vp_GlobalEvent<T, U, V>
 /// <summary>Global events with a return value: every handler is called and the last one's result is returned; with none, default(R).</summary>
 public static class vp_GlobalEventReturn<R>
 {
-    private static Dictionary<string, List<vp_GlobalCallbackReturn<R>>> m_Callbacks = new Dictionary<string, List<vp_GlobalCallbackReturn<R>>>();
+    private static Dictionary<string, List<vp_GlobalCallbackReturn<R>>> m_handlers = new Dictionary<string, List<vp_GlobalCallbackReturn<R>>>();
 
-    public static void Register(string name, vp_GlobalCallbackReturn<R> callback) { vp_EventTable.Add(m_Callbacks, name, callback); }
-    public static void Unregister(string name, vp_GlobalCallbackReturn<R> callback) { vp_EventTable.Remove(m_Callbacks, name, callback); }
+    public static void Register(string name, vp_GlobalCallbackReturn<R> callback) { vp_EventTable.Add(m_handlers, name, callback); }
+    public static void Unregister(string name, vp_GlobalCallbackReturn<R> callback) { vp_EventTable.Remove(m_handlers, name, callback); }
 
     public static R Send(string name)
     {
         R result = default(R);
-        vp_GlobalCallbackReturn<R>[] callbacks = vp_EventTable.Get(m_Callbacks, name);
+        vp_GlobalCallbackReturn<R>[] callbacks = vp_EventTable.Get(m_handlers, name);
         if (callbacks == null)
             return result;
         foreach (vp_GlobalCallbackReturn<R> c in callbacks)

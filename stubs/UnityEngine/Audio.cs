@@ -8,7 +8,6 @@ namespace UnityEngine
     {
         public AudioClip clip;
         public bool loop;
-        public float volume = 1;
         /// <summary>0 plays the clip flat (2D), 1 in space at the source (3D).</summary>
         public float spatialBlend;
         public bool isPlaying { get; private set; }

@@ -13,20 +13,15 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_gameObject; } }
         public Transform transform { get { return m_gameObject == null ? null : m_gameObject.transform; } }
         public override string name { get { return m_gameObject == null ? base.name : m_gameObject.name; } set { if (m_gameObject != null) m_gameObject.name = value; else base.name = value; } }
-        public string tag { get { return m_gameObject.tag; } set { m_gameObject.tag = value; } }
-        public bool CompareTag(string t) { return m_gameObject.CompareTag(t); }
         // Unity 4's shortcuts: the first such component on the object, or null.
         public Collider collider { get { return GetComponent<Collider>(); } }
         public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 
         public T GetComponent<T>() { return m_gameObject.GetComponent<T>(); }
         public Component GetComponent(Type type) { return m_gameObject.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_gameObject.GetComponents<T>(); }
         public T GetComponentInChildren<T>() { return transform.GetComponentInChildren<T>(false); }
         public T GetComponentInChildren<T>(bool includeInactive) { return transform.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return transform.GetComponentsInChildren<T>(false); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return transform.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return transform.GetComponentInParent<T>(); }
     }
 
     public class Behaviour : Component
@@ -60,7 +55,6 @@ namespace UnityEngine
             if (c.m_done) m_coroutines.Remove(c);
             return c;
         }
-        public void StopCoroutine(Coroutine routine) { if (routine != null) { routine.m_done = true; m_coroutines.Remove(routine); } }
         public void StopCoroutine(IEnumerator routine) { m_coroutines.RemoveAll(c => c.m_routine == routine && (c.m_done = true)); }
         /// <summary>In Unity this stops only coroutines started with StartCoroutine(string); none are.</summary>
         public void StopCoroutine(string methodName) { }
@@ -74,8 +68,6 @@ namespace UnityEngine
                 if (c.m_done) m_coroutines.Remove(c);
             }
         }
-
-        public static void print(object message) { Debug.Log(message); }
     }
 
     public class YieldInstruction { }

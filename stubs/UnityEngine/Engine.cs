@@ -12,10 +12,8 @@ namespace UnityEngine
         public static float time { get; private set; }
         public static float deltaTime { get; private set; }
         public static float unscaledDeltaTime { get; private set; }
-        public static float realtimeSinceStartup { get; private set; }
         public static int frameCount { get; private set; }
         public static float timeScale = 1;
-        public static float fixedDeltaTime = UnityHost.FrameSeconds;
 
         internal static void Advance()
         {
@@ -23,15 +21,13 @@ namespace UnityEngine
             unscaledDeltaTime = UnityHost.FrameSeconds;
             deltaTime = unscaledDeltaTime * timeScale;
             time += deltaTime;
-            realtimeSinceStartup += unscaledDeltaTime;
         }
 
         internal static void Reset()
         {
-            time = deltaTime = unscaledDeltaTime = realtimeSinceStartup = 0;
+            time = deltaTime = unscaledDeltaTime = 0;
             frameCount = 0;
             timeScale = 1;
-            fixedDeltaTime = UnityHost.FrameSeconds;
         }
     }
 
@@ -52,7 +48,6 @@ namespace UnityEngine
         public static int Range(int min, int max) { return max <= min ? min : s_random.Next(min, max); }
         public static float Range(float min, float max) { return min + (max - min) * value; }
         public static int RandomRange(int min, int max) { return Range(min, max); }
-        public static float RandomRange(float min, float max) { return Range(min, max); }
     }
 
     /// <summary>Kept in a file under Application.persistentDataPath, written at each change.</summary>
@@ -94,7 +89,6 @@ namespace UnityEngine
             return Values.TryGetValue(key, out e) && e.ValueKind == JsonValueKind.String ? e.GetString() : defaultValue;
         }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
-        public static void DeleteKey(string key) { Values.Remove(key); Save(); }
         public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
@@ -104,7 +98,7 @@ namespace UnityEngine
         internal static void Reload() { s_values = null; }
     }
 
-    public enum RuntimePlatform { WindowsEditor, WindowsPlayer, OSXEditor, Android, IPhonePlayer }
+    public enum RuntimePlatform { WindowsEditor, Android }
 
     public static class Application
     {
@@ -123,7 +117,7 @@ namespace UnityEngine
         public static string deviceUniqueIdentifier { get { return UnityHost.DeviceId; } }
     }
 
-    public enum KeyCode { None = 0, Backspace = 8, Return = 13, Escape = 27, Space = 32, Menu = 319 }
+    public enum KeyCode { Escape = 27 }
 
     public static class Input
     {

@@ -14,7 +14,6 @@ namespace UnityEngine
         Transform m_transform;
 
         public int layer;
-        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
@@ -42,8 +41,6 @@ namespace UnityEngine
             m_activeSelf = value;
             if (m_inScene && was != activeInHierarchy) World.ActiveChanged(this, !was);
         }
-
-        public bool CompareTag(string t) { return tag == t; }
 
         /// <summary>Calls the method of that name, with the argument, on every MonoBehaviour here.</summary>
         public void SendMessage(string methodName, object value)
@@ -78,13 +75,9 @@ namespace UnityEngine
 
         public T GetComponent<T>() { return (T)(object)GetComponent(typeof(T)); }
         public Component GetComponent(Type type) { return m_components.FirstOrDefault(c => type.IsInstanceOfType(c) && !c.m_destroyed); }
-        public Component GetComponent(string type) { return m_components.FirstOrDefault(c => c.GetType().Name == type && !c.m_destroyed); }
         public T[] GetComponents<T>() { return m_components.Where(c => c is T && !c.m_destroyed).Cast<T>().ToArray(); }
         public T GetComponentInChildren<T>() { return m_transform.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_transform.GetComponentInChildren<T>(includeInactive); }
         public T[] GetComponentsInChildren<T>() { return m_transform.GetComponentsInChildren<T>(); }
-        public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_transform.GetComponentsInChildren<T>(includeInactive); }
-        public T GetComponentInParent<T>() { return m_transform.GetComponentInParent<T>(); }
 
         /// <summary>Only active objects are found; a name with '/' is a path from a root object.</summary>
         public static GameObject Find(string name)

@@ -9,14 +9,10 @@ namespace UnityEngine
     public class NavMeshAgent : Behaviour
     {
         public float speed = 3.5f;
-        internal Vector3 m_destination, m_velocity;
+        internal Vector3 m_destination;
         internal bool m_hasPath;
 
         static NavMeshAgent() { UnityHost.Frame += Step; }
-
-        public Vector3 destination { get { return m_hasPath ? m_destination : transform.position; } set { SetDestination(value); } }
-        public float remainingDistance { get { return m_hasPath ? Vector3.Distance(transform.position, m_destination) : 0; } }
-        public Vector3 velocity { get { return m_velocity; } }
 
         public bool SetDestination(Vector3 target)
         {
@@ -36,11 +32,10 @@ namespace UnityEngine
                 foreach (NavMeshAgent a in go.m_components.OfType<NavMeshAgent>().ToArray())
                 {
                     if (a.m_destroyed) continue;
-                    if (!a.isActiveAndEnabled) { a.m_hasPath = false; a.m_velocity = Vector3.zero; continue; }
-                    if (!a.m_hasPath || Time.deltaTime <= 0) { a.m_velocity = Vector3.zero; continue; }
+                    if (!a.isActiveAndEnabled) { a.m_hasPath = false; continue; }
+                    if (!a.m_hasPath || Time.deltaTime <= 0) continue;
                     Transform t = a.transform;
                     Vector3 from = t.position, to = Vector3.MoveTowards(from, a.m_destination, a.speed * Time.deltaTime);
-                    a.m_velocity = (to - from) / Time.deltaTime;
                     t.position = to;
                     Vector3 flat = new Vector3(to.x - from.x, 0, to.z - from.z);
                     if (flat.sqrMagnitude > 1e-10f) t.rotation = Quaternion.LookRotation(flat);

@@ -26,7 +26,6 @@ namespace UnityEngine
         public override bool Equals(object o) { return this == o as Object; }
         public override int GetHashCode() { return base.GetHashCode(); }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
-        public int GetInstanceID() { return base.GetHashCode(); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0); }
         public static void Destroy(Object obj, float t)
@@ -57,14 +56,11 @@ namespace UnityEngine
         public static T FindObjectOfType<T>() where T : Object { return FindObjectsOfType<T>().FirstOrDefault(); }
 
         public static T Instantiate<T>(T original) where T : Object { return (T)Instantiate((Object)original); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Instantiate((Object)original, parent); }
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Instantiate((Object)original, position, rotation); }
-        public static Object Instantiate(Object original) { return Clone(original, null, false, Vector3.zero, Quaternion.identity); }
-        public static Object Instantiate(Object original, Transform parent) { return Clone(original, parent, false, Vector3.zero, Quaternion.identity); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, null, true, position, rotation); }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation, Transform parent) { return Clone(original, parent, true, position, rotation); }
+        public static Object Instantiate(Object original) { return Clone(original, false, Vector3.zero, Quaternion.identity); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Clone(original, true, position, rotation); }
 
-        static Object Clone(Object original, Transform parent, bool place, Vector3 position, Quaternion rotation)
+        static Object Clone(Object original, bool place, Vector3 position, Quaternion rotation)
         {
             if (IsNull(original)) throw new ArgumentException("The Object you want to instantiate is null.");
             GameObject source = original as GameObject ?? (original as Component)?.gameObject;
@@ -74,7 +70,6 @@ namespace UnityEngine
             copy.name = source.name + "(Clone)";
             foreach (var pair in map.ToArray())
                 if (pair.Value is Component) CopyFields((Component)pair.Key, (Component)pair.Value, map);
-            if (parent != null) copy.transform.SetParent(parent, false);
             if (place) { copy.transform.position = position; copy.transform.rotation = rotation; }
             World.Register(copy);
             return map[original];
@@ -85,7 +80,6 @@ namespace UnityEngine
             var copy = new GameObject(source.name, false);
             copy.m_activeSelf = source.m_activeSelf;
             copy.layer = source.layer;
-            copy.tag = source.tag;
             map[source] = copy;
             if (source.transform is RectTransform) copy.AddComponent<RectTransform>();
             Transform st = source.transform, ct = copy.transform;

@@ -21,13 +21,7 @@ namespace UnityEngine
         public string text { get { return Encoding.UTF8.GetString(bytes).TrimStart('\uFEFF'); } }
     }
 
-    public class Texture : Object { }
-    public class Texture2D : Texture { }
-
-    public class Sprite : Object
-    {
-        public Texture2D texture { get; internal set; }
-    }
+    public class Sprite : Object { }
 
     public static class Resources
     {
@@ -64,12 +58,11 @@ namespace UnityEngine
             if (type.IsAssignableFrom(typeof(TextAsset)))
                 foreach (string ext in s_textExtensions)
                     if (File.Exists(file + ext)) return new TextAsset { name = name, bytes = File.ReadAllBytes(file + ext) };
-            if (type.IsAssignableFrom(typeof(Sprite)) || type.IsAssignableFrom(typeof(Texture2D)))
+            if (type.IsAssignableFrom(typeof(Sprite)))
                 foreach (string ext in s_imageExtensions)
                     if (File.Exists(file + ext))
                     {
-                        var texture = new Texture2D { name = name };
-                        return type.IsAssignableFrom(typeof(Sprite)) ? new Sprite { name = name, texture = texture } : (Object)texture;
+                        return new Sprite { name = name };
                     }
             if (type.IsAssignableFrom(typeof(AudioClip)) && File.Exists(file + ".wav")) return new AudioClip { name = name };
             if (type.IsAssignableFrom(typeof(BehaviorDesigner.Runtime.ExternalBehaviorTree)) && File.Exists(file + ".asset")) return new BehaviorDesigner.Runtime.ExternalBehaviorTree { name = name };

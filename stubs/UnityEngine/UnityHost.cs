@@ -24,7 +24,7 @@ namespace UnityEngine
         /// <summary>The key reads as pressed during the next frame.</summary>
         public static void PressKey(KeyCode key) { Input.s_pressed.Add(key); }
 
-        /// <summary>Empties the scene, time, input, saved prefs and loaded resources.</summary>
+        /// <summary>Empties the scene, time, input, saved prefs, loaded resources and global tree variables.</summary>
         public static void Reset()
         {
             World.Clear();
@@ -38,6 +38,7 @@ namespace UnityEngine
             PlayerPrefs.Reload();
             PlayerPrefs.DeleteAll();
             Resources.Clear();
+            BehaviorDesigner.Runtime.GlobalVariables.Reset();
         }
     }
 }

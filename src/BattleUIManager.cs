@@ -41,11 +41,8 @@ public class BattleUIManager
     }
 
     //战斗界面能否触摸
-    public bool m_touchEnable = true;
-
     public void SetTouchEnable(bool _enable)
     {
-        m_touchEnable = _enable;
     }
 
     //隐藏事件遮罩, or show it (_hide false) to hold off the battle's touches

@@ -8,7 +8,6 @@ public class BuyManager
     //商品信息
     public class KindsInfo
     {
-        public EN_KindType goodKind;
         public float goodPrice;
         public GameDefine.EN_UnitType goodUnit;
     }
@@ -70,7 +69,6 @@ public class BuyManager
     {
         CSVReader shop = ConfigManager.GetCsvData("shop");
         KindsInfo info = new KindsInfo();
-        info.goodKind = _kind;
         info.goodPrice = shop.getFloatById(((int)_kind).ToString(), "goodPrice");
         info.goodUnit = (GameDefine.EN_UnitType)shop.getIntById(((int)_kind).ToString(), "goodUnit");
         return info;

@@ -7,14 +7,12 @@ using System.Collections.Generic;
 /// </summary>
 public class CSVReader
 {
-    private string m_name;
     private Dictionary<string, int> m_columns = new Dictionary<string, int>();
     private List<string[]> m_rows = new List<string[]>();
     private Dictionary<string, int> m_ids = new Dictionary<string, int>();
 
     public CSVReader(string name, string content)
     {
-        m_name = name;
         string[] lines = content.Replace("\r\n", "\n").Split('\n');
         if (lines.Length < 2)
         {

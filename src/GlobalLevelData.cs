@@ -51,11 +51,8 @@ public class GlobalLevelData
         m_curModeType = _type;
     }
 
-    private int m_scrollLevelCount;
-
     public void SetScrollLevelCount(int _count)
     {
-        m_scrollLevelCount = _count;
     }
 
     public int GetStageNumber()

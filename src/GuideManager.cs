@@ -15,10 +15,8 @@ public class GuideManager
     }
 
     //当前引导id, 0 when none is going on
-    private int m_currentID;
-
     public int GetCurrentID()
     {
-        return m_currentID;
+        return 0;
     }
 }

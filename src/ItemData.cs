@@ -5,7 +5,6 @@ using CodeStage.AntiCheat.ObscuredTypes;
 /// </summary>
 public class ItemData
 {
-    public int Item_ID;
     //伤害范围
     public ObscuredFloat Item_damage_lower;
     public ObscuredFloat Item_damage_upper;

@@ -6,9 +6,8 @@ using UnityEngine;
 public class PlayerData : MonoBehaviour
 {
     public WeaponData WeaponData = new WeaponData();
-    //这一关装备的武器和道具: copies, so the stage may change them and the saved ones stay
+    //这一关装备的武器: copies, so the stage may change them and the saved ones stay
     public EquipWeapon[] P_weapondata;
-    public ItemData[] P_itemdata;
     //跑向的目标点, whether to stop there and the angles to turn to
     public Vector3 m_TargetPos;
     public bool m_ShouldStop;
@@ -28,7 +27,6 @@ public class PlayerData : MonoBehaviour
         {
             P_weapondata[i] = new EquipWeapon { m_UniqueID = _weaponData[i].m_UniqueID, m_weaponID = _weaponData[i].m_weaponID, m_weaponStar = _weaponData[i].m_weaponStar };
         }
-        P_itemdata = (ItemData[])_itemData.Clone();
     }
 
     //换枪: the weapon's values at that star from its wpnConfig row; FireRate is a minute's

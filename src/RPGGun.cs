@@ -1,8 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// A rocket launcher: it is bound to a hang point with its damage kind, rocket item and owner, and
-/// holds its rocket (the projectile) until fired.
+/// A rocket launcher: it is bound to a hang point and holds its rocket (the projectile) until fired.
 /// </summary>
 public class RPGGun : MonoBehaviour
 {
@@ -11,16 +10,10 @@ public class RPGGun : MonoBehaviour
     public float m_flySpeed = 10f;
 
     private GameObject m_hangPoint;
-    private DamageInfo.DamageType m_damageType;
-    private ItemData m_item;
-    private object m_owner;
 
     public void initRPG(GameObject _hangPoint, DamageInfo.DamageType _type, ItemData _item, object _owner)
     {
         m_hangPoint = _hangPoint;
-        m_damageType = _type;
-        m_item = _item;
-        m_owner = _owner;
     }
 
     //枪挂到挂点上

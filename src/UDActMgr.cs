@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using SimpleJSON;
 
 //活动统计类型
@@ -12,7 +11,7 @@ public enum EN_CDTYPE
 }
 
 /// <summary>
-/// The activities the server opens, and the battle counts they collect.
+/// The activities the server opens.
 /// </summary>
 public class UDActMgr
 {
@@ -34,8 +33,6 @@ public class UDActMgr
     public UDAct m_rebateAct;
     public bool m_isOpenRebate;
 
-    public Dictionary<EN_CDTYPE, int> m_statistics = new Dictionary<EN_CDTYPE, int>();
-
     //返利活动 opens while Status is 1 and the server time is inside its window
     public void OpenRebate(JSONNode _node, DateTime _netTime)
     {
@@ -48,8 +45,5 @@ public class UDActMgr
 
     public void StatisticsData(EN_CDTYPE _type, int _num)
     {
-        int count;
-        m_statistics.TryGetValue(_type, out count);
-        m_statistics[_type] = count + _num;
     }
 }

@@ -26,7 +26,7 @@ public class AnalyticsTests : EngineTest
         Assert.Equal("300", LastEvent("moneyconsume")["data2"]);
         m_report.getGoldNew(2, 50, 950);
         m_report.getDiamondNew(2, 20, 20);
-        Assert.Equal(new object[] { 20.0, Last("DRCoin.gain")[0] }, Last("TDGAVirtualCurrency.OnReward"));
+        Assert.Equal(new object[] { 20.0, "礼包开出" }, Last("TDGAVirtualCurrency.OnReward"));
         m_report.GetHonor(2, 7, 7);
         Dictionary<string, string> gain = LastEvent("moneyadd");
         Assert.Equal("7", gain["data2"]);
@@ -78,8 +78,9 @@ public class AnalyticsTests : EngineTest
             GameStatistics.SetPropNum();
             m_report.Levelcrop();
             Assert.Equal("1", LastEvent("levelcrop")["data2"]);
+            GameStatistics.SetForGunNum();
             m_report.Gunchange();
-            Assert.Equal("0", LastEvent("gunchange")["data2"]);
+            Assert.Equal("1", LastEvent("gunchange")["data2"]);
             m_report.Cropuse("医疗包");
             Assert.Equal("关卡编号_3", LastEvent("cropuse")["data3"]);
             m_report.LevelDetail("3", 4);
@@ -89,9 +90,9 @@ public class AnalyticsTests : EngineTest
             Assert.Equal("勋章", LastEvent("荣誉商店")["data2"]);
             m_report.SevenDay(2, 1);
             Assert.Equal(new[] { "第2天", "主页面弹出领取" }, LastEvent("loginreward").Values.ToArray());
-            int before = AnalyticsRecorder.Calls.Count;
+            // Guide step 1 falls in the first type-1 row's range of DotRecord.
             m_report.DotPointRecord(1);
-            Assert.Equal(before + 1, AnalyticsRecorder.Calls.Count);
+            Assert.Equal("1001", LastEvent("guide")["data1"]);
         }
         finally { GlobalLevelData.Instance.levelNum = 1; }
     }

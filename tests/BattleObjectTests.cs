@@ -77,7 +77,7 @@ public class BattleObjectTests : EngineTest, IDisposable
     static Text TextAt(string path) { return GameObject.Find(path).GetComponent<Text>(); }
 
     [Fact]
-    public void B10_VehicleLevelRunsToCoverRevivesAndWins()
+    public void B10_VehicleLevelRunsToCoverAimsAndRevives()
     {
         Hear(E.PLAYER_FIRST_ARRIVED, E.PLAYARRIVE, E.MODE_DESCRIBE, E.GIVEUPFIRE, E.POPSUCESSBOARD);
         Hear<int>(E.ROTATETOCENTER);
@@ -112,7 +112,22 @@ public class BattleObjectTests : EngineTest, IDisposable
         for (int i = 0; i < 20; i++) { aim.FireEffect(); Step(); least = Math.Min(least, left.position.x); }
         Assert.Equal(0.7f, least, 3);
 
-        // Losing and winning the level: G8's test, through DebugManager, which sends them.
+        // A death while one is handled is not counted; five deaths offer a revive, the sixth ends the level.
+        AnalyticsRecorder.Clear();
+        Hear(E.POPFAILBOARD);
+        for (int death = 1; death <= 6; death++)
+        {
+            m_heard.Clear();
+            vp_GlobalEvent.Send(E.VEHICLE_FAIL);
+            vp_GlobalEvent.Send(E.VEHICLE_FAIL);
+            RunFor(1.05f);
+            Assert.Equal(death == 6 ? 1 : 0, m_heard.FindAll(h => h == E.POPFAILBOARD).Count);
+            if (death == 1) Assert.Equal("e_ReBorn(Clone)", PopUiManager.GetInstance().CurPop.name);
+            data.m_IsGameOver = false;
+        }
+        Assert.Equal(GameDefine.E_GameState.E_GameOver, data.m_gameState);
+        Assert.Contains(AnalyticsRecorder.Calls, c => c.Key == "DREvent.onEvent" && (string)c.Value[0] == "levelcrop");
+        // Winning: G8's test, through DebugManager, which sends it.
     }
 
     [Fact]
@@ -144,7 +159,7 @@ public class BattleObjectTests : EngineTest, IDisposable
         debug.FailNow();
         Assert.Equal(new[] { E.ACTIONEVENT + ":Event_Dead|11", E.ACTIONEVENT + ":Event_Victory|11", E.ACTIONEVENT + ":Event_Dead|11" }, m_heard);
 
-        // A vehicle level (level.txt mode 1): the live VehicleController loses, revives and wins.
+        // A vehicle level (level.txt mode 1): the live VehicleController loses and wins.
         PlayerData player = Vehicle(6).GetComponent<PlayerData>();
         m_heard.Clear();
         Hear(E.GIVEUPFIRE, E.POPSUCESSBOARD);
@@ -152,53 +167,11 @@ public class BattleObjectTests : EngineTest, IDisposable
         debug.FailNow();
         Assert.Equal(GameDefine.E_GameState.E_Dead, PlayerDataManager.GetInstance().m_gameState);
         Assert.False(player.GetComponent<NavMeshAgent>().enabled);
-        Assert.NotNull(GameObject.Find("joyStickControl/EventMask/E_commom"));
-        RunFor(1.05f);
-        Assert.Equal("e_ReBorn(Clone)", PopUiManager.GetInstance().CurPop.name);
         debug.VictorNow();
         RunFor(1.05f);
         Assert.Equal(1101, player.WeaponData.wpn_ID);
         Assert.Equal(new[] { E.GIVEUPFIRE, E.VEHICLE_EFFECT + ":E_Victory", E.POPSUCESSBOARD }, m_heard);
         Assert.True(PlayerPrefs.HasKey("GameStatistics6"));
-    }
-
-    [Fact]
-    public void VehicleFailsOnceAtATimeAndEndsAfterFiveRevives()
-    {
-        AnalyticsRecorder.Clear();
-        Hear(E.POPFAILBOARD);
-        Vehicle(5);
-        PlayerDataManager data = PlayerDataManager.GetInstance();
-        for (int death = 1; death <= 6; death++)
-        {
-            vp_GlobalEvent.Send(E.VEHICLE_FAIL);
-            vp_GlobalEvent.Send(E.VEHICLE_FAIL); // still over: no second death
-            RunFor(1.05f);
-            Assert.Equal(death == 6 ? 1 : 0, m_heard.Count);
-            data.m_IsGameOver = false; // the revive
-        }
-        Assert.Equal(GameDefine.E_GameState.E_GameOver, data.m_gameState);
-        Assert.Contains(AnalyticsRecorder.Calls, c => c.Key == "DREvent.onEvent" && (string)c.Value[0] == "levelcrop");
-    }
-
-    [Fact]
-    public void CoverRunsIgnoreRequestsMidRunAndOnlyTheFirstArrivalTurns()
-    {
-        Hear(E.PLAYER_FIRST_ARRIVED, E.MODE_DESCRIBE);
-        VehicleController vehicle = Vehicle(1);
-        var player = vehicle.GetComponent<PlayerData>();
-        vp_GlobalEvent.Send(E.NEWLEVEL);
-        vehicle.RunDir = -1;
-        vehicle.RoleRunToTarget();
-        Assert.Equal(P(0, 0, 9), player.m_TargetPos);
-        vp_GlobalEvent.Send(E.REACHTARGET);
-        RunFor(0.6f);
-        vehicle.RoleRunToTarget();
-        Assert.Equal(P(4, 0, 9), player.m_TargetPos);
-        vp_GlobalEvent.Send(E.REACHTARGET);
-        RunFor(1.6f);
-        // Not a vehicle level: the mode description follows the first arrival.
-        Assert.Equal(new[] { E.PLAYER_FIRST_ARRIVED, E.MODE_DESCRIBE, E.MODE_DESCRIBE }, m_heard);
     }
 
     static EnemyModel Boss(float hp)
@@ -255,6 +228,19 @@ public class BattleObjectTests : EngineTest, IDisposable
         Assert.Equal(new[] { E.SENDGUIDEAWARD + ":1|2|1", G + "BloodZonePrecent|13|75", "GUIDE_START:7", G + "BloodZonePrecent|13|50", "GUIDE_START:7" }, m_heard);
         Object.Destroy(boss.gameObject);
 
+        // The level-1 carrier (type 13) turns invincible once, under a tenth of its HP.
+        m_heard.Clear();
+        Hear(E.PLAYER_DOWN_ACTION);
+        boss = Boss(2000);
+        boss.enemy_type = 13;
+        boss.gameObject.AddComponent<LevelBoosAk>();
+        boss.Enemy_CurrentHp = 150;
+        RunFrames(3);
+        Assert.Equal(EnemyModel.E_ENEMY_STATE.Invincible, boss.State);
+        Assert.Equal(1, (int)boss.BehaviorTree.GetVariable("m_guidspecial").GetValue());
+        Assert.Single(m_heard, E.PLAYER_DOWN_ACTION);
+        Object.Destroy(boss.gameObject);
+
         var joy = new GameObject("joyStickControl");
         GameObject skill = Child(joy, "skill0", false);
         new GameObject("guide").AddComponent<Level3SkillGuid>();
@@ -268,20 +254,6 @@ public class BattleObjectTests : EngineTest, IDisposable
         Assert.Same(joy.transform, skill.transform.parent);
         Assert.Equal(1, Time.timeScale);
         Assert.Null(GameObject.Find("GuideCanvas(Clone)"));
-    }
-
-    [Fact]
-    public void Level1CarrierTurnsInvincibleOnceUnderATenth()
-    {
-        Hear(E.PLAYER_DOWN_ACTION);
-        EnemyModel boss = Boss(2000);
-        boss.enemy_type = 13;
-        boss.gameObject.AddComponent<LevelBoosAk>();
-        boss.Enemy_CurrentHp = 150;
-        RunFrames(3);
-        Assert.Equal(EnemyModel.E_ENEMY_STATE.Invincible, boss.State);
-        Assert.Equal(1, (int)boss.BehaviorTree.GetVariable("m_guidspecial").GetValue());
-        Assert.Single(m_heard);
     }
 
     [Fact]

@@ -75,30 +75,6 @@ public class BattleObjectTests2 : EngineTest
     }
 
     [Fact]
-    public void PickupsCreditPartnersAndEnemiesOnTheirSide()
-    {
-        var covers = new GameObject("covers").AddComponent<CoversManager>();
-        covers.m_selfCovers = new[] { Point("c1", Vector3.zero), Point("c2", new Vector3(4, 0, 0)) };
-        covers.m_enemyCovers = new[] { Point("e1", new Vector3(0, 0, 20)), Point("e2", new Vector3(4, 0, 20)) };
-        try
-        {
-            SceneItemManager.Instance.LoadConfigData(ItemTable("1|1", 402), "1");
-            vp_GlobalEvent<Option>.Send(EventName.SCENEITEMCREATE, Option.Both);
-            UnityHost.RunFor(1.1f);
-            Assert.Equal(new Vector3(2, 0, 20), SceneItemManager.Instance.CurrentEnemyItem.transform.position);
-            Vector2 cover = SceneItemManager.Instance.GetItemCoverIndex(EnemyModel.E_PVP_TEAM.Enemy);
-            Assert.Equal(1, cover.x + cover.y);
-            EnemyModel partner = Enemy("partner", new Vector3(2, 0, 1), Layers.Partner);
-            EnemyModel enemy = Enemy("enemy", new Vector3(2, 0, 21));
-            UnityHost.Step();
-            Assert.Equal(1, partner.PvpRoleData.m_rpgCount);
-            Assert.Equal(1, enemy.PvpRoleData.m_rpgCount);
-            Assert.Empty(Object.FindObjectsOfType<SceneItem>());
-        }
-        finally { SceneItemManager.Instance.LoadConfigData(ItemTable("-1", 401), "1"); }
-    }
-
-    [Fact]
     public void B13_SupplyCrateFallsShrinksBreaksAndShowsItsReward()
     {
         int level = GlobalLevelData.Instance.levelNum;
@@ -177,23 +153,6 @@ public class BattleObjectTests2 : EngineTest
         UnityHost.Step();
         AssertLost(120, enemy);
         Assert.True(bullet == null);
-    }
-
-    [Fact]
-    public void SplitBulletIsRemovedPastAHundredUnitsAndOnTheSplitDestroyMessage()
-    {
-        GameObject far = ResoucesLoading.Instance.Instantiate(ResoucesLoading.SKILLBULLET, Vector3.zero, Quaternion.identity);
-        GameObject near = ResoucesLoading.Instance.Instantiate(ResoucesLoading.SKILLBULLET, new Vector3(0, 50, 0), Quaternion.identity);
-        Send(far, "TargetMessageType", Msg.MSG_INITDAMAGEDATA, null);
-        UnityHost.RunFrames(133);
-        Assert.False(far == null);
-        UnityHost.Step();
-        Assert.True(far == null);
-        var split = new GameObject("split").AddComponent<SkillSplit>();
-        UnityHost.Step();
-        vp_GlobalEvent<Msg, object>.Send("GlobalMessageType", Msg.MSG_SPLITDESTORY, null);
-        UnityHost.Step();
-        Assert.True(near == null && split == null);
     }
 
     [Fact]

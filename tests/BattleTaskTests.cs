@@ -396,6 +396,13 @@ public class BattleTaskTests : EngineTest
         Assert.Empty(cache.DicTree);
     }
 
+    BattleUtil.AttackStu Stu(object source, DT type, Collider hit, float damage = 0)
+    {
+        var stu = new BattleUtil.AttackStu();
+        BattleUtil.Instance.GetAttackStu(new DamageInfo(source, type, m_enemy.transform, damage) { Hit = new Hit { hit = hit } }, stu);
+        return stu;
+    }
+
     [Fact]
     public void B8_AttacksDamageTheRootsOfTheCollidersHit()
     {
@@ -431,24 +438,14 @@ public class BattleTaskTests : EngineTest
         Assert.Equal(4, front.m_hits.Count);
         Assert.Equal(new[] { DT.OilExplosion, DT.EnemyExplosion }, side.m_hits);
         Assert.Empty(bomb.m_hits);
-    }
 
-    BattleUtil.AttackStu Stu(object source, DT type, Collider hit, float damage = 0)
-    {
-        var stu = new BattleUtil.AttackStu();
-        BattleUtil.Instance.GetAttackStu(new DamageInfo(source, type, m_enemy.transform, damage) { Hit = new Hit { hit = hit } }, stu);
-        return stu;
-    }
-
-    [Fact]
-    public void AttackValuesFollowTheDamageType()
-    {
+        // GetAttackStu's values per damage type.
         Collider body = new GameObject().AddComponent<BoxCollider>(), head = new GameObject().AddComponent<BoxCollider>(), weak = new GameObject().AddComponent<BoxCollider>();
         head.gameObject.AddComponent<HitPoint>();
         weak.gameObject.AddComponent<WeakSpot>().index = 1;
         PlayerData player = new GameObject().AddComponent<PlayerData>();
-        WeaponData gun = player.WeaponData = new WeaponData { wpn_type = 1, Weapon_fire_power = 100, headshot_damage = 2, Crit_damage = 1.5f, m_IsLoadSpecialBullet = true };
-        gun.BulletItem = new ItemData { Percent_damage = 0.1f, fixed_damage = 50.9f };
+        WeaponData weapon = player.WeaponData = new WeaponData { wpn_type = 1, Weapon_fire_power = 100, headshot_damage = 2, Crit_damage = 1.5f, m_IsLoadSpecialBullet = true };
+        weapon.BulletItem = new ItemData { Percent_damage = 0.1f, fixed_damage = 50.9f };
         player.HeroData1.hero_total_wpn = 0.2f;
         try
         {
@@ -460,7 +457,7 @@ public class BattleTaskTests : EngineTest
             GlobalData.m_weakSpotIndex = 1;
             GlobalData.m_weakSpotAttack = true;
             Assert.Equal(2, Stu(player, DT.PlayerBullet, weak).Iscrit);
-            gun.Weapon_crit = 1;
+            weapon.Weapon_crit = 1;
             s = Stu(player, DT.PlayerBullet, body);
             Assert.True(s.Iscrit == 1 && s.critDamage == 1.5f);
             GlobalLevelData.Instance.SetModeType(EN_MODETYPE.E_PvpAsyn);

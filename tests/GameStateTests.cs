@@ -27,22 +27,20 @@ public class GameStateTests : EngineTest
     }
 
     [Fact]
-    public void G9_ObjectConfigsExportUnderTheManagersHeaders()
+    public void G9_ObjectConfigsHoldTheTablesRowsAndTheScenesOwn()
     {
-        ObjectConfigManager[] seen = Enumerable.Range(0, 8).AsParallel().Select(i => ObjectConfigManager.Instance).ToArray();
-        Assert.All(seen, m => Assert.Same(seen[0], m));
-        ObjectConfigManager manager = seen[0];
-        manager.ObjConfigs.Clear();
-        manager.ObjConfigs.Add(new ObjectConfig { ID = 1, scene = "Assets/tu_scene/level_1.unity", ObjID = 2, BuffID = 3, name = "box" });
-        manager.Condition = ObjectConfigManager.WindowCondition.Loaded;
-
-        FileHandle.Getinstance().CreateFile(m_folder, "ObjectConfigData.txt", manager.HeadLine1, manager.HeadLine2);
-        foreach (ObjectConfig c in manager.ObjConfigs)
-            FileHandle.Getinstance().WriteFile(m_folder, "ObjectConfigData.txt", new[] { c.ID.ToString(), c.scene, c.ObjID.ToString(), c.BuffID.ToString(), c.name, "0", "0", "0", "0", "0", "0" });
-        string[] lines = File.ReadAllLines(Path.Combine(m_folder, "ObjectConfigData.txt"));
-        Assert.Equal(lines[0].Split('#').Length, lines[1].Split('#').Length);
-        Assert.Equal(lines[1].Split('#').Length, lines[2].Split('#').Length);
-        Assert.Equal(ObjectConfigManager.WindowCondition.Loaded, ObjectConfigManager.Instance.Condition);
+        Application.LoadLevel("level_1");
+        UnityHost.Step();
+        // Each level start reloads the rows, so a second one does not pile them up.
+        new GameObject("barriers").AddComponent<DestructableManager>();
+        new GameObject("again").AddComponent<DestructableManager>();
+        ObjectConfigManager manager = ObjectConfigManager.Instance;
+        string[] table = File.ReadAllLines(Path.Combine(UnityHost.ResourcesPath, "config/ObjectConfigData.txt"));
+        Assert.Equal(new[] { manager.HeadLine1, manager.HeadLine2 }, table.Take(2));
+        Assert.Equal(5, manager.ObjConfigs.Count);
+        ObjectConfig box = manager.ObjConfigs[2];
+        Assert.True(box.ID == 3 && box.ObjID == 3 && box.BuffID == 0 && box.name == "Box1" && box.pos == new Vector3(-4.3f, 0, 10.7f) && box.rotation == new Vector3(0, 90, 0));
+        Assert.Equal(new[] { 1, 2, 3, 4 }, manager.CurrentConfigs.Select(c => c.ID));
     }
 
     [Fact]

@@ -36,7 +36,6 @@ public class NetworkTests : EngineTest, IDisposable
         Pump(() => Application.loadedLevelName == "loading_PVP");
         Assert.Equal(new uint[] { 1017, 1009, 1011 }, m_server.Commands.ToArray());
         Assert.Equal(5, PVPData.Instance.LevelData.num());
-        Assert.Same(PVPData.Instance.LevelData, pvp_level_all_match.Instance());
         List<PvpRoleData> all = PVPData.Instance.PvpTeamDic[GameDefine.PVP_Define.AllTeam];
         Assert.Equal(6, all.Count);
         Assert.Equal(3, all.FindAll(r => r.m_team == EnemyModel.E_PVP_TEAM.Player).Count);

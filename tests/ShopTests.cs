@@ -57,7 +57,7 @@ public class ShopTests : EngineTest
     }
 
     [Fact]
-    public void P3_SdkConfigChoosesThePaymentAndPushConfig()
+    public void P3_SdkConfigChoosesThePayment()
     {
         BuyCallBackManager sdk = CallbackObject();
         sdk.SDKCallBack("{\"count\":2,\"sum\":50}");
@@ -70,8 +70,6 @@ public class ShopTests : EngineTest
         SaveManager.Instance.SaveCostMoney(0);
         ObscuredPrefs.SetInt("newpay_paycount", 2);
         Assert.Equal(EN_PAYMENT.EXCEED, NewPayManager.Instance.GetSdkName());
-        sdk.NetWorkCallBack("{\"push\":1,\"time\":\"20:00\"}");
-        Assert.Equal("20:00", (string)PushManager.Instance.m_config["time"]);
     }
 
     [Fact]

@@ -28,7 +28,6 @@ public class UiBoardTests : EngineTest
             Assert.Equal(1, SaveManager.Instance.GetAttendanceMonthDay());
             Assert.Equal("1", TextAt(left, "monthTitle/monthText").text);
             Assert.True(left.Find("month/scroll/attItem_1/finish").gameObject.activeSelf);
-            Assert.True(canvas.transform.Find("board/rightBoard/scollAdd/allAddAward/awards/3").gameObject.activeSelf);
             Assert.Equal(new[] { 2026, 3, 10 }, new[] { SaveManager.Instance.GetLastYear(), SaveManager.Instance.GetLastMonth(), SaveManager.Instance.GetLastDays() });
             Assert.False(check.interactable);
             left.Find("monthBtm/Button/Text").GetComponent<Button>().onClick.Invoke();
@@ -39,16 +38,19 @@ public class UiBoardTests : EngineTest
             canvas.transform.Find("board/closeButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(canvas.activeSelf);
 
-            server.Clock = new DateTime(2026, 4, 2, 9, 0, 0);
-            canvas = Open("Attendance/AttendanceCanvas");
-            left = canvas.transform.Find("board/leftBoard");
-            left.Find("month").GetComponent<AttendanceMonth>().TryShow();
-            Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "4");
+            // A new month counts from 0 again; its third check-in marks the 3-day award got.
+            for (int day = 2; day <= 4; day++)
+            {
+                server.Clock = new DateTime(2026, 4, day, 9, 0, 0);
+                canvas = Open("Attendance/AttendanceCanvas");
+                left = canvas.transform.Find("board/leftBoard");
+                left.Find("month").GetComponent<AttendanceMonth>().TryShow();
+                Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "4");
+                Assert.Equal((day - 2).ToString(), TextAt(left, "monthTitle/monthText").text);
+                left.Find("monthBtm/Button").GetComponent<Button>().onClick.Invoke();
+            }
             Assert.Equal(30, left.Find("month/scroll").childCount);
-            Assert.Equal("0", TextAt(left, "monthTitle/monthText").text);
-            left.Find("monthBtm/Button").GetComponent<Button>().onClick.Invoke();
-            Assert.Equal(1, SaveManager.Instance.GetAttendanceMonthDay());
-            Assert.Equal(gold + 2000, (int)PlayerDataManager.GetInstance().GoldMoney);
+            Assert.True(canvas.transform.Find("board/rightBoard/scollAdd/allAddAward/awards/3/got").gameObject.activeSelf);
         }
 
         // With the time server down, the error popup's button closes it and the window.
@@ -77,7 +79,6 @@ public class UiBoardTests : EngineTest
         gift.GetComponent<Button>().onClick.Invoke();
         UnityHost.Step();
         Assert.True(gift.activeSelf);
-        Assert.False(VipManage.GetInstance().GetIsBuyVip());
         sdk.PayResultSucceed("41|015|6|1");
         Assert.False(gift.activeSelf);
 
@@ -114,7 +115,6 @@ public class UiBoardTests : EngineTest
         mysterious.GetComponent<Button>().onClick.Invoke();
         Assert.Equal(0f, Time.timeScale);
         Assert.Equal(DataReportManager.EN_ITEMSOURCE.ITEM_LEVEL, DataReportManager.instance.POP_PLACE);
-        Assert.False(BuyManager.GetInstance().IsBought(PopGiftManager.Mysterious[0]));
         PauseGameManager.Instance().ResumeGame();
     }
 

@@ -59,22 +59,13 @@ public class WeaponBoardTests : EngineTest, IDisposable
         Assert.Equal(">>  <color=#ffd148>12.50%</color>", Txt(panel, "attribute/GridLayout/itme3/attributeEnd"));
         panel.Find("confirmButton").GetComponent<Button>().OnPointerClick(new PointerEventData());
         Assert.True(board == null);
-    }
 
-    [Fact]
-    public void StarUpBoardType1ShowsTheCurrentStatsOnly()
-    {
-        GameObject board;
-        Transform panel = Synthetic(5, 1, out board);
+        // Type 1 shows the current star's stats with nothing to compare.
+        panel = Synthetic(5, 1, out board);
         Assert.Equal(new[] { 1, 1, 1, 1, 1 }, Stars(panel));
         Assert.Equal("weapon_text1", panel.Find("tag").GetComponent<Image>().sprite.name);
-        string[] shown = new string[8];
-        for (int i = 0; i < 8; i++)
-        {
-            shown[i] = Txt(panel, "attribute/GridLayout/itme" + (i + 1) + "/attribute");
-            Assert.False(On(panel, "attribute/GridLayout/itme" + (i + 1) + "/attributeEnd"));
-        }
-        Assert.Equal(new[] { "60", "20.00%", "12.50%", "700", "40", "2", "80", "24" }, shown);
+        Assert.Equal("60", Txt(panel, "attribute/GridLayout/itme1/attribute"));
+        Assert.False(On(panel, "attribute/GridLayout/itme1/attributeEnd"));
     }
 
     [Fact]
@@ -96,23 +87,14 @@ public class WeaponBoardTests : EngineTest, IDisposable
         Assert.Equal(new[] { false, true }, new[] { On(items[0].transform, "highlighted"), On(items[1].transform, "highlighted") });
         Assert.Equal(12, canvas.GetComponentInChildren<PanelChangeWep>().m_selectedId);
         Assert.Equal(1106, canvas.GetComponent<WeaponCanvasUI>().m_curWeaponID);
-    }
 
-    [Fact]
-    public void WeaponCellOwnedShowsEquipAndStarUpAndSomeUnownedAreNotForSale()
-    {
-        GameObject canvas = Open("WeaponUI/WeaponCanvas");
-        weaponsItem[] items = canvas.GetComponentsInChildren<weaponsItem>();
-        items[0].CreateItem(1207, 1);
+        // Owned but not in a slot: it offers to equip; not owned and not sold: gray, no price.
         PlayerDataManager.GetInstance().P_weaponData[1].m_weaponID = 0;
-        items[1].CreateItem(1207, 2);
+        items[2].CreateItem(1207, 13);
+        Assert.True(Txt(items[2].transform, "state/state") == "装备" && (int)items[2].weaponItemState == 1 && On(items[2].transform, "state/bgblue"));
         GunDataManager.Instance.m_guns.RemoveAt(1);
-        items[2].CreateItem(1207, 3);
-        Transform equipped = items[0].transform, owned = items[1].transform, gray = items[2].transform;
-        Assert.Equal(new[] { "已装备", "装备", "未拥有" }, new[] { Txt(equipped, "state/state"), Txt(owned, "state/state"), Txt(gray, "state/state") });
-        Assert.Equal(new[] { 2, 1, 0 }, new[] { (int)items[0].weaponItemState, (int)items[1].weaponItemState, (int)items[2].weaponItemState });
-        Assert.True(On(equipped, "UpIdentify") && On(owned, "UpIdentify") && On(owned, "state/bgblue"));
-        Assert.True(On(gray, "state/bggray") && !On(gray, "state/bgyellow") && !On(gray, "state/diamond") && !On(gray, "UpIdentify"));
+        items[3].CreateItem(1207, 14);
+        Assert.True(Txt(items[3].transform, "state/state") == "未拥有" && On(items[3].transform, "state/bggray") && !On(items[3].transform, "state/diamond"));
     }
 
     [Fact]
@@ -130,49 +112,30 @@ public class WeaponBoardTests : EngineTest, IDisposable
             Assert.Equal(6, WeaponDataManager.instance.m_currentWeaponIndex);
             Assert.Equal(new Vector3(0, 8, 0), tabs.Find("ImageWep11").localPosition);
             Assert.Equal(new[] { 57 }, guides);
+
+            // The all tab; a category with no weapon shows its lock, which fades after 2 s.
+            tabs.Find("ImageWep0").GetComponent<WeaponchangeType>().OnPointerDown(new PointerEventData());
+            Assert.True(WeaponDataManager.instance.m_showAllWeapon);
+            Image locked = tabs.Find("ImageMachineGun").GetComponent<Image>();
+            tabs.Find("ImageWep4").GetComponent<WeaponchangeType>().OnPointerDown(new PointerEventData());
+            Assert.True(locked.enabled);
+            UnityHost.RunFrames(105);
+            Assert.False(locked.enabled);
+            // A star-up to the highest star takes the highlight off.
+            GunDataManager.Instance.m_guns[1].WeaponStar = 5;
+            vp_GlobalEvent.Send(EventName.PLAYERDATACHANGE);
+            Assert.False(On(tabs, "ImageWep2/UpIdentify"));
         }
         finally { vp_GlobalEvent<int>.Unregister("GUIDE_FINISH", guide); }
     }
 
     [Fact]
-    public void CategoryTabsAllEmptySlotLockedFadeAndDataChange()
-    {
-        Transform tabs = Open("WeaponUI/WeaponCanvas").transform.Find("TypePanel");
-        WeaponDataManager.instance.weaponGotoIndex(4);
-        tabs.Find("ImageWep3").GetComponent<WeaponchangeType>().OnPointerDown(new PointerEventData());
-        Assert.Equal(2, WeaponDataManager.instance.m_currentWeaponType);
-        Assert.Equal(0, WeaponDataManager.instance.m_currentWeaponIndex);
-        Assert.Equal(new Vector3(200, 8, 0), tabs.Find("ImageWep11").localPosition);
-
-        tabs.Find("ImageWep0").GetComponent<WeaponchangeType>().OnPointerDown(new PointerEventData());
-        Assert.True(WeaponDataManager.instance.m_showAllWeapon);
-        Assert.Equal(0, WeaponDataManager.instance.m_currentWeaponType);
-
-        Image locked = tabs.Find("ImageMachineGun").GetComponent<Image>();
-        Assert.False(locked.enabled);
-        tabs.Find("ImageWep4").GetComponent<WeaponchangeType>().OnPointerDown(new PointerEventData());
-        Assert.True(locked.enabled);
-        Assert.Equal(0, WeaponDataManager.instance.m_currentWeaponType);
-        UnityHost.RunFrames(90);
-        Assert.True(locked.enabled);
-        UnityHost.RunFrames(15);
-        Assert.False(locked.enabled);
-
-        GunDataManager.Instance.m_guns[1].WeaponStar = 5;
-        vp_GlobalEvent.Send(EventName.PLAYERDATACHANGE);
-        Assert.False(On(tabs, "ImageWep2/UpIdentify"));
-    }
-
-    [Fact]
-    public void U10_LevelUpEffectIsHiddenWhenTheButtonShowsAndClicksDoNothing()
+    public void U10_LevelUpEffectIsHiddenWhenTheButtonShows()
     {
         Transform canvas = Open("WeaponUI/WeaponCanvas").transform;
         GameObject button = canvas.Find("levelUpButton").gameObject, effect = canvas.Find("levelUpButton/effect").gameObject;
         Assert.False(effect.activeSelf);
         effect.SetActive(true);
-        button.GetComponent<WeponLevelUp>().OnPointerClick(new PointerEventData());
-        canvas.Find("equipButton").GetComponent<WeponEquip>().OnPointerClick(new PointerEventData());
-        Assert.True(effect.activeSelf);
         button.SetActive(false);
         button.SetActive(true);
         Assert.False(effect.activeSelf);

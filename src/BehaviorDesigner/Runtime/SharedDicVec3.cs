@@ -24,12 +24,5 @@ namespace BehaviorDesigner.Runtime
         {
             mValue = (Dictionary<Vector3, Blindage>)value;
         }
-
-        public override string ToString()
-        {
-            return mValue == null ? "null" : mValue.Count.ToString() + " Objects";
-        }
-
-        public static implicit operator SharedDicVec3(Dictionary<Vector3, Blindage> value) { return new SharedDicVec3 { Value = value }; }
     }
 }

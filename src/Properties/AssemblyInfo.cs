@@ -1,4 +1,0 @@
-using System.Runtime.CompilerServices;
-
-// The tests reach the internal classes (BattleUtil, SetActorStatus, SharedListStr).
-[assembly: InternalsVisibleTo("Tests")]

@@ -166,17 +166,17 @@ public class EnemyModel : MonoBehaviour
         vp_TargetEvent<DamageInfo>.Unregister(gameObject, EventName.DAMAGE, Damage);
     }
 
-    //受伤: the hit's damage by BattleUtil's rules, down to 0
+    //受伤: the hit's damage by BattleUtil's rules, down to 0; none while invincible
     void Damage(DamageInfo damage)
     {
-        if (dead)
+        if (dead || m_state == E_ENEMY_STATE.Invincible)
         {
             return;
         }
         BattleUtil.AttackStu stu = new BattleUtil.AttackStu();
         BattleUtil.Instance.GetAttackStu(damage, stu);
-        damage.DamageF = Mathf.Max(stu.attack, 1) * stu.attackWeight * stu.critDamage + UnityEngine.Random.Range(0, 5);
-        Enemy_CurrentHp = Mathf.Max(Enemy_CurrentHp - damage.DamageF, 0);
+        float damageF = Mathf.Max(stu.attack, 1) * stu.attackWeight * stu.critDamage + UnityEngine.Random.Range(0, 5);
+        Enemy_CurrentHp = Mathf.Max(Enemy_CurrentHp - damageF, 0);
         dead = Enemy_CurrentHp <= 0;
     }
 

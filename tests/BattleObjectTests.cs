@@ -239,6 +239,13 @@ public class BattleObjectTests : EngineTest, IDisposable
         Assert.Equal(EnemyModel.E_ENEMY_STATE.Invincible, boss.State);
         Assert.Equal(1, (int)boss.BehaviorTree.GetVariable("m_guidspecial").GetValue());
         Assert.Single(m_heard, E.PLAYER_DOWN_ACTION);
+        // Invincible, a shot leaves its HP; set back to Normal by its tree, it is hurt again.
+        BattleUtil.AttackOnePoint(new DamageInfo(player, DamageInfo.DamageType.PlayerBullet, gun, 0), 10, Layers.Mask.BulletBlockers);
+        Assert.Equal(150f, (float)boss.Enemy_CurrentHp);
+        boss.BehaviorTree.AddTask(new BehaviorDesigner.Runtime.Tasks.Enemy.SetActorStatus());
+        Step();
+        BattleUtil.AttackOnePoint(new DamageInfo(player, DamageInfo.DamageType.PlayerBullet, gun, 0), 10, Layers.Mask.BulletBlockers);
+        Assert.Equal(0f, (float)boss.Enemy_CurrentHp);
         Object.Destroy(boss.gameObject);
 
         var joy = new GameObject("joyStickControl");

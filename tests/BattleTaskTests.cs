@@ -438,6 +438,21 @@ public class BattleTaskTests : EngineTest
         Assert.Equal(4, front.m_hits.Count);
         Assert.Equal(new[] { DT.OilExplosion, DT.EnemyExplosion }, side.m_hits);
         Assert.Empty(bomb.m_hits);
+        // Two enemies in one blast of 40 each lose 40 to 44; the blast is left as it came.
+        var hurt = new List<EnemyModel>();
+        for (int i = 0; i < 2; i++)
+        {
+            var go = new GameObject("hurt") { layer = Layers.Enemy };
+            go.transform.position = P(20 + i, 0, 0);
+            go.AddComponent<SphereCollider>();
+            hurt.Add(go.AddComponent<EnemyModel>());
+            hurt[i].enemy_HP = hurt[i].Enemy_CurrentHp = 100;
+        }
+        bomb.transform.position = P(20.5f, 0, 0);
+        var blast = new DamageInfo(null, DT.EnemyExplosion, bomb.transform, 40);
+        BattleUtil.AttackMulti(blast, 2, 1 << Layers.Enemy);
+        Assert.All(hurt, h => Assert.InRange(100 - h.Enemy_CurrentHp, 40f, 44f));
+        Assert.Equal(40f, blast.DamageF);
 
         // GetAttackStu's values per damage type.
         Collider body = new GameObject().AddComponent<BoxCollider>(), head = new GameObject().AddComponent<BoxCollider>(), weak = new GameObject().AddComponent<BoxCollider>();

@@ -38,6 +38,11 @@ public class UiBoardTests : EngineTest
             canvas.transform.Find("board/closeButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(canvas.activeSelf);
 
+            // The saved count and its marks show on opening.
+            PlayerPrefs.SetInt("attendanceMonthDays", 4);
+            Transform right = Open("Attendance/AttendanceCanvas").transform.Find("board/rightBoard/scollAdd/allAddAward");
+            Assert.True(TextAt(right, "dayText").text == "4" && right.Find("awards/3/got").gameObject.activeSelf && !right.Find("awards/7/got").gameObject.activeSelf);
+
             // A new month counts from 0 again; its third check-in marks the 3-day award got.
             for (int day = 2; day <= 4; day++)
             {

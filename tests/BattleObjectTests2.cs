@@ -17,7 +17,7 @@ public class BattleObjectTests2 : EngineTest
     }
 
     /// <summary>An enemy of 1000 HP on the Enemy layer, made of the game's classes: its collider, then its EnemyModel, chest at its centre.</summary>
-    static EnemyModel Enemy(string name, Vector3 pos, int layer = Layers.Enemy)
+    internal static EnemyModel Enemy(string name, Vector3 pos, int layer = Layers.Enemy)
     {
         var go = new GameObject(name);
         go.layer = layer;
@@ -31,7 +31,7 @@ public class BattleObjectTests2 : EngineTest
     }
 
     /// <summary>The HP an enemy lost: a skill's whole damage and the 0 to 4 that every hit adds.</summary>
-    static void AssertLost(float damage, EnemyModel enemy) { Assert.InRange(1000 - enemy.Enemy_CurrentHp, damage, damage + 4); }
+    internal static void AssertLost(float damage, EnemyModel enemy) { Assert.InRange(1000 - enemy.Enemy_CurrentHp, damage, damage + 4); }
 
     static CSVReader ItemTable(string renew, int item) { return new CSVReader("scene_item", "d\r\nid#renew#itms_1#items_1_weight#itms_2#items_2_weight#itms_3#items_3_weight\r\n1#" + renew + "#" + item + "#100#403#0#403#0"); }
 

@@ -439,19 +439,11 @@ public class BattleTaskTests : EngineTest
         Assert.Equal(new[] { DT.OilExplosion, DT.EnemyExplosion }, side.m_hits);
         Assert.Empty(bomb.m_hits);
         // Two enemies in one blast of 40 each lose 40 to 44; the blast is left as it came.
-        var hurt = new List<EnemyModel>();
-        for (int i = 0; i < 2; i++)
-        {
-            var go = new GameObject("hurt") { layer = Layers.Enemy };
-            go.transform.position = P(20 + i, 0, 0);
-            go.AddComponent<SphereCollider>();
-            hurt.Add(go.AddComponent<EnemyModel>());
-            hurt[i].enemy_HP = hurt[i].Enemy_CurrentHp = 100;
-        }
+        EnemyModel[] hurt = { BattleObjectTests2.Enemy("a", P(20, 0, 0)), BattleObjectTests2.Enemy("b", P(21, 0, 0)) };
         bomb.transform.position = P(20.5f, 0, 0);
         var blast = new DamageInfo(null, DT.EnemyExplosion, bomb.transform, 40);
         BattleUtil.AttackMulti(blast, 2, 1 << Layers.Enemy);
-        Assert.All(hurt, h => Assert.InRange(100 - h.Enemy_CurrentHp, 40f, 44f));
+        Assert.All(hurt, h => BattleObjectTests2.AssertLost(40, h));
         Assert.Equal(40f, blast.DamageF);
 
         // GetAttackStu's values per damage type.

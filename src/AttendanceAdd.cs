@@ -6,13 +6,6 @@ using UnityEngine.UI;
 /// </summary>
 public class AttendanceAdd : MonoBehaviour
 {
-    //打开时显示已存的签到天数
-    void OnEnable()
-    {
-        SetAttendanceAddDay();
-        refreshAllAwardStatus();
-    }
-
     public void SetAttendanceAddDay()
     {
         transform.Find("dayText").GetComponent<Text>().text = SaveManager.Instance.GetAttendanceMonthDay().ToString();

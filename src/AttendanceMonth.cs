@@ -187,6 +187,8 @@ public class AttendanceMonth: MonoBehaviour
     void RefreshMonthDays()
     {
         m_monthDays.text = SaveManager.Instance.GetAttendanceMonthDay().ToString();
+        m_attAddScript.SetAttendanceAddDay();
+        m_attAddScript.refreshAllAwardStatus();
     }
 
     void ShowMonthAttendanceItem()

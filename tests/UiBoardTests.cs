@@ -38,10 +38,14 @@ public class UiBoardTests : EngineTest
             canvas.transform.Find("board/closeButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(canvas.activeSelf);
 
-            // The saved count and its marks show on opening.
+            // The saved count and its marks show once the month shows.
             PlayerPrefs.SetInt("attendanceMonthDays", 4);
-            Transform right = Open("Attendance/AttendanceCanvas").transform.Find("board/rightBoard/scollAdd/allAddAward");
-            Assert.True(TextAt(right, "dayText").text == "4" && right.Find("awards/3/got").gameObject.activeSelf && !right.Find("awards/7/got").gameObject.activeSelf);
+            canvas = Open("Attendance/AttendanceCanvas");
+            left = canvas.transform.Find("board/leftBoard");
+            left.Find("month").GetComponent<AttendanceMonth>().TryShow();
+            Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "3");
+            Transform right = canvas.transform.Find("board/rightBoard/scollAdd/allAddAward");
+            Assert.True(TextAt(left, "monthTitle/monthText").text == "4" && TextAt(right, "dayText").text == "4" && right.Find("awards/3/got").gameObject.activeSelf && !right.Find("awards/7/got").gameObject.activeSelf);
 
             // A new month counts from 0 again; its third check-in marks the 3-day award got.
             for (int day = 2; day <= 4; day++)
@@ -49,13 +53,16 @@ public class UiBoardTests : EngineTest
                 server.Clock = new DateTime(2026, 4, day, 9, 0, 0);
                 canvas = Open("Attendance/AttendanceCanvas");
                 left = canvas.transform.Find("board/leftBoard");
+                right = canvas.transform.Find("board/rightBoard/scollAdd/allAddAward");
                 left.Find("month").GetComponent<AttendanceMonth>().TryShow();
                 Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "4");
                 Assert.Equal((day - 2).ToString(), TextAt(left, "monthTitle/monthText").text);
+                Assert.Equal((day - 2).ToString(), TextAt(right, "dayText").text);
+                Assert.False(right.Find("awards/3/got").gameObject.activeSelf);
                 left.Find("monthBtm/Button").GetComponent<Button>().onClick.Invoke();
             }
             Assert.Equal(30, left.Find("month/scroll").childCount);
-            Assert.True(canvas.transform.Find("board/rightBoard/scollAdd/allAddAward/awards/3/got").gameObject.activeSelf);
+            Assert.True(TextAt(right, "dayText").text == "3" && right.Find("awards/3/got").gameObject.activeSelf);
         }
 
         // With the time server down, the error popup's button closes it and the window.

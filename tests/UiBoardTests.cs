@@ -8,16 +8,23 @@ public class UiBoardTests : EngineTest
 {
     static Text TextAt(Transform root, string path) { return root.Find(path).GetComponent<Text>(); }
 
+    // Opens the attendance window and waits for the server's month to show.
+    static GameObject ShowMonth(int month)
+    {
+        GameObject canvas = Open("Attendance/AttendanceCanvas");
+        canvas.transform.Find("board/leftBoard/month").GetComponent<AttendanceMonth>().TryShow();
+        Pump(() => TextAt(canvas.transform, "board/leftBoard/monthTitle/monnthNumText").text == month.ToString());
+        return canvas;
+    }
+
     [Fact]
     public void U1_AttendanceBuildsTheMonthAndChecksInOncePerDay()
     {
         using (GameServer server = GameServer.Start())
         {
             server.Clock = new DateTime(2026, 3, 10, 9, 0, 0);
-            GameObject canvas = Open("Attendance/AttendanceCanvas");
+            GameObject canvas = ShowMonth(3);
             Transform left = canvas.transform.Find("board/leftBoard");
-            left.Find("month").GetComponent<AttendanceMonth>().TryShow();
-            Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "3");
             Assert.Equal(31, left.Find("month/scroll").childCount);
             Assert.Equal("x1000", TextAt(left, "month/scroll/attItem_1/num").text);
 
@@ -40,10 +47,8 @@ public class UiBoardTests : EngineTest
 
             // The saved count and its marks show once the month shows.
             PlayerPrefs.SetInt("attendanceMonthDays", 4);
-            canvas = Open("Attendance/AttendanceCanvas");
+            canvas = ShowMonth(3);
             left = canvas.transform.Find("board/leftBoard");
-            left.Find("month").GetComponent<AttendanceMonth>().TryShow();
-            Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "3");
             Transform right = canvas.transform.Find("board/rightBoard/scollAdd/allAddAward");
             Assert.True(TextAt(left, "monthTitle/monthText").text == "4" && TextAt(right, "dayText").text == "4" && right.Find("awards/3/got").gameObject.activeSelf && !right.Find("awards/7/got").gameObject.activeSelf);
 
@@ -51,11 +56,9 @@ public class UiBoardTests : EngineTest
             for (int day = 2; day <= 4; day++)
             {
                 server.Clock = new DateTime(2026, 4, day, 9, 0, 0);
-                canvas = Open("Attendance/AttendanceCanvas");
+                canvas = ShowMonth(4);
                 left = canvas.transform.Find("board/leftBoard");
                 right = canvas.transform.Find("board/rightBoard/scollAdd/allAddAward");
-                left.Find("month").GetComponent<AttendanceMonth>().TryShow();
-                Pump(() => TextAt(left, "monthTitle/monnthNumText").text == "4");
                 Assert.Equal((day - 2).ToString(), TextAt(left, "monthTitle/monthText").text);
                 Assert.Equal((day - 2).ToString(), TextAt(right, "dayText").text);
                 Assert.False(right.Find("awards/3/got").gameObject.activeSelf);

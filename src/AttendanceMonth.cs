@@ -161,9 +161,9 @@ public class AttendanceMonth: MonoBehaviour
 
     void RefreshMonthStatus()
     {
-        // A different stored month resets the monthly check-in count; this must run before
+        // A different stored month or year resets the monthly check-in count; this must run before
         // RefreshMonthDays so the cleared count is what gets shown.
-        if (m_month != SaveManager.Instance.GetLastMonth())
+        if (m_month != SaveManager.Instance.GetLastMonth() || m_year != SaveManager.Instance.GetLastYear())
         {
             SaveManager.Instance.AttendanceMonthDayClear();
         }
@@ -176,12 +176,9 @@ public class AttendanceMonth: MonoBehaviour
     //判断时候要禁用按钮
     void RefreshAttButton()
     {
-        // This only ever disables the buttons; nothing in this class turns them back on.
-        if (!GetIsDifferentDay())
-        {
-            m_attButton.interactable =false;
-            m_attButtonText.interactable = false;
-        }
+        // The buttons are on only while today is not yet checked in, also in a window reopened.
+        m_attButton.interactable = GetIsDifferentDay();
+        m_attButtonText.interactable = GetIsDifferentDay();
     }
 
     void RefreshMonthDays()
@@ -275,7 +272,8 @@ public class AttendanceMonth: MonoBehaviour
 
     void ShowMonthAttendanceEffect()
     {
-        if (GetIsDifferentDay())
+        // Nothing is claimed before the server's date has arrived.
+        if (m_day != 0 && GetIsDifferentDay())
         {
 			SaveManager.Instance.SaveAttMonthDay();
 

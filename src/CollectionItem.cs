@@ -58,6 +58,8 @@ public class CollectionItem : MonoBehaviour
         }
         else
         {
+            m_lock.SetActive(false);
+
             if (PlayerPrefs.GetInt("CollectReward" + m_rewardLevel) == 1 || m_exchanged.activeInHierarchy)
             {
                 m_exchanged.SetActive(true);

@@ -162,7 +162,11 @@ public class NikeNameBoard : MonoBehaviour
         GlobalData.m_playername = RankManager.Instance.ComposeName().ToString();
         TimerUtil.In(0.2f, () =>
         {
-            m_showText.text = GlobalData.m_playername;
+            // The panel may have been closed within the delay.
+            if (m_showText != null)
+            {
+                m_showText.text = GlobalData.m_playername;
+            }
         });
 
     }

@@ -21,11 +21,14 @@ public class WeponLevelUp : MonoBehaviour,IPointerClickHandler{
 
     /// <summary>
     /// Hides the level-up effect on every enable, so an earlier play does not stay visible.
-    /// OnEnable runs before Start on first activation.
+    /// OnEnable runs before Start on first activation, so it checks the field as Start does.
     /// </summary>
     void OnEnable()
     {
-        m_effectWeaponLevelUp.SetActive(false);
+        if (m_effectWeaponLevelUp != null)
+        {
+            m_effectWeaponLevelUp.SetActive(false);
+        }
     }
 
     public void OnPointerClick(PointerEventData eventData)

@@ -87,7 +87,6 @@ public class pvpAdvancedBoard : MonoBehaviour {
         {
             Transform item;
             // Rows named AdvancedRewardItems<i> are reused, and only missing ones are cloned.
-            // Extra rows from an earlier, longer list stay in the grid.
             item = m_GridLayout.Find("AdvancedRewardItems" + i);
             if (!item)
             {
@@ -98,6 +97,7 @@ public class pvpAdvancedBoard : MonoBehaviour {
                 rect.anchoredPosition3D = Vector3.zero;
                 item.name = "AdvancedRewardItems" + i;
             }
+            item.gameObject.SetActive(true);
             AdvancedRewardItem perItem = item.GetComponent<AdvancedRewardItem>();
             perItem.init(rewardInfos[i]);
 
@@ -106,9 +106,15 @@ public class pvpAdvancedBoard : MonoBehaviour {
             AddObjectManager.Instance.AddObjectByObjectInfo(rewardInfos[i], (int)itemSourceType);
         }
 
+        // Rows left from an earlier, longer list are hidden.
+        for (int i = rewardInfos.Length; i < m_GridLayout.childCount; i++)
+        {
+            m_GridLayout.GetChild(i).gameObject.SetActive(false);
+        }
+
     }
     /// <summary>
-    /// Only hides the board. The rows stay for the next call.
+    /// Only hides the board. The rows stay for the next call, which shows the ones it fills.
     /// </summary>
     void ShutDown()
     {

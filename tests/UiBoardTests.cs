@@ -45,6 +45,18 @@ public class UiBoardTests : EngineTest
             canvas.transform.Find("board/closeButton").GetComponent<Button>().onClick.Invoke();
             Assert.False(canvas.activeSelf);
 
+            // A new window's check-in before the server's time arrives grants nothing.
+            Open("Attendance/AttendanceCanvas").transform.Find("board/leftBoard/monthBtm/Button").GetComponent<Button>().onClick.Invoke();
+            Assert.True(SaveManager.Instance.GetAttendanceMonthDay() == 1 && SaveManager.Instance.GetLastDays() == 10 && PlayerDataManager.GetInstance().GoldMoney == gold + 1000);
+
+            // The window reopened the next day takes that day's check-in.
+            server.Clock = new DateTime(2026, 3, 11, 9, 0, 0);
+            canvas.SetActive(true);
+            left.Find("month").GetComponent<AttendanceMonth>().TryShow();
+            Pump(() => check.interactable);
+            check.onClick.Invoke();
+            Assert.Equal(2, SaveManager.Instance.GetAttendanceMonthDay());
+
             // The saved count and its marks show once the month shows.
             PlayerPrefs.SetInt("attendanceMonthDays", 4);
             canvas = ShowMonth(3);
@@ -66,6 +78,10 @@ public class UiBoardTests : EngineTest
             }
             Assert.Equal(30, left.Find("month/scroll").childCount);
             Assert.True(TextAt(right, "dayText").text == "3" && right.Find("awards/3/got").gameObject.activeSelf);
+
+            // The same month a year later counts from 0 again.
+            server.Clock = new DateTime(2027, 4, 5, 9, 0, 0);
+            Assert.Equal("0", TextAt(ShowMonth(4).transform, "board/leftBoard/monthTitle/monthText").text);
         }
 
         // With the time server down, the error popup's button closes it and the window.

@@ -177,8 +177,9 @@ public class AttendanceMonth: MonoBehaviour
     void RefreshAttButton()
     {
         // The buttons are on only while today is not yet checked in, also in a window reopened.
-        m_attButton.interactable = GetIsDifferentDay();
-        m_attButtonText.interactable = GetIsDifferentDay();
+        bool isDifferentDay = GetIsDifferentDay();
+        m_attButton.interactable = isDifferentDay;
+        m_attButtonText.interactable = isDifferentDay;
     }
 
     void RefreshMonthDays()

@@ -129,9 +129,9 @@ internal class BattleUtil
                     damage.Hit = sHit;
                     damage.Hit.hit = c;
                     // An overlap gives no contact point, so the collider's transform position is
-                    // used instead.
+                    // used instead, with the normal pointing from it back to the blast.
                     damage.Hit.hit_pos = c.collider.transform.position;
-                    damage.Hit.hit_normal = c.collider.transform.position;
+                    damage.Hit.hit_normal = (_ray.origin - c.collider.transform.position).normalized;
 
                     vp_TargetEvent<DamageInfo>.Send(attackObj, EventName.DAMAGE, damage, vp_TargetEventOptions.DontRequireReceiver);
                     vp_TargetEvent<DamageInfo>.Send(attackObj, EventName.DEBUFF_CREATE, damage, vp_TargetEventOptions.DontRequireReceiver);
@@ -174,7 +174,7 @@ internal class BattleUtil
                     damage.Hit = sHit;
                     damage.Hit.hit = c;
                     damage.Hit.hit_pos = c.collider.transform.position;
-                    damage.Hit.hit_normal = c.collider.transform.position;
+                    damage.Hit.hit_normal = (_ray.origin - c.collider.transform.position).normalized;
                     vp_TargetEvent<DamageInfo>.Send(attackObj, EventName.DAMAGE, damage, vp_TargetEventOptions.DontRequireReceiver);
                     vp_TargetEvent<DamageInfo,object>.Send(attackObj, EventName.DEBUFF_CREATE, damage, _item ,vp_TargetEventOptions.DontRequireReceiver);
                 }

@@ -65,8 +65,8 @@ public class SceneItem : MonoBehaviour {
                 {
                     EnemyModel model = target.transform.GetComponentInParent<EnemyModel>();
                     isEnter = true;
-                    vp_GlobalEvent<SceneItemManager.SceneItemOption, EnemyModel, bool>.Send(EventName.SCENEITEMDESTROY, SceneItemManager.SceneItemOption.Player, model, false);
-                    // Unlike the Partner path, this create event uses the Enemy option.
+                    vp_GlobalEvent<SceneItemManager.SceneItemOption, EnemyModel, bool>.Send(EventName.SCENEITEMDESTROY, SceneItemManager.SceneItemOption.Enemy, model, false);
+                    // Unlike the Partner path, the destroy and create events use the Enemy option.
                     vp_GlobalEvent<SceneItemManager.SceneItemOption>.Send(EventName.SCENEITEMCREATE, SceneItemManager.SceneItemOption.Enemy);//因为拆的时候玩家还没生成，所以在哪里设置都默认设置成玩家的,生成的时候再判断
                     Destroy(gameObject);
                     break;

@@ -88,9 +88,9 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
         }
         GameObject _item = GameObject.Instantiate(_obj, targetPos, Quaternion.identity) as GameObject;
 
-        CurrentItem = _item.GetComponent<SceneItem>();
+        SceneItem item = _item.GetComponent<SceneItem>();
 
-        return CurrentItem;
+        return item;
     }
 
     void Create (SceneItemOption option) {

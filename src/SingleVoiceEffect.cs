@@ -45,6 +45,8 @@ public class SingleVoiceEffect : MonoBehaviour
 
     void PlayerEffectVoice()
     {
+        if (isVoiceClose)
+            return;
         // Without an assigned clip, the AudioSource plays its own clip.
         if (m_audioClip != null)
             m_audio.clip = m_audioClip;

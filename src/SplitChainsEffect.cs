@@ -51,7 +51,11 @@ public class SplitChainsEffect : MonoBehaviour
             case GameDefine.MessageType.MSG_CREAFESKILLEFFECT:
                 m_skillInfo = (SkillInfo)_arg;
                 if (m_skillInfo == null)
+                {
                     Debug.Log("m_skillInfo is null");
+                    RemoveSelf();
+                    break;
+                }
                 ShowEffect();
                 break;
             default:
@@ -61,14 +65,14 @@ public class SplitChainsEffect : MonoBehaviour
 
     private void ShowEffect()
     {
-        // Null list entries are skipped. Each target collider is mapped to its damage root before
-        // looking up EnemyModel.
+        // Null list entries, and targets with no damage root, are skipped. Each target collider is
+        // mapped to its damage root before looking up EnemyModel.
         for (int i = 0; i < m_skillInfo.m_TargetTraList.Count; i++)
         {
             if (m_skillInfo.m_TargetTraList[i] != null)
             {
                 GameObject _obj = ColliderCache.Instance.GetRootDamages(m_skillInfo.m_TargetTraList[i].gameObject);
-                EnemyModel _enemyModel = _obj.GetComponent<EnemyModel>();
+                EnemyModel _enemyModel = _obj == null ? null : _obj.GetComponent<EnemyModel>();
 
                 // BodyPoint[0] is both the line-of-sight end point and the chain end point, so an
                 // enemy needs at least one body point.

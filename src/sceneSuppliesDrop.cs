@@ -15,6 +15,7 @@ public class sceneSuppliesDrop : MonoBehaviour
     void OnEnable()
     {
         m_boxCollider.enabled = true;
+        m_CurrentHealth = m_MaxHealth;
         // Registers itself as its own collider root, so hits on it resolve to this object.
         ColliderCache.Instance.Add(this.gameObject, this.gameObject);
     }

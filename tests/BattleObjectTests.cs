@@ -303,6 +303,15 @@ public class BattleObjectTests : EngineTest, IDisposable
         Assert.False(later.isPlaying);
         RunFor(0.15f);
         Assert.True(later.isPlaying && !later.loop);
+
+        // With effect sounds turned off, none plays.
+        PlayerDataManager.GetInstance().P_playerinfo.m_IsEffectclose = true;
+        AudioSource off = new GameObject("off").AddComponent<AudioSource>();
+        off.gameObject.AddComponent<SingleVoiceEffect>().isPlayOnAwake = true;
+        off.clip = clip;
+        Step();
+        PlayerDataManager.GetInstance().P_playerinfo.m_IsEffectclose = false;
+        Assert.False(off.isPlaying);
     }
 
     [Fact]

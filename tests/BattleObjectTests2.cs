@@ -66,6 +66,23 @@ public class BattleObjectTests2 : EngineTest
             Assert.True(item == null && SceneItemManager.Instance.CurrentItem == null);
             UnityHost.RunFor(4.1f);
             Assert.Equal(new[] { 401, 401 }, credits);
+
+            // The enemies' item spawns between their covers and leaves the player's item as it is.
+            Object.Destroy(player);
+            UnityHost.RunFor(4.1f);
+            SceneItem playerItem = SceneItemManager.Instance.CurrentItem;
+            covers.m_enemyCovers = new[] { Point("e1", new Vector3(0, 0, 20)), Point("e2", new Vector3(4, 0, 20)) };
+            covers.AddSceneCovers();
+            vp_GlobalEvent<Option>.Send(EventName.SCENEITEMCREATE, Option.Enemy);
+            UnityHost.RunFor(4.1f);
+            SceneItem enemyItem = SceneItemManager.Instance.CurrentEnemyItem;
+            Assert.True(enemyItem.transform.position == new Vector3(2, 0, 20) && SceneItemManager.Instance.CurrentItem == playerItem);
+            // The enemy who takes it gets its grenade, and the next one after the delay.
+            EnemyModel enemy = Enemy("enemy", new Vector3(2, 0, 21));
+            UnityHost.Step();
+            Assert.True(enemyItem == null && enemy.PvpRoleData.m_grenadeCount == 1 && SceneItemManager.Instance.CurrentItem == playerItem);
+            UnityHost.RunFor(4.1f);
+            Assert.Equal(2, enemy.PvpRoleData.m_grenadeCount);
         }
         finally
         {
@@ -107,6 +124,10 @@ public class BattleObjectTests2 : EngineTest
             Assert.False(crate.GetComponent<BoxCollider>().enabled);
             UnityHost.RunFor(1.1f);
             Assert.False(crate.gameObject.activeSelf);
+            // The next drop takes the broken crate from the pool, whole again.
+            ResoucesLoading.Instance.Instantiate(ResoucesLoading.SCENESUPPLIES, Vector3.zero, Quaternion.identity);
+            BattleUtil.AttackMulti(new DamageInfo(null, DamageInfo.DamageType.PlayerExplosion, Point("blast", new Vector3(0, 0, -1)), 10), 2, ~0);
+            Assert.Equal(2, shown.Count);
         }
         finally
         {

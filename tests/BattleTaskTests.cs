@@ -230,9 +230,13 @@ public class BattleTaskTests : EngineTest
         var wounded = new GameObject("wounded").AddComponent<EnemyModel>();
         wounded.enemy_HP = 100;
         wounded.Enemy_CurrentHp = 40;
+        var full = new GameObject("full").AddComponent<EnemyModel>();
+        full.enemy_HP = full.Enemy_CurrentHp = 100;
         m_enemy.ItemData = new ItemData { Item_damage_lower = 10, Item_damage_upper = 20 };
         Run(new AcCureEnemys());
         Assert.InRange((float)wounded.Enemy_CurrentHp, 50f, 60f);
+        // A full enemy checked after the healed one leaves the task a success.
+        Assert.Equal(TaskStatus.Success, Check(new AcCureEnemys()));
     }
 
     [Fact]
@@ -291,6 +295,12 @@ public class BattleTaskTests : EngineTest
         Set("m_reviving", false);
         Run(new AcPvpChangeRPG { m_changeRPG = true });
         Assert.True(rpg.activeSelf && !gun.activeSelf);
+        // A revive destroys the launcher; the change after it takes up the rifle.
+        Set("m_reviving", true);
+        Run(new AcPvpChangeRPG());
+        Set("m_reviving", false);
+        Run(new AcPvpChangeRPG());
+        Assert.True(rpg == null && gun.activeSelf);
 
         m_enemy.pvp_items.Add(new ItemData { Item_damage_lower = 50, Item_damage_upper = 60 });
         Set("m_rpg_target", player.transform.position);

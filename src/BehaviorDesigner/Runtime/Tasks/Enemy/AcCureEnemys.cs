@@ -58,9 +58,8 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             {
                 if (Vector3.Distance(transform.position, enemyModels[i].transform.position) <= m_radius)
                 {
-                    // addOk is overwritten on each pass, so the result follows the last enemy in
-                    // range.
-                    addOk = AddHp(enemyModels[i]);
+                    // Every enemy in range is tried; the task succeeds when any of them was healed.
+                    addOk |= AddHp(enemyModels[i]);
                 }
             }
             return addOk;

@@ -28,10 +28,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         {
             if (m_IsPlay.Value)
             {
-                // Any count above 1 passes a fixed 2 plays.
+                // A count above 1 plays the voice that many times.
                 if (m_playTimes.Value > 1)
                 {
-                    AudioMusicManager.PlayEffectByIDSpecityTimes(m_enemyModel.Audio, m_voiceName.Value, 2, m_DelayTime.Value);
+                    AudioMusicManager.PlayEffectByIDSpecityTimes(m_enemyModel.Audio, m_voiceName.Value, m_playTimes.Value, m_DelayTime.Value);
                 }
                 else
                 {

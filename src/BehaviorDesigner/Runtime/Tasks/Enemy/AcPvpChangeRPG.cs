@@ -49,7 +49,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                     rpgGun.RPGDestoryByCustom();
                 }
             }
-            else
+            else if (rpgGun != null)
             {
                 rpgGun.gameObject.SetActive(m_changeRPG);
             }

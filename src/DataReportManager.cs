@@ -1581,8 +1581,8 @@ public class DataReportManager
     private void DataEyeForPay(BuyManager.EN_KindType kindId, int pay,int reason)
     {
         BuyManager.KindsInfo goods = BuyManager.GetInstance().GetKindsById(kindId);
-        // Any non-RMB unit, gold as well as diamonds, becomes 1; only RMB becomes 2.
-        int moneyType = goods.goodUnit != GameDefine.EN_UnitType.UnitRMB ? 1 : 2;
+        // Numbered as in m_moneyType: diamonds become 1, RMB 2 and gold 3.
+        int moneyType = goods.goodUnit == GameDefine.EN_UnitType.UnitRMB ? 2 : goods.goodUnit == GameDefine.EN_UnitType.UnitGold ? 3 : 1;
         // The price passes through float, so it arrives with float precision. For example, 0.1
         // becomes 0.100000001490116 as a double.
         double money = (float)goods.goodPrice;
@@ -1608,9 +1608,9 @@ public class DataReportManager
     {
         // Sent before the price is parsed, so this report goes out even if the parse below throws.
         ZennebexDataAnalyse.pay(id, price, result, returnCode, payMethod);
-        // double.Parse uses the current culture and throws on null or non-numeric text. id is
-        // passed as both of the first two arguments.
-        DCVirtualCurrency.paymentSuccess(id, id, double.Parse(price), "RMB", payMethod);
+        // The price is read with a '.' decimal point whatever the device's culture, and throws on
+        // null or non-numeric text. id is passed as both of the first two arguments.
+        DCVirtualCurrency.paymentSuccess(id, id, double.Parse(price, System.Globalization.CultureInfo.InvariantCulture), "RMB", payMethod);
     }
     /// <summary>
     /// 物品购买

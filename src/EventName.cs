@@ -752,7 +752,7 @@ public static class EventName {
 	//设置角色最大血量
 	public static string SET_MAX_HP="set_max_hp";
 	public static string WEAPONCOMPOSITION_SELL ="WEAPONCOMPOSITION_SELL";	
-	public static string  SHOWBACKGROUND_3D="WEAPONCOMPOSITION_SELL";	
+	public static string  SHOWBACKGROUND_3D="SHOWBACKGROUND_3D";	
 	public static string  HIDEBACKGROUND_3D="HIDEBACKGROUND_3D";	
 
 

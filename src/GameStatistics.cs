@@ -363,14 +363,14 @@ public class GameStatistics
             // Every run of digits becomes one number, so separators are ignored and a minus sign
             // is dropped: a saved -3 loads as 3. Fewer than 15 numbers throws
             // ArgumentOutOfRangeException, and a run past int.MaxValue throws OverflowException.
+            // A string saved with only the first 15 numbers loads the last three counts as 0.
             MatchCollection mc = Regex.Matches(sLevel, @"\d+");
             foreach (Match match in mc)
             {
                 numSL.Add(int.Parse(match.Value));
             }
-            // The index order must match SaveLevelData. The medic, rocket and machine gun headshot
-            // counts, m_ForGunNum and m_PropNum are not in the string and keep whatever values
-            // they had.
+            // The index order must match SaveLevelData. m_ForGunNum and m_PropNum are not in the
+            // string and keep whatever values they had.
             m_killAllEnemy = numSL[0] == 1 ? true : false;
             m_hostageNotHurt = numSL[1] == 1 ? true : false;
             m_timeEnd = numSL[2] == 1 ? true : false;
@@ -386,6 +386,9 @@ public class GameStatistics
             m_hpItemCount = numSL[12];
             m_rpgCount = numSL[13];
             PlayerRebornCount = numSL[14];
+            m_addHPHitHeadCount = numSL.Count > 15 ? numSL[15] : 0;
+            m_rpgHitHeadCount = numSL.Count > 16 ? numSL[16] : 0;
+            m_MACHI_HitHeadCount = numSL.Count > 17 ? numSL[17] : 0;
             return true;
         }
         // With no saved string, every field is left untouched.
@@ -398,13 +401,15 @@ public class GameStatistics
         int isM_hostageNotHurt = m_hostageNotHurt ? 1 : 0;
         int isM_timeEnd = m_timeEnd ? 1 : 0;
 
-        // Fifteen values in fixed order, with flags as 1 or 0. For example,
-        // "1,1,0,25,6,8,2,1,3,80,95,2,1,0,0" means all enemies killed, hostage unhurt, timer not
-        // ended, 25 kills, combo 6, 8 headshots, and so on down to 0 revives.
+        // Eighteen values in fixed order, with flags as 1 or 0. For example,
+        // "1,1,0,25,6,8,2,1,3,80,95,2,1,0,0,1,0,2" means all enemies killed, hostage unhurt, timer
+        // not ended, 25 kills, combo 6, 8 headshots, and so on down to 0 revives, then 1 medic, 0
+        // rocket and 2 machine gun headshots.
         PlayerPrefs.SetString("GameStatistics" + _levelNum, (int)isM_killAllEnemy + "," + (int)isM_hostageNotHurt + "," + (int)isM_timeEnd + "," +
                                                              m_killEnemyCount + "," + m_maxCommboCount + "," + m_hitHeadCount + "," + m_grenadeHitHeadCount + "," +
                                                              m_snipeHitHeadCount + "," + m_crateCount + "," + m_hpPercent + "," + m_costTime + "," +
-                                                             m_grenadeCount + "," + m_hpItemCount + "," + m_rpgCount + "," + PlayerRebornCount
+                                                             m_grenadeCount + "," + m_hpItemCount + "," + m_rpgCount + "," + PlayerRebornCount + "," +
+                                                             m_addHPHitHeadCount + "," + m_rpgHitHeadCount + "," + m_MACHI_HitHeadCount
                                                             );
     }
 }

@@ -48,7 +48,7 @@ public class ServerAdress
         set
         {
 			if(!FunctionSwitch.m_isDebug){
-				m_change = true;
+				m_change = !m_change;
 				if(m_alladdress == ipadd){
 					m_alladdress = stradd;
 				}else{

@@ -78,7 +78,8 @@ public class GameStateTests : EngineTest
             for (int i = 0; i < 3; i++) GameStatistics.setOnlyUseWeapon(i + 1, true);
             GameStatistics.addKillEnemyCount(2);
             GameStatistics.addHitHeadCount(1, EnemyModel.TYPE_SNIPE);
-            GameStatistics.addHitHeadCount(4, 0);
+            GameStatistics.addHitHeadCount(3, 0);
+            GameStatistics.addHitHeadCount(1, EnemyModel.TYPE_ADDHP);
             GameStatistics.setMaxCommboCount(3);
             GameStatistics.setMaxCommboCount(2);
             Assert.Equal(new[] { false, true, false }, GameStatistics.getIsOnlyWeapon());
@@ -94,6 +95,7 @@ public class GameStateTests : EngineTest
             Assert.True(GameStatistics.LoadLevelData(1));
             Assert.Equal(2, GameStatistics.GetKillEnemyCount());
             Assert.Equal(3, GameStatistics.GettMaxCommboCount());
+            Assert.Equal(1, GameStatistics.GetHitHeadCount(GlobalLevelConstValue.MissionTypeAddHpHeadShot));
 
             Assert.Equal("爆头5个敌人", MissionInfo.GetMissionInfo(1, 2));
             Assert.Equal(500f, MissionInfo.GetMissonAward(1, 1));

@@ -180,7 +180,7 @@ public class NetworkTests : EngineTest, IDisposable
             string second = ServerAdress.AllAddress;
             ServerAdress.AllAddress = null;
             Assert.NotEqual(first, second);
-            Assert.Equal(second, ServerAdress.AllAddress);
+            Assert.Equal(first, ServerAdress.AllAddress);
         }
         finally { FunctionSwitch.SERVER_ADDRESS = setting; FunctionSwitch.m_isDebug = debug; }
 

@@ -56,7 +56,8 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             bool addOk = false;
             for (int i = 0; i < enemyModels.Length; i++)
             {
-                if (Vector3.Distance(transform.position, enemyModels[i].transform.position) <= m_radius)
+                // Enemies destroyed since wake stay in the list and are skipped.
+                if (enemyModels[i] != null && Vector3.Distance(transform.position, enemyModels[i].transform.position) <= m_radius)
                 {
                     // Every enemy in range is tried; the task succeeds when any of them was healed.
                     addOk |= AddHp(enemyModels[i]);

@@ -158,7 +158,7 @@ namespace NS_AI
 			}
             // Returns the loaded asset itself, not a copy, so every caller for this type shares
             // one tree object.
-            tree = (ExternalBehaviorTree)Resources.Load<ExternalBehaviorTree>(namePath);
+            tree = Resources.Load<ExternalBehaviorTree>(namePath);
 
             return tree;
         }

@@ -41,7 +41,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // probability shot_crouch. When not firing, it crouches with probability aim_crouch.
             if (fire)
             {
-                if (isExist && blindage.layer == (int)Layers.Empty)
+                if (isExist && blindage.layer == Layers.Empty)
                 {
                     float value = UnityEngine.Random.Range(0f, 1f);
 

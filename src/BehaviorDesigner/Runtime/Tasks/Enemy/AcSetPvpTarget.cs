@@ -57,13 +57,13 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // Resets the ammo, grenade and RPG counts, the timers and every state flag to their
             // starting values.
             Owner.SetVariableValue("m_aiState", 0);
-            // The magazine size is cast through float to int. Both the current and the total count
-            // start at one magazine.
-            Owner.SetVariableValue("m_currentBulletCount", (int)(float)m_enemyModel.WeaponData.Weapon_magazine_size);
-            Owner.SetVariableValue("m_totalBulletCount", (int)(float)m_enemyModel.WeaponData.Weapon_magazine_size);
+            // The magazine size is cast to int. Both the current and the total count start at one
+            // magazine.
+            Owner.SetVariableValue("m_currentBulletCount", (int)m_enemyModel.WeaponData.Weapon_magazine_size);
+            Owner.SetVariableValue("m_totalBulletCount", (int)m_enemyModel.WeaponData.Weapon_magazine_size);
 
-            Owner.SetVariableValue("m_grenadeCount", (int)m_enemyModel.PvpRoleData.m_grenadeCount);
-            Owner.SetVariableValue("m_rpgCount", (int)m_enemyModel.PvpRoleData.m_rpgCount);
+            Owner.SetVariableValue("m_grenadeCount", m_enemyModel.PvpRoleData.m_grenadeCount);
+            Owner.SetVariableValue("m_rpgCount", m_enemyModel.PvpRoleData.m_rpgCount);
             Owner.SetVariableValue("m_aiTime", 0f);
             Owner.SetVariableValue("m_cdTime", 0f);
             Owner.SetVariableValue("m_aniTime", 0f);

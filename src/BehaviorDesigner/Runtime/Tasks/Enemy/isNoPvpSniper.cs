@@ -18,7 +18,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 		public override TaskStatus OnUpdate()
 		{
 			// Fails only for wpn_type 2; every other type succeeds.
-			if((float)m_enemyModel.WeaponData.wpn_type == 2f)
+			if(m_enemyModel.WeaponData.wpn_type == 2)
 			{
 				return TaskStatus.Failure;
 			}

@@ -32,19 +32,19 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         public override TaskStatus OnUpdate()
         {
             TaskStatus ret = TaskStatus.Success;
-            if (m_enemyModel.enemy_type == 6)
+            if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.BUST)
             {
                 m_RightHand = m_enemyModel.Rhand.transform;
                 m_RPGGun = m_enemyModel.RpgGun;
                 m_RPGGun.initRPG(m_RightHand.gameObject, DamageInfo.DamageType.EnemyExplosion, m_enemyModel.ItemData, m_enemyModel);
             }
-            else if (m_enemyModel.enemy_type == 16)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.UAV)
             {
                 m_RightHand = m_enemyModel.Rhand.transform;
                 m_RPGGun = m_enemyModel.RpgGun;
                 m_RPGGun.initRPG(m_RightHand.gameObject, DamageInfo.DamageType.EnemyExplosion, m_enemyModel.ItemData, m_enemyModel);
             }
-            else if (m_enemyModel.enemy_type == 26)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.HELICOPTER)
             {
                 // m_bLeftFlag is never changed in this class, so every call uses the same
                 // helicopter weapon bone.
@@ -54,7 +54,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 m_RPGGun.initRPG(m_RightHand.gameObject, DamageInfo.DamageType.EnemyExplosion, m_enemyModel.ItemData, m_enemyModel);
                 m_RPGGun.ResetRPGGunPos();
             }
-            else if (m_enemyModel.enemy_type == 14)//牛仔
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.COWBOY)//牛仔
             {
                 // m_param names the skill value that is read as fly speed. The m_curSkillId
                 // variable must be set.
@@ -67,7 +67,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 m_RPGGun.ResetProjectPos();
                 m_RPGGun.SetflySpeed(flyspeed);
             }
-            else if (m_enemyModel.enemy_type == 25)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.TANK)
             {
                 m_RightHand = m_enemyModel.Rhand.transform;
                 SharedString curSkillId = base.Owner.GetVariable("m_curSkillId") as SharedString;
@@ -79,14 +79,14 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 m_RPGGun.ResetProjectPos();
                 m_RPGGun.SetflySpeed(flyspeed);
             }
-            else if (m_enemyModel.enemy_type == 27)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.FORT)
             {
                 m_RightHand = m_enemyModel.Rhand.transform;
                 m_RPGGun = m_enemyModel.RpgGun;
                 m_RPGGun.initRPG(m_RightHand.gameObject, DamageInfo.DamageType.EnemyExplosion, m_enemyModel.ItemData, m_enemyModel);
                 m_RPGGun.ResetRPGGunPos();
             }
-            else if (m_enemyModel.enemy_type == 30)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.PVP_ROBOT)
             {
                 m_RightHand = m_enemyModel.Rhand.transform;
                 m_RPGGun = m_enemyModel.RpgGun;

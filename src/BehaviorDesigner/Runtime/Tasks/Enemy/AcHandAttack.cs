@@ -31,7 +31,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // The default delay is 1 s. Type 18 uses 0.8 s for direction 1 and 0.9 s otherwise,
             // and type 19 uses 0.6 s either way.
             float delay = 1f;
-            if (m_enemyModel.enemy_type == 18)
+            if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.ZOMBIE_NF1)
             {
                 if (m_dir.Value == 1)
                 {
@@ -42,7 +42,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                     delay = 0.9f;
                 }
             }
-            else if (m_enemyModel.enemy_type == 19)
+            else if (m_enemyModel.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.ZOMBIE_NM1)
             {
                 if (m_dir.Value == 1)
                 {

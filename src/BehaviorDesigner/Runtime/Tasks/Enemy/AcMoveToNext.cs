@@ -34,12 +34,12 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         /// </summary>
         private void GetNextTarget()
         {
-            List<Vector3> m_vec = GetOtherTarget();
+            List<Vector3> candidates = GetOtherTarget();
             Vector3 pos;
 
-            if (m_vec.Count > 0)
+            if (candidates.Count > 0)
             {
-                pos = Utility.RandomObject<Vector3>(m_vec);
+                pos = Utility.RandomObject<Vector3>(candidates);
             }
             else
             {
@@ -58,7 +58,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
         private List<Vector3> GetOtherTarget()
         {
-            List<Vector3> m_obj = new List<Vector3>();
+            List<Vector3> candidates = new List<Vector3>();
             int index = m_allTarget.Value.IndexOf(m_nextTarget.Value);
             // The window starts 3 past the current index but no later than Count minus 5, clamped
             // at 0. With 12 points and index 6, min(9, 7) gives points 7 to 11.
@@ -67,14 +67,14 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
             for (int i = index2; i < m_allTarget.Value.Count; i++)
             {
-                m_obj.Add(m_allTarget.Value[i]);
+                candidates.Add(m_allTarget.Value[i]);
             }
 
             for (int i = 0; i < m_allNextTarget.Value.Count; i++)
             {
-                m_obj.Remove(m_allNextTarget.Value[i]);
+                candidates.Remove(m_allNextTarget.Value[i]);
             }
-            return m_obj;
+            return candidates;
         }
     }
 }

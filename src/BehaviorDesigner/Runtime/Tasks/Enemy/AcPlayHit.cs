@@ -24,10 +24,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
         private void PlayHit()
         {
-            SharedInt m_hitType = base.Owner.GetVariable("m_hit") as SharedInt;
+            SharedInt hitType = base.Owner.GetVariable("m_hit") as SharedInt;
             // An m_hit of 1 or more plays the heavy reaction and holds the AI for 1.1 s, otherwise
             // the light one for 0.4 s. m_aiTime is absolute, so at Time.time 10 it becomes 11.1.
-            if (m_hitType.Value >= 1)
+            if (hitType.Value >= 1)
             {
                 m_animator.CrossFade("DownMask2.heavy6", 0.1f);
                 float aiTime = 1.1f;

@@ -40,9 +40,9 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
             RPGGun rpgGun = rHand.transform.GetComponentInChildren<RPGGun>();
 
-            SharedBool m_reviving = Owner.GetVariable("m_reviving") as SharedBool;
+            SharedBool reviving = Owner.GetVariable("m_reviving") as SharedBool;
             // While reviving, the launcher is destroyed instead of being toggled.
-            if (m_reviving.Value)
+            if (reviving.Value)
             {
                 if (rpgGun != null)
                 {

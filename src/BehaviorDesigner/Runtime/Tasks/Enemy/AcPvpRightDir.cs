@@ -19,15 +19,15 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         {
             // The cover entry comes from the enemy list or the self list by team, at the current
             // cover index.
-            SharedInt m_currentCoverIndex = Owner.GetVariable("m_currentCoverIndex") as SharedInt;
+            SharedInt currentCoverIndex = Owner.GetVariable("m_currentCoverIndex") as SharedInt;
             CoversManager.CoverPointEntry _entry;
             if (m_enemyModel.PvpRoleData.m_team == EnemyModel.E_PVP_TEAM.Enemy)
             {
-                _entry = CoversManager.Instance.GetEnemyCover(m_currentCoverIndex.Value);
+                _entry = CoversManager.Instance.GetEnemyCover(currentCoverIndex.Value);
             }
             else
             {
-                _entry = CoversManager.Instance.GetSelfCover(m_currentCoverIndex.Value);
+                _entry = CoversManager.Instance.GetSelfCover(currentCoverIndex.Value);
             }
 
             float yAngle;

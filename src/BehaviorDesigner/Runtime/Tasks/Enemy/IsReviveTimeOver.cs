@@ -7,10 +7,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 	{
 		public override TaskStatus OnUpdate()
 		{
-			SharedFloat m_reviveTime = Owner.GetVariable("m_reviveTime") as SharedFloat;
+			SharedFloat reviveTime = Owner.GetVariable("m_reviveTime") as SharedFloat;
 			// Once past the deadline, resets m_reviveTime to 0 so that SetReviveTimeBegin can arm
 			// a new one.
-			if(Time.time > m_reviveTime.Value)
+			if(Time.time > reviveTime.Value)
 			{
 				Owner.SetVariableValue("m_reviveTime", 0f);
 				return TaskStatus.Success;

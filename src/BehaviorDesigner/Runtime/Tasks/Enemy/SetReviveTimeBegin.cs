@@ -9,10 +9,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
 		public override TaskStatus OnUpdate()
 		{
-			SharedFloat m_reviveTime = Owner.GetVariable("m_reviveTime") as SharedFloat;
+			SharedFloat reviveTime = Owner.GetVariable("m_reviveTime") as SharedFloat;
 			// Arms only when no deadline is pending (0 or less). For example, Time.time 12 with
 			// m_aniTime 3 gives a deadline of 15.
-			if(m_reviveTime.Value <= 0)
+			if(reviveTime.Value <= 0)
 			{
 				float aniTime = m_aniTime; 
 				Owner.SetVariableValue("m_reviveTime", Time.time + aniTime);

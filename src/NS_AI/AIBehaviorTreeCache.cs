@@ -43,17 +43,17 @@ namespace NS_AI
         /// </summary>
         public ExternalBehaviorTree Get(int type)
         {
-            ExternalBehaviorTree outPut = null;
+            ExternalBehaviorTree tree = null;
             // Any int converts to the enum; an undefined value is keyed as its number text.
             EnemyModel.E_ENEMY_TYPE typeEnum = (EnemyModel.E_ENEMY_TYPE)type;
-            if (m_dicTree.TryGetValue(typeEnum.ToString(), out outPut))
+            if (m_dicTree.TryGetValue(typeEnum.ToString(), out tree))
             {
-                return outPut;
+                return tree;
             }
             // A failed load is cached as null and returned by later calls until Clear.
-            outPut = CreateOne(typeEnum);
-            m_dicTree.Add(typeEnum.ToString(), outPut);
-            return outPut;
+            tree = CreateOne(typeEnum);
+            m_dicTree.Add(typeEnum.ToString(), tree);
+            return tree;
         }
 
         private ExternalBehaviorTree CreateOne(EnemyModel.E_ENEMY_TYPE type)

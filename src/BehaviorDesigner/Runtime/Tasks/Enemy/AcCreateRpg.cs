@@ -103,18 +103,18 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         /// </summary>
         private Transform GetHangPoint(Transform root)
         {
-            int num = root.childCount;
-            for (int i = 0; i < num; i++)
+            int childCount = root.childCount;
+            for (int i = 0; i < childCount; i++)
             {
                 Transform child = root.GetChild(i);
                 if (string.Equals(m_hangName, child.name))
                 {
                     return child;
                 }
-                Transform childChild = GetHangPoint(child);
-                if (childChild != null)
+                Transform found = GetHangPoint(child);
+                if (found != null)
                 {
-                    return childChild;
+                    return found;
                 }
             }
             return null;

@@ -62,10 +62,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             int index = m_allTarget.Value.IndexOf(m_nextTarget.Value);
             // The window starts 3 past the current index but no later than Count minus 5, clamped
             // at 0. With 12 points and index 6, min(9, 7) gives points 7 to 11.
-            int index2 = Mathf.Min(index + 3, m_allTarget.Value.Count - 5);
-            index2 = Mathf.Max(0, index2);
+            int start = Mathf.Min(index + 3, m_allTarget.Value.Count - 5);
+            start = Mathf.Max(0, start);
 
-            for (int i = index2; i < m_allTarget.Value.Count; i++)
+            for (int i = start; i < m_allTarget.Value.Count; i++)
             {
                 candidates.Add(m_allTarget.Value[i]);
             }

@@ -26,17 +26,17 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         {
             // Half the time there is no gesture, and m_aiTime is set to now, so the AI does not
             // wait.
-            int value = UnityEngine.Random.Range(0, 100);
-            if (value < 50)
+            int gestureRoll = UnityEngine.Random.Range(0, 100);
+            if (gestureRoll < 50)
             {
-                int value2 = UnityEngine.Random.Range(0, 100);
+                int provocationRoll = UnityEngine.Random.Range(0, 100);
                 float aiTime;
                 // Models "14" and "15" play provocation half the time (2.6 s). Otherwise summon01
                 // (1 s) and summon02 (1.7 s) split evenly, for example 25%, 12.5% and 12.5%
                 // overall for those models.
                 if (m_enemyModel.enemy_model == "14" || m_enemyModel.enemy_model == "15")
                 {
-                    if (value2 < 50)
+                    if (provocationRoll < 50)
                     {
                         m_animator.CrossFade("DownMask2.provocation", 0.5f);
                         aiTime = 2.6f;
@@ -45,8 +45,8 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                     }
                 }
 
-                int value3 = UnityEngine.Random.Range(0, 100);
-                if (value3 < 50)
+                int summonRoll = UnityEngine.Random.Range(0, 100);
+                if (summonRoll < 50)
                 {
                     m_animator.CrossFade("DownMask2.gesture_summon01", 0.5f);
                     aiTime = 1f;

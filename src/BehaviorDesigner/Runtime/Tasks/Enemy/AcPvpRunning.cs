@@ -70,10 +70,10 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
             // Returns Failure while still running. The turn eases by 10 times deltaTime, about a
             // sixth of the remaining angle per frame at 60 fps.
-            Vector3 tdirection = (m_nextTarget.Value - m_enemyModel.transform.position);
+            Vector3 direction = (m_nextTarget.Value - m_enemyModel.transform.position);
             m_enemyModel.transform.rotation
                 = Quaternion.Lerp(m_enemyModel.transform.rotation,
-                    Quaternion.LookRotation(tdirection),
+                    Quaternion.LookRotation(direction),
                     10 * Time.deltaTime);
 
             return TaskStatus.Failure;

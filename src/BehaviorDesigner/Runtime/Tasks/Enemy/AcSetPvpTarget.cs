@@ -102,15 +102,15 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             if (m_allTarget.Value.Count == 0)
             {
                 // Entry i of attack_pos maps to cover i of this team.
-                string[] temp = m_enemyModel.attack_pos;
-                for (int index = 0; index < temp.Length; index++)
+                string[] attackPos = m_enemyModel.attack_pos;
+                for (int index = 0; index < attackPos.Length; index++)
                 {
                     if (index > 0)
                     {
                         // At the second-to-last index, stores the centre of the cover before it as
                         // m_lastTarget. With 5 entries, that is cover 2's centre at index 3. The
                         // index > 0 guard keeps index - 1 from going negative.
-                        if (index == temp.Length - 2)
+                        if (index == attackPos.Length - 2)
                         {
                             Vector3 lastTarget = CoversManager.Instance.GetCoverCenterPointByIndex(index - 1, m_enemyModel.PvpRoleData.m_team);
 
@@ -119,7 +119,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                     }
 
                     // The blindage name is "barrierAI_" followed by the entry.
-                    string xpos = StringUtility.SafeFormat("{0}{1}", "barrierAI_", temp[index]);
+                    string blindName = StringUtility.SafeFormat("{0}{1}", "barrierAI_", attackPos[index]);
 
                     // 每个掩体站位上有多个点
                     CoversManager.CoverPointEntry _entry;
@@ -140,7 +140,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 
 
                         Blindage blind;
-                        blind.name = xpos;
+                        blind.name = blindName;
                         blind.layer = _entry.targetTransform.gameObject.layer;
                         blind.point = m;
                         blind.blindage = index;
@@ -200,9 +200,9 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 else		//随机到当前数字的前一个或者后一个
                 {
                     // Steps up or down with even odds.
-                    System.Random r = new System.Random();
-                    int a = r.Next(0, 2);
-                    if (a == 0)
+                    System.Random random = new System.Random();
+                    int coin = random.Next(0, 2);
+                    if (coin == 0)
                     {
                         m_currentCoverIndex.Value += 1;
                     }

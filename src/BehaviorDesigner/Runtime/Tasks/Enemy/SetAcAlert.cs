@@ -11,21 +11,21 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 	{
 		public override TaskStatus OnUpdate()
 		{
-			TaskStatus s = TaskStatus.Success;
+			TaskStatus status = TaskStatus.Success;
 			
 			SharedBool alert = Owner.GetVariable("m_alert") as SharedBool;
 			// Succeeds only on the call that raises the flag and fails while it stays set, so
 			// whatever follows runs once per alert.
 			if(alert.Value)
 			{
-				s = TaskStatus.Failure;
+				status = TaskStatus.Failure;
 			}
 			else 
 			{
 				Owner.SetVariableValue("m_alert", true);
 			}
 			
-			return s;
+			return status;
 		}
 	}
 }

@@ -29,8 +29,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             {
                 m_animator.CrossFade("DownMask2.CrouchReload", 0.5f);
             }
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

@@ -18,8 +18,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // Refills the shared bullet count to the full magazine size. AcChangeBullet only plays
             // the animation.
             base.Owner.SetVariableValue("m_currentBulletCount", (int)m_enemyModel.WeaponData.Weapon_magazine_size);
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

@@ -26,8 +26,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             {
                 m_animator.CrossFade("Base Layer.climb_right", 0.1f);
             }
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

@@ -13,8 +13,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             m_enemyModel = base.GetComponent<EnemyModel>();
             // The success event is sent one second later. The task itself succeeds immediately.
             TimerUtil.In(1.0f, new TimerUtil.Callback(this.GameSucess));
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
 
         private void GameSucess()

@@ -36,8 +36,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             m_nextTarget = base.Owner.GetVariable("m_nextTarget") as SharedVector3;         
             m_agent.SetDestination(m_nextTarget.Value);
             // Succeeds as soon as the destination is issued, without waiting for arrival.
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

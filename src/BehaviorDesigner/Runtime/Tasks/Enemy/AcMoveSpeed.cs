@@ -23,8 +23,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             {
                 m_agent.speed = AgentSpeed;
             }
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

@@ -24,8 +24,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         public override TaskStatus OnUpdate()
         {
             GetNextTarget();
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
 
         /// <summary>

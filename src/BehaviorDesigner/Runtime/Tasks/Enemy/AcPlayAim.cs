@@ -26,8 +26,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // A fresh aim offset between -0.3 and 0.3 on every update.
             base.Owner.SetVariableValue("m_r_aim", UnityEngine.Random.Range(-0.3f, 0.3f));
             PlayAim();
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
 
         private void PlayAim()

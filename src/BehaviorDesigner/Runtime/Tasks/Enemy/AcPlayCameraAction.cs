@@ -29,8 +29,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 CameraManager.GetInstance().PlayCamAnimation(m_Clipname.Value, m_CameraTra.Value, prefabName.Value);
 
             }
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
     }
 }

@@ -18,8 +18,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
         public override TaskStatus OnUpdate()
         {
             PlayHit();
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
 
         private void PlayHit()
@@ -30,14 +29,12 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             if (hitType.Value >= 1)
             {
                 m_animator.CrossFade("DownMask2.heavy6", 0.1f);
-                float aiTime = 1.1f;
-                base.Owner.SetVariableValue("m_aiTime", Time.time + aiTime);
+                base.Owner.SetVariableValue("m_aiTime", Time.time + 1.1f);
             }
             else
             {
                 m_animator.CrossFade("DownMask2.light5", 0.1f);
-                float aiTime = 0.4f;
-                base.Owner.SetVariableValue("m_aiTime", Time.time + aiTime);
+                base.Owner.SetVariableValue("m_aiTime", Time.time + 0.4f);
             }
         }
     }

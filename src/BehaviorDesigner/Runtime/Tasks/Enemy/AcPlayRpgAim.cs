@@ -23,8 +23,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
             // m_stand.
             base.Owner.SetVariableValue("m_r_aim", UnityEngine.Random.Range(-0.3f, 0.3f));
             RpgAim();
-            TaskStatus ret = TaskStatus.Success;
-            return ret;
+            return TaskStatus.Success;
         }
 
         private void RpgAim()

@@ -37,8 +37,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
                 // restart mid-run does not issue the move again.
                 if (distance < 0.1f)
                 {
-                    Vector3 tmp = m_nextTarget.Value;
-                    distance = Vector3.Distance(m_enemyModel.transform.position, tmp);
+                    distance = Vector3.Distance(m_enemyModel.transform.position, m_nextTarget.Value);
 
                     m_enemyModel.MoveByNavAgent(m_nextTarget.Value, moveSpeed);
 

@@ -14,8 +14,7 @@ namespace BehaviorDesigner.Runtime.Tasks.Enemy
 			// m_aniTime 3 gives a deadline of 15.
 			if(reviveTime.Value <= 0)
 			{
-				float aniTime = m_aniTime; 
-				Owner.SetVariableValue("m_reviveTime", Time.time + aniTime);
+				Owner.SetVariableValue("m_reviveTime", Time.time + m_aniTime);
 
 				return TaskStatus.Success;
 			}

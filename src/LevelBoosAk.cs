@@ -49,7 +49,7 @@ public class LevelBoosAk : MonoBehaviour {
         }
         //引导航母开怀
         if (m_model.Enemy_CurrentHp > 0 && m_model.Enemy_CurrentHp < 0.099999994f * m_model.enemy_HP && !m_inspecial &&
-            (int)GlobalLevelData.Instance.levelNum == 1 && GuideSystem.m_level1BossIsShow && m_model.enemy_type == 13)
+            (int)GlobalLevelData.Instance.levelNum == 1 && GuideSystem.m_level1BossIsShow && m_model.enemy_type == (int)EnemyModel.E_ENEMY_TYPE.BOSSSHOOTER)
         {
             // Clearing the flag and setting m_inspecial keep this from running twice; the boss is
             // then made invincible.

@@ -273,7 +273,7 @@ internal class BattleUtil
                 // fixed_damage is truncated to an int before it is added.
                 _fixAttack =(int) player.WeaponData.BulletItem.fixed_damage;
             }
-            _attack = (float)player.WeaponData.Weapon_fire_power * (1.0f + (float)player.HeroData1.hero_total_wpn + _extraAttackPercent) + _fixAttack;
+            _attack = (float)player.WeaponData.Weapon_fire_power * (1.0f + player.HeroData1.hero_total_wpn + _extraAttackPercent) + _fixAttack;
             // In async PVP, the damage of the first guninfo entry whose type matches the weapon
             // replaces the computed value.
             if(GlobalLevelData.Instance.CurModeType == EN_MODETYPE.E_PvpAsyn)

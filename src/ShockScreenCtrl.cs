@@ -209,7 +209,7 @@ public class ShockScreenCtrl
         if (effectTransform == null)
         {
             // The prefab is loaded only if the camera has no CameraEffect child yet.
-            UnityEngine.Object effectObject = Resources.Load(m_prefabsPath) as UnityEngine.Object;
+            UnityEngine.Object effectObject = Resources.Load(m_prefabsPath);
             GameObject effectGameObject = (UnityEngine.Object.Instantiate(effectObject) as GameObject); //生成震屏效果对象
             if (effectGameObject == null)
             {

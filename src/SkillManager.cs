@@ -46,7 +46,7 @@ public class SkillManager
             Debug.Log("ef_res is null !");
             return;
         }
-        GameObject _ef_Obj = Object.Instantiate(_ef_res, _pos, Quaternion.identity) as GameObject;
+        GameObject _ef_Obj = Object.Instantiate(_ef_res, _pos, Quaternion.identity);
         DamageInfo damage = new DamageInfo(_ef_Obj.transform, DamageInfo.DamageType.PlayerExplosion, _ef_Obj.transform, (int)_info.m_skill_damage);
         BattleUtil.AttackMulti(damage, _info.m_damage_scale, 1 << Layers.Enemy);
         AudioMusicManager.PlayEffectByID(_info.mres_Hit_body_sound);

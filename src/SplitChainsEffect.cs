@@ -102,7 +102,7 @@ public class SplitChainsEffect : MonoBehaviour
             Debug.Log("ef_res is null !");
             return null;
         }
-        GameObject _ef_Obj = Instantiate(_ef_res) as GameObject;
+        GameObject _ef_Obj = Instantiate(_ef_res);
         if (_ef_Obj == null)
         {
             Debug.Log("ef_Obj is null !");

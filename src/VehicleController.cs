@@ -250,7 +250,7 @@ public class VehicleController : MonoBehaviour
 
     public void ChangeWeaponByCurID()
     {
-        ChangeWeaponByID((int)m_PlayerData.HeroData1.hero_cur_weaponID, (int)m_PlayerData.HeroData1.hero_cur_weaponStar);
+        ChangeWeaponByID(m_PlayerData.HeroData1.hero_cur_weaponID, m_PlayerData.HeroData1.hero_cur_weaponStar);
     }
 
     private void VehicleSuccess()

@@ -38,15 +38,13 @@ internal class BattleUtil
         Transform attackItem = damage.AttackItem;
         Ray _ray = new Ray(attackItem.position, attackItem.forward);
         RaycastHit hit;
-        bool bIsOnePiont = Physics.Raycast(_ray, out hit, range, mask);
-        if (bIsOnePiont)
+        if (Physics.Raycast(_ray, out hit, range, mask))
         {
             // May be null for colliders with no damage root. damage.Hit is still overwritten in
             // that case, but no DAMAGE event is sent.
             GameObject attackObj = ColliderCache.Instance.GetRootDamages(hit.collider.gameObject);
             //保存射击的hit位置
-            Hit sHit = new Hit();
-            damage.Hit = sHit;
+            damage.Hit = new Hit();
             damage.Hit.hit = hit.collider;
             damage.Hit.hit_pos = hit.point;
             damage.Hit.hit_normal = hit.normal;
@@ -71,13 +69,11 @@ internal class BattleUtil
         Transform attackItem = damage.AttackItem;
         Ray _ray = new Ray(attackItem.position, attackItem.forward);
         RaycastHit hit;
-        bool bisOne = Physics.SphereCast(_ray, radius, out hit, dis, mask);
-        if (bisOne)
+        if (Physics.SphereCast(_ray, radius, out hit, dis, mask))
         {
             GameObject attackObj = ColliderCache.Instance.GetRootDamages(hit.collider.gameObject);
             //保存射击的hit位置
-            Hit sHit = new Hit();
-            damage.Hit = sHit;
+            damage.Hit = new Hit();
             damage.Hit.hit = hit.collider;
             damage.Hit.hit_pos = hit.point;
             damage.Hit.hit_normal = hit.normal;
@@ -123,10 +119,9 @@ internal class BattleUtil
                 {
                     attackList.Add(attackObj);
                     //保存射击的hit位置
-                    Hit sHit = new Hit();
                     // The same DamageInfo is reused for every target. Hit is replaced before each
                     // send, so a receiver sees only its own hit.
-                    damage.Hit = sHit;
+                    damage.Hit = new Hit();
                     damage.Hit.hit = c;
                     // An overlap gives no contact point, so the collider's transform position is
                     // used instead, with the normal pointing from it back to the blast.
@@ -170,8 +165,7 @@ internal class BattleUtil
                 {
                     attackList.Add(attackObj);
                     //保存射击的hit位置
-                    Hit sHit = new Hit();
-                    damage.Hit = sHit;
+                    damage.Hit = new Hit();
                     damage.Hit.hit = c;
                     damage.Hit.hit_pos = c.collider.transform.position;
                     damage.Hit.hit_normal = (_ray.origin - c.collider.transform.position).normalized;

@@ -58,8 +58,7 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
     }
 
     float RandomRenewTime () {
-        float renewTime = Random.Range(udData.BeginRenewTime, udData.EndRenewTime);
-        return renewTime;
+        return Random.Range(udData.BeginRenewTime, udData.EndRenewTime);
     }
 
     SceneItemData RandomData () {
@@ -88,9 +87,7 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
         }
         GameObject _item = GameObject.Instantiate(_obj, targetPos, Quaternion.identity) as GameObject;
 
-        SceneItem item = _item.GetComponent<SceneItem>();
-
-        return item;
+        return _item.GetComponent<SceneItem>();
     }
 
     void Create (SceneItemOption option) {
@@ -106,8 +103,7 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
                 int listCount = CoversManager.Instance.GetPosListCount();
                 if (listCount > 1) {
                     float renewTime = RandomRenewTime();
-                    int ranValue = Random.Range(0, listCount);
-                    int index = ranValue;
+                    int index = Random.Range(0, listCount);
                     int index1 = 0;
                     int index2 = 0;
                     if (index + 1 < listCount) {
@@ -188,8 +184,7 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
                 List<CoversManager.CoverPointEntry> coverList = CoversManager.Instance.GetEnemyCoverList();
                 if (coverList.Count > 1) {
                     float renewTime = RandomRenewTime();
-                    int ranValue = Random.Range(0, coverList.Count);
-                    int index = ranValue;
+                    int index = Random.Range(0, coverList.Count);
                     int index1 = 0;
                     int index2 = 0;
                     if (index + 1 < coverList.Count) {

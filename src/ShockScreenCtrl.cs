@@ -242,8 +242,7 @@ public class ShockScreenCtrl
             {
                 // The shake object's animated local position is fed to the camera as an offset
                 // every frame.
-                Vector3 deltVect = m_shakeObject.transform.localPosition;
-                m_tpcm.AddDetlaPos(deltVect);
+                m_tpcm.AddDetlaPos(m_shakeObject.transform.localPosition);
             }
     }
 

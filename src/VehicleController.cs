@@ -138,8 +138,7 @@ public class VehicleController : MonoBehaviour
         if (_type == 0)
         {
             System.Random _random = new System.Random();
-            int _randow = _random.Next(0, 2);
-            _dir += _randow;
+            _dir += _random.Next(0, 2);
         }
         else
         {

@@ -70,8 +70,7 @@ public class sceneSuppliesDrop : MonoBehaviour
         BattleUtil.Instance.GetAttackStu(damage, attackStu);
         // Random.Range(int,int) excludes 5. For example, attack 20, weight 1 and crit 1.5 give 30
         // to 34.
-        float dm = Mathf.Max(attackStu.attack - critDamage, 1) * attackStu.attackWeight * attackStu.critDamage + UnityEngine.Random.Range(0, 5);
-        damage.DamageF = dm;
+        damage.DamageF = Mathf.Max(attackStu.attack - critDamage, 1) * attackStu.attackWeight * attackStu.critDamage + UnityEngine.Random.Range(0, 5);
     }
     public virtual void Die()
     {

@@ -4,10 +4,10 @@ using UnityEngine.UI;
 public class Level15BoosAk : MonoBehaviour {
 
     EnemyModel m_model;
-    bool m_ak;//是否弹出过
+    bool m_isPopped;//是否弹出过
     GameObject m_guid;
     Text m_text;
-    Button m_bu;
+    Button m_tipButton;
 
     void Awake()
     {
@@ -15,8 +15,8 @@ public class Level15BoosAk : MonoBehaviour {
         m_guid = Instantiate(Resources.Load("common/TipCanvas")) as GameObject;
         m_guid.SetActive(false);
         m_text = m_guid.transform.Find("TipButton/systemBoard/boardText").GetComponent<Text>();
-        m_bu = m_guid.transform.Find("TipButton").GetComponent<Button>();
-        m_bu.onClick.AddListener(SendGun);
+        m_tipButton = m_guid.transform.Find("TipButton").GetComponent<Button>();
+        m_tipButton.onClick.AddListener(SendGun);
         vp_GlobalEvent.Register(EventName.SENDPOP, SendPop);
     }
     void OnDestroy()
@@ -31,15 +31,15 @@ public class Level15BoosAk : MonoBehaviour {
 	// Update is called once per frame
 	void LateUpdate () {
         //15关智障突击队血量50%
-        if (!m_ak && m_model.Enemy_CurrentHp < 0.5f * m_model.enemy_HP)
+        if (!m_isPopped && m_model.Enemy_CurrentHp < 0.5f * m_model.enemy_HP)
         {
-            // m_ak makes this run once per instance. With enemy_HP 1000, it fires on the first
+            // m_isPopped makes this run once per instance. With enemy_HP 1000, it fires on the first
             // frame current HP drops below 500 and pauses the game until the tip button is
             // pressed.
             PauseGameManager.Instance().PauseGame(); 
             m_text.text = "BOSS太强，体验下M4A1吧！";
             m_guid.SetActive(true);
-            m_ak = true;
+            m_isPopped = true;
         }
 	}
 
@@ -49,7 +49,7 @@ public class Level15BoosAk : MonoBehaviour {
         vp_GlobalEvent<int, int, int>.Send(EventName.SENDGUIDEAWARD, 1, 2, 1);
         // The listener is removed before the canvas is destroyed, so SendGun cannot run a second
         // time.
-        m_bu.onClick.RemoveListener(SendGun);
+        m_tipButton.onClick.RemoveListener(SendGun);
         Destroy(m_guid);
     }
 }

@@ -7,8 +7,8 @@ public class Level3SkillGuid : MonoBehaviour
     GameObject m_guid;
     Transform m_guidsys;
     Text m_text;
-    Transform m_oldp;
-    Transform m_b;
+    Transform m_oldParent;
+    Transform m_skillButton;
 
 	void Awake () {
         m_guid = Instantiate(Resources.Load("battleui/GuideCanvas")) as GameObject;
@@ -26,28 +26,28 @@ public class Level3SkillGuid : MonoBehaviour
     }
 
     /// <summary>
-    /// s names a child of the joyStickControl object. The child is moved under the guide panel so
+    /// skillName names a child of the joyStickControl object. The child is moved under the guide panel so
     /// it shows over the overlay, and its old parent is kept for SendSkill.
     /// </summary>
-    void GuidSkill(string s)
+    void GuidSkill(string skillName)
     {
-        GameObject g = GameObject.Find("joyStickControl");
-        Transform temp = g.transform.Find(s);
-        temp.gameObject.SetActive(true);
-        m_b = temp;
+        GameObject joyStick = GameObject.Find("joyStickControl");
+        Transform skillButton = joyStick.transform.Find(skillName);
+        skillButton.gameObject.SetActive(true);
+        m_skillButton = skillButton;
 
         PauseGameManager.Instance().PauseGame();
 
-        m_oldp = temp.parent;
-        temp.SetParent(m_guidsys, false);
+        m_oldParent = skillButton.parent;
+        skillButton.SetParent(m_guidsys, false);
         m_text.text = "体验下全屏轰炸吧！";
         m_guid.SetActive(true);
     }
 
     void SendSkill()
     {
-        // GuidSkill must have run first, since m_b and m_oldp are only set there.
-        m_b.SetParent(m_oldp, false);
+        // GuidSkill must have run first, since m_skillButton and m_oldParent are only set there.
+        m_skillButton.SetParent(m_oldParent, false);
         PauseGameManager.Instance().ResumeGame();
         Destroy(m_guid);
     }

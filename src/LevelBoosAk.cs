@@ -44,8 +44,8 @@ public class LevelBoosAk : MonoBehaviour {
             m_saveHp = m_model.Enemy_CurrentHp;
             // The percent is sent only when HP changes, and it is truncated: 333 of 1000 sends
             // enemyID + "|33".
-            int presub = (int)(m_model.Enemy_CurrentHp / m_model.enemy_HP * 100);
-            vp_GlobalEvent<string, string>.Send("GuideSystemEventName", "BloodZonePrecent", enemyID + "|" + presub);
+            int hpPercent = (int)(m_model.Enemy_CurrentHp / m_model.enemy_HP * 100);
+            vp_GlobalEvent<string, string>.Send("GuideSystemEventName", "BloodZonePrecent", enemyID + "|" + hpPercent);
         }
         //引导航母开怀
         if (m_model.Enemy_CurrentHp > 0 && m_model.Enemy_CurrentHp < 0.099999994f * m_model.enemy_HP && !m_inspecial &&

@@ -130,7 +130,7 @@ public class ShockScreenCtrl
     }
 
     bool m_bRefreshShock = false;
-    FPSCameraController m_tpcm;
+    FPSCameraController m_cameraController;
 
     private static ShockScreenCtrl ms_shockScreenCtrl;
     public static ShockScreenCtrl Instance
@@ -157,10 +157,10 @@ public class ShockScreenCtrl
                 break;
             }
         }
-        if (m_tpcm != null)
+        if (m_cameraController != null)
         {
             // The camera offset is ended even when no slot matched.
-            m_tpcm.EndDetlaShack();
+            m_cameraController.EndDetlaShack();
         }
     }
 
@@ -223,7 +223,7 @@ public class ShockScreenCtrl
         }
 
         // m_cameraObject is already set at this point, so this getter does not re-enter Init.
-        m_tpcm = CameraObject.GetComponentInChildren<FPSCameraController>();
+        m_cameraController = CameraObject.GetComponentInChildren<FPSCameraController>();
 
         for (int i = 0; i < m_shock.Length; ++i)
         {
@@ -238,11 +238,11 @@ public class ShockScreenCtrl
     private void UpdateCameraPos()
     {
         if (m_shakeObject != null)
-            if(m_tpcm != null)
+            if(m_cameraController != null)
             {
                 // The shake object's animated local position is fed to the camera as an offset
                 // every frame.
-                m_tpcm.AddDetlaPos(m_shakeObject.transform.localPosition);
+                m_cameraController.AddDetlaPos(m_shakeObject.transform.localPosition);
             }
     }
 

@@ -126,11 +126,11 @@ public class SkillSplitBullet : MonoBehaviour
 			return;
 		}
 		// The mask hits the Enemy layer only.
-		int layer =( 1 << Layers.Enemy );
+		int mask =( 1 << Layers.Enemy );
 		DamageInfo.DamageType _type = DamageInfo.DamageType.PlayerExplosion;
 		// Skill damage is truncated to int.
 		DamageInfo damage = new DamageInfo( transform, _type, transform, (int)m_skillInfo.m_skill_damage );
-		BattleUtil.AttackOneScope( damage, m_skillInfo.m_damage_scale, layer, 0.01f );
+		BattleUtil.AttackOneScope( damage, m_skillInfo.m_damage_scale, mask, 0.01f );
 		AudioMusicManager.PlayEffectByID(m_skillInfo.mres_Hit_body_sound);
 	}
 

@@ -92,7 +92,7 @@ public class SplitChainsEffect : MonoBehaviour
 
     }
 
-    public GameObject CreateEffect(SkillInfo _efinfo , Transform _orgPt)
+    public GameObject CreateEffect(SkillInfo _efinfo , Transform _target)
     {
         if (_efinfo.mres_prefab_name.Equals(string.Empty))
             Debug.Log("prefab name is null !");
@@ -111,7 +111,7 @@ public class SplitChainsEffect : MonoBehaviour
         _ef_Obj.transform.position = m_transform.position;
         // These writes go into the shared SkillInfo, so each target overwrites the values set for
         // the previous target before its message is sent.
-        _efinfo.m_tarPosition = GetBodypoint(_orgPt.gameObject).transform.position;
+        _efinfo.m_tarPosition = GetBodypoint(_target.gameObject).transform.position;
         _efinfo.m_ReleaseTransform = m_transform;
         vp_TargetEvent<GameDefine.MessageType, System.Object>.Send(_ef_Obj.gameObject, "TargetMessageType", GameDefine.MessageType.MSG_SINGLELIGHTCHAIN, _efinfo, vp_TargetEventOptions.DontRequireReceiver);
         return _ef_Obj;

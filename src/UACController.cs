@@ -10,7 +10,7 @@ public class UACController : MonoBehaviour
     private Transform m_playerTransform;
     private Transform m_transform;
     private Animator m_animator;
-    private GameObject m_ef;
+    private GameObject m_fireEffect;
     private bool m_attack;
 
     private string str_UIDroneAttack = "Attack";
@@ -25,7 +25,7 @@ public class UACController : MonoBehaviour
     {
         m_transform = transform;
         m_animator = transform.GetComponent<Animator>();
-        m_ef = transform.Find("zhongxin/Bone001/ef_m009_uav_fire").gameObject;
+        m_fireEffect = transform.Find("zhongxin/Bone001/ef_m009_uav_fire").gameObject;
         RegisterAllMessage();
     }
 
@@ -58,7 +58,7 @@ public class UACController : MonoBehaviour
     {
         m_playerTransform = vp_GlobalEventReturn<PlayerData>.Send(EventName.GETPLAYERDATA).transform;
         // The fire effect starts hidden and is only shown while attacking.
-        m_ef.SetActive(false);
+        m_fireEffect.SetActive(false);
         return true;
     }
 
@@ -119,13 +119,13 @@ public class UACController : MonoBehaviour
         if (m_attack)
         {
             m_animator.SetBool(str_UIDroneAttack, true);
-            m_ef.SetActive(true);
+            m_fireEffect.SetActive(true);
             m_attackTime = UnityEngine.Random.Range(3f, 5f);
         }
         else
         {
             m_animator.SetBool(str_UIDroneAttack, false);
-            m_ef.SetActive(false);
+            m_fireEffect.SetActive(false);
         }
     }
 }

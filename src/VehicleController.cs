@@ -131,25 +131,25 @@ public class VehicleController : MonoBehaviour
     {
         // Start index from the player cover count: 5 covers give 2+1 = 3; 4 covers give 2 or 3 at
         // random. getNextItem then decides the actual cover.
-        int _num = CoversManager.Instance.GetCoverCount(EnemyModel.E_PVP_TEAM.Player);
-        int _type = _num % 2;
-        int _dir = _num / 2;
+        int _coverCount = CoversManager.Instance.GetCoverCount(EnemyModel.E_PVP_TEAM.Player);
+        int _remainder = _coverCount % 2;
+        int _index = _coverCount / 2;
 
-        if (_type == 0)
+        if (_remainder == 0)
         {
             System.Random _random = new System.Random();
-            _dir += _random.Next(0, 2);
+            _index += _random.Next(0, 2);
         }
         else
         {
-            _dir++;
+            _index++;
         }
 
         // Resetting these flags makes the next arrival count as the first, and lets a new run
         // start even mid-run.
         m_IsFirstTarget = true;
         IsRunToTarget = false;
-        curIndex = _dir;
+        curIndex = _index;
 
         RoleRunToTarget();
     }

@@ -100,12 +100,12 @@ internal class BattleUtil
         Ray _ray = new Ray(attackItem.transform.position, attackItem.transform.forward);
 
         // Only the ray origin is used. The forward direction has no effect on an overlap test.
-        Collider[] cs = Physics.OverlapSphere(_ray.origin, radius, mask);
+        Collider[] colliders = Physics.OverlapSphere(_ray.origin, radius, mask);
 
         List<GameObject> attackList = new List<GameObject>();
-        for (int i = 0; i < cs.Length; i++)
+        for (int i = 0; i < colliders.Length; i++)
         {
-            Collider c = cs[i];
+            Collider c = colliders[i];
             Collider attackCollider = attackItem.GetComponent<Collider>();
 
             // Skips the attacker's own collider, so the item carrying the blast is not damaged by
@@ -150,12 +150,12 @@ internal class BattleUtil
         Transform attackItem = damage.AttackItem;
         Ray _ray = new Ray(attackItem.transform.position, attackItem.transform.forward);
         
-        Collider[] cs = Physics.OverlapSphere(_ray.origin, radius, mask);
+        Collider[] colliders = Physics.OverlapSphere(_ray.origin, radius, mask);
 
         List<GameObject> attackList = new List<GameObject>();
-        for (int i = 0; i < cs.Length; i++)
+        for (int i = 0; i < colliders.Length; i++)
         {
-            Collider c = cs[i];
+            Collider c = colliders[i];
             Collider attackCollider = attackItem.GetComponent<Collider>();
 
             if (c.collider != attackCollider)
@@ -389,17 +389,17 @@ internal class BattleUtil
         {
             Transform attackItem = damage.AttackItem;
             vp_TargetEvent<DamageInfo>.Send(attackItem, EventName.SHOW_BULLETEFFECT, damage, vp_TargetEventOptions.DontRequireReceiver);
-            Cannon partners = damage.AttackSource as Cannon;
+            Cannon partner = damage.AttackSource as Cannon;
             if (damage.Hit.hit.transform.GetComponent<HitPoint>())
             {
-                _attackWeight = (float)partners.WeaponData.headshot_damage;//爆头伤害
+                _attackWeight = (float)partner.WeaponData.headshot_damage;//爆头伤害
             }
-            _attack = (float)partners.WeaponData.Weapon_fire_power;//战友枪械攻击力
-            ObscuredFloat _eCrit = partners.WeaponData.Weapon_crit;//战友暴击
+            _attack = (float)partner.WeaponData.Weapon_fire_power;//战友枪械攻击力
+            ObscuredFloat _eCrit = partner.WeaponData.Weapon_crit;//战友暴击
             ObscuredFloat _eRandomValue = UnityEngine.Random.Range(0.0f, 1.0f);
             if (_eRandomValue < _eCrit)
             {
-                _eCritDamage = (float)partners.WeaponData.Crit_damage;
+                _eCritDamage = (float)partner.WeaponData.Crit_damage;
                 isCrit = 1;
             }
         }

@@ -17,8 +17,8 @@ public class DestructableManager : MonoBehaviour
 		{
 			// The prefab is found by the row's Name under a Resources folder. For example, Name
 			// Barrel1 loads items/barrier/Barrel1.
-			Object folderPath=Resources.Load("items/barrier/"+ObjectConfigManager.Instance.CurrentConfigs[i].name);
-			GameObject go=Instantiate(folderPath) as GameObject;
+			Object prefab=Resources.Load("items/barrier/"+ObjectConfigManager.Instance.CurrentConfigs[i].name);
+			GameObject go=Instantiate(prefab) as GameObject;
 
 			go.transform.SetParent(this.transform);
 

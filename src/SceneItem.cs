@@ -36,10 +36,10 @@ public class SceneItem : MonoBehaviour {
             Ray ray = new Ray(transform.position, transform.forward);
             // Only the ray origin is used: a sphere of radius 1 around the item, masked to the
             // Police, Enemy and Partner layers.
-            Collider[] c = Physics.OverlapSphere(ray.origin, 1f, (1 << Layers.Police | 1 << Layers.Enemy | 1 << Layers.Partner));
+            Collider[] colliders = Physics.OverlapSphere(ray.origin, 1f, (1 << Layers.Police | 1 << Layers.Enemy | 1 << Layers.Partner));
             // The first matching collider in the returned order decides. isEnter stops repeat
             // sends in later steps until Destroy takes effect at the end of the frame.
-            foreach (Collider target in c)
+            foreach (Collider target in colliders)
             {
                 if (target.gameObject.layer == Layers.Police)
                 {

@@ -23,7 +23,7 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
     }
 
     public SceneItem CurrentItem;
-    SceneItemData mData;
+    SceneItemData _playerItemData;
     Vector2 _playerItemCoverIndex;
     UDSceneItemData udData;
     bool IsNeedCreate;
@@ -81,13 +81,13 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
     }
 
     SceneItem CreateSceneItem (SceneItemData data, Vector3 targetPos) {
-        UnityEngine.Object _obj = Resources.Load(data.PrefabName);
-        if (_obj == null) {
+        UnityEngine.Object _prefab = Resources.Load(data.PrefabName);
+        if (_prefab == null) {
             Debugger.LogWarning("can not find the " + data.PrefabName);
         }
-        GameObject _item = GameObject.Instantiate(_obj, targetPos, Quaternion.identity) as GameObject;
+        GameObject _itemObject = GameObject.Instantiate(_prefab, targetPos, Quaternion.identity) as GameObject;
 
-        return _item.GetComponent<SceneItem>();
+        return _itemObject.GetComponent<SceneItem>();
     }
 
     void Create (SceneItemOption option) {
@@ -130,14 +130,14 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
     }
 
     void DelayCreate (Vector3 targetPos) {
-        mData = RandomData();
-        CurrentItem = CreateSceneItem(mData, targetPos);
+        _playerItemData = RandomData();
+        CurrentItem = CreateSceneItem(_playerItemData, targetPos);
     }
 
     void Destroy (SceneItemOption option, EnemyModel target, bool isPlayer) {
         if (option == SceneItemOption.Player) {
             if (isPlayer) {
-                vp_GlobalEvent<int>.Send(EventName.ADDTEMPITEM, mData.ID);
+                vp_GlobalEvent<int>.Send(EventName.ADDTEMPITEM, _playerItemData.ID);
             } else {
                 AddPartnerItem(target);
             }
@@ -164,13 +164,13 @@ public class SceneItemManager : SingletonCS<SceneItemManager> {
     }
 
     void AddPartnerItem (EnemyModel target) {
-        if (mData == null) {
+        if (_playerItemData == null) {
             Debug.LogWarning("Item data is null, role id " + target.ID);
             return;
         }
-        if (mData.ID == 401) {
+        if (_playerItemData.ID == 401) {
             target.PvpRoleData.m_grenadeCount++;
-        } else if (mData.ID == 402) {
+        } else if (_playerItemData.ID == 402) {
             target.PvpRoleData.m_rpgCount++;
         }
         if (FunctionSwitch.m_isDebug) {

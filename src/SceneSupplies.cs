@@ -42,8 +42,8 @@ public class sceneSupplies : MonoBehaviour
 			m_destruction = true;
 			m_ParachuteAnimation.CrossFade ("Base Layer.shrink",0.1f);
 		}
-		AnimatorStateInfo Animatorinfo = m_ParachuteAnimation.GetCurrentAnimatorStateInfo(0);
-		if(Animatorinfo.IsName("shrink"))
+		AnimatorStateInfo stateInfo = m_ParachuteAnimation.GetCurrentAnimatorStateInfo(0);
+		if(stateInfo.IsName("shrink"))
 		{
 			// After one full play of the shrink state, the crate is handed back to
 			// ResoucesLoading.

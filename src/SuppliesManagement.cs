@@ -52,14 +52,14 @@ public class SuppliesManagement : MonoBehaviour
         if(m_id == _id)
         {
             m_appear.Add(_id);
-            float mWaitTime = level_drop.Instance().getFloat((int)GlobalLevelData.Instance.levelNum, "spawn_delay");
+            float waitTime = level_drop.Instance().getFloat((int)GlobalLevelData.Instance.levelNum, "spawn_delay");
 
             // Negative delays are clamped to 0.
-            if (mWaitTime <= 0.0f)
+            if (waitTime <= 0.0f)
             {
-                mWaitTime = 0.0f;
+                waitTime = 0.0f;
             }
-            StartCoroutine(createObj(mWaitTime));
+            StartCoroutine(createObj(waitTime));
             
         }
     }

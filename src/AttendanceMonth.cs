@@ -222,7 +222,7 @@ public class AttendanceMonth: MonoBehaviour
                 if (num > GetMonthDays())
                     return;
 
-                GameObject tx = Instantiate(m_itemPrefab, Vector3.zero, Quaternion.identity) as GameObject;
+                GameObject tx = Instantiate(m_itemPrefab, Vector3.zero, Quaternion.identity);
                 tx.transform.SetParent(m_scroll, false);
                 tx.name = "attItem_" + num;
                 tx.GetComponent<AttendanceItem>().CreateItemStatus(

@@ -9,7 +9,7 @@ public class PvpActivityRewardItemCtr : MonoBehaviour
 
     public void RenderItem(GoodsInfo info)
     {
-        ItemImage.sprite = IconManager.Instance.GetSpriteOfItemByItemId((int)info.id);
+        ItemImage.sprite = IconManager.Instance.GetSpriteOfItemByItemId(info.id);
         ItemCountText.text = string.Format("X{0}", info.num);
     }
 }

@@ -169,7 +169,7 @@ public class WealthChange : MonoBehaviour
         {
             int m_index2 = WealthActivity.Instance().getIntById((i + 1).ToString(), "diamond_cost");
             Vector3 m_pos = new Vector3(0.0f, m_index * (m_wealthIndex - 1) / 2 + -m_index * i, 0.0f);
-            GameObject m_go = Instantiate(m_wealthCell, m_pos, Quaternion.identity) as GameObject;
+            GameObject m_go = Instantiate(m_wealthCell, m_pos, Quaternion.identity);
             // With worldPositionStays false, m_pos becomes the local position under Content.
             m_go.transform.SetParent(t, false);
             Text m_text2 = m_go.transform.Find("diamond2").GetComponent<Text>();
@@ -293,7 +293,7 @@ public class WealthChange : MonoBehaviour
         m_getDiamonds[m_wealthIndex] = m_ran;
 
         PlayerDataManager.GetInstance().DiamondsChange(-(int)m_diamond_cost);
-        PlayerDataManager.GetInstance().DiamondsChange((ObscuredInt)m_ran);
+        PlayerDataManager.GetInstance().DiamondsChange(m_ran);
         PopUiManager.GetInstance().ShowPresentPopUI(PopUiManager.EN_PopType.e_CustomGet, "恭喜您获得" + m_ran + "钻石", false, 0, null);
         
         m_wealthIndex++;

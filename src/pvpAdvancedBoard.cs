@@ -90,7 +90,7 @@ public class pvpAdvancedBoard : MonoBehaviour {
             item = m_GridLayout.Find("AdvancedRewardItems" + i);
             if (!item)
             {
-                item = Instantiate(AdvancedRewardItems) as Transform;
+                item = Instantiate(AdvancedRewardItems);
                 item.SetParent(m_GridLayout);
                 item.localScale = Vector3.one;
                 RectTransform rect = item.transform as RectTransform;

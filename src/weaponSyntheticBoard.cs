@@ -108,8 +108,8 @@ public class weaponSyntheticBoard : MonoBehaviour {
             curData = _WeaponInif.m_curdata;
             m_attributelist[0].text = curData.Attack.ToString();
             // Penetrate and crit are fractions. 0.125 shows as "12.50%".
-            m_attributelist[1].text = ((float)curData.Penetrate * 100).ToString("F2") + "%";
-            m_attributelist[2].text = ((float)curData.Crit * 100).ToString("F2") + "%";
+            m_attributelist[1].text = (curData.Penetrate * 100).ToString("F2") + "%";
+            m_attributelist[2].text = (curData.Crit * 100).ToString("F2") + "%";
             m_attributelist[3].text = curData.FireRate.ToString();
             m_attributelist[4].text = curData.MagazineSize.ToString();
             m_attributelist[5].text = curData.ReloadSpeed.ToString();
@@ -134,8 +134,8 @@ public class weaponSyntheticBoard : MonoBehaviour {
             _WeaponInif.setWeaponNextStarData(cfgName);
             maxData = _WeaponInif.m_maxData;
             m_attributelist[0].text = curData.Attack.ToString();
-            m_attributelist[1].text = ((float)curData.Penetrate * 100).ToString("F2") + "%";
-            m_attributelist[2].text = ((float)curData.Crit * 100).ToString("F2") + "%";
+            m_attributelist[1].text = (curData.Penetrate * 100).ToString("F2") + "%";
+            m_attributelist[2].text = (curData.Crit * 100).ToString("F2") + "%";
             m_attributelist[3].text = curData.FireRate.ToString();
             m_attributelist[4].text = curData.MagazineSize.ToString();
             m_attributelist[5].text = curData.ReloadSpeed.ToString();
@@ -144,8 +144,8 @@ public class weaponSyntheticBoard : MonoBehaviour {
 
             // Next-star values follow ">>" in the highlight colour.
             m_attributeEndlist[0].text = ">>  <color=#ffd148>" + maxData.Attack.ToString()+"</color>";
-            m_attributeEndlist[1].text = ">>  <color=#ffd148>" + ((float)maxData.Penetrate * 100).ToString("F2") + "%</color>";
-            m_attributeEndlist[2].text = ">>  <color=#ffd148>" + ((float)maxData.Crit * 100).ToString("F2") + "%</color>";
+            m_attributeEndlist[1].text = ">>  <color=#ffd148>" + (maxData.Penetrate * 100).ToString("F2") + "%</color>";
+            m_attributeEndlist[2].text = ">>  <color=#ffd148>" + (maxData.Crit * 100).ToString("F2") + "%</color>";
             m_attributeEndlist[3].text = ">>  <color=#ffd148>" + maxData.FireRate.ToString()+"</color>";
             m_attributeEndlist[4].text = ">>  <color=#ffd148>" + maxData.MagazineSize.ToString()+"</color>";
             m_attributeEndlist[5].text = ">>  <color=#ffd148>" + maxData.ReloadSpeed.ToString()+"</color>";

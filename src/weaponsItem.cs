@@ -84,7 +84,7 @@ public class weaponsItem : MonoBehaviour {
         if (GunDataManager.Instance.GetSameGun(newid) == 0)
         {
             int wpn_shop_ID = wpnConfig.Instance().getIntById(weaponID.ToString(), "wpn_shop_ID");
-            float buyPrice = (float)BuyManager.GetInstance().GetKindsById((BuyManager.EN_KindType)wpn_shop_ID).goodPrice;
+            float buyPrice = BuyManager.GetInstance().GetKindsById((BuyManager.EN_KindType)wpn_shop_ID).goodPrice;
             m_stateText.text = buyPrice.ToString();
             m_diamond.SetActive(true);
             m_bgblue.SetActive(false);

@@ -175,9 +175,9 @@ public class AdventureInfoUI : MonoBehaviour {
         // Levels already at three stars keep their current star display.
         if (star != 3)
         {
-            int[] missionType = new int[3];
-            float[] missionBaseLine = new float[3];
-            for (int i = 0; i < 3; i++)
+            int[] missionType = new int[AdventureUIManager.MaxMissionNum];
+            float[] missionBaseLine = new float[AdventureUIManager.MaxMissionNum];
+            for (int i = 0; i < AdventureUIManager.MaxMissionNum; i++)
             {
                 missionType[i] = level.Instance().getIntById(GlobalLevelData.GetAdventrureLevelId(levelNum), "obj_" + (i + 1) + "_type");
                 missionBaseLine[i] = level.Instance().getFloatById(GlobalLevelData.GetAdventrureLevelId(levelNum), "obj_" + (i + 1) + "_param");
@@ -219,7 +219,7 @@ public class AdventureInfoUI : MonoBehaviour {
                     }
                     else
                     {
-                        int[] newTeam = new int[3];
+                        int[] newTeam = new int[AdventureUIManager.MaxMissionNum];
                         // Loops over the parsed numbers, so more than three would overrun newTeam,
                         // missionType and the star array.
                         for (int i = 0; i < _strToNumbers.Count; i++)
@@ -243,7 +243,7 @@ public class AdventureInfoUI : MonoBehaviour {
                 }
                 else
                 {
-                    int[] newTeam = new int[3];
+                    int[] newTeam = new int[AdventureUIManager.MaxMissionNum];
                     for (int i = 0; i < m_targetStar.Length; i++)
                     {
                         m_targetStar[i].SetActive(MissionInfo.isFinishMission(missionType[i], missionBaseLine[i]));

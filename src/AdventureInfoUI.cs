@@ -183,34 +183,33 @@ public class AdventureInfoUI : MonoBehaviour {
                 missionBaseLine[i] = level.Instance().getFloatById(GlobalLevelData.GetAdventrureLevelId(levelNum), "obj_" + (i + 1) + "_param");
             }
 
-            bool isOnce = true;
-            isOnce = GameStatistics.LoadLevelData(levelNum); 
+            bool hasPlayerData = GameStatistics.LoadLevelData(levelNum); 
            
             //有玩家数据
-            if (isOnce)
+            if (hasPlayerData)
             {
                 // Saved as comma-separated flags per objective, e.g. "1,0,1"; the regex pulls out
                 // each number.
-                string _level = PlayerPrefs.GetString("Star" + levelNum);
-                if (!string.IsNullOrEmpty(_level))
+                string savedFlags = PlayerPrefs.GetString("Star" + levelNum);
+                if (!string.IsNullOrEmpty(savedFlags))
                 {
-                    List<int> _strToNumbers = new List<int>();
+                    List<int> flags = new List<int>();
                     string pattern = @"\d+";
-                    foreach (Match match in Regex.Matches(_level, pattern))
+                    foreach (Match match in Regex.Matches(savedFlags, pattern))
                     {
-                        _strToNumbers.Add(int.Parse(match.Value));
+                        flags.Add(int.Parse(match.Value));
                     }
-                    // have0 stays true only when no flag is 0, meaning every objective is already
+                    // allDone stays true only when no flag is 0, meaning every objective is already
                     // done.
-                    bool have0 = true;
-                    for (int i = 0; i < _strToNumbers.Count; i++)
+                    bool allDone = true;
+                    for (int i = 0; i < flags.Count; i++)
                     {
-                        if (_strToNumbers[i] == 0)
+                        if (flags[i] == 0)
                         {
-                            have0 = false;
+                            allDone = false;
                         }
                     }
-                    if (have0)
+                    if (allDone)
                     {
                         for (int i = 0; i < m_targetStar.Length; i++)
                         {
@@ -219,14 +218,14 @@ public class AdventureInfoUI : MonoBehaviour {
                     }
                     else
                     {
-                        int[] newTeam = new int[AdventureUIManager.MaxMissionNum];
-                        // Loops over the parsed numbers, so more than three would overrun newTeam,
+                        int[] newFlags = new int[AdventureUIManager.MaxMissionNum];
+                        // Loops over the parsed numbers, so more than three would overrun newFlags,
                         // missionType and the star array.
-                        for (int i = 0; i < _strToNumbers.Count; i++)
+                        for (int i = 0; i < flags.Count; i++)
                         {
                             // Zero flags are checked again against this run's result. Non-zero
                             // flags stay lit, so an earned star is never lost.
-                            if (_strToNumbers[i] == 0)
+                            if (flags[i] == 0)
                             {
                                 m_targetStar[i].SetActive(MissionInfo.isFinishMission(missionType[i], missionBaseLine[i]));
                             }
@@ -236,20 +235,20 @@ public class AdventureInfoUI : MonoBehaviour {
                             }
                             // activeInHierarchy is also false when a parent is inactive, so the
                             // flag is 1 only if the star and all its parents are active.
-                            newTeam[i] = m_targetStar[i].activeInHierarchy ? 1 : 0;
+                            newFlags[i] = m_targetStar[i].activeInHierarchy ? 1 : 0;
                         }
-                        PlayerPrefs.SetString("Star" + levelNum, newTeam[0] + "," + newTeam[1] + "," + newTeam[2]);
+                        PlayerPrefs.SetString("Star" + levelNum, newFlags[0] + "," + newFlags[1] + "," + newFlags[2]);
                     }
                 }
                 else
                 {
-                    int[] newTeam = new int[AdventureUIManager.MaxMissionNum];
+                    int[] newFlags = new int[AdventureUIManager.MaxMissionNum];
                     for (int i = 0; i < m_targetStar.Length; i++)
                     {
                         m_targetStar[i].SetActive(MissionInfo.isFinishMission(missionType[i], missionBaseLine[i]));
-                        newTeam[i] = m_targetStar[i].activeInHierarchy ? 1 : 0;
+                        newFlags[i] = m_targetStar[i].activeInHierarchy ? 1 : 0;
                     }
-                    PlayerPrefs.SetString("Star" + levelNum, newTeam[0] + "," + newTeam[1] + "," + newTeam[2]);
+                    PlayerPrefs.SetString("Star" + levelNum, newFlags[0] + "," + newFlags[1] + "," + newFlags[2]);
                 }
                 GameStatistics.ResetData();
             }

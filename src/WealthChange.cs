@@ -159,26 +159,26 @@ public class WealthChange : MonoBehaviour
         // old cell is removed.
         for (int i = 0; i < scontent.transform.childCount; i++)
         {
-            GameObject temp = scontent.transform.GetChild(i).gameObject;
-            Destroy(temp);
+            GameObject oldCell = scontent.transform.GetChild(i).gameObject;
+            Destroy(oldCell);
         }
         // Row spacing. Rows are centred on zero: with 3 rows, 47*2/2 = 47 gives y = 47, 0, -47.
         // With 2 rows, integer division gives y = 23 and -24.
-        int m_index = 47;
+        int rowHeight = 47;
         for (int i = 0; i < m_wealthIndex; i++)
         {
-            int m_index2 = WealthActivity.Instance().getIntById((i + 1).ToString(), "diamond_cost");
-            Vector3 m_pos = new Vector3(0.0f, m_index * (m_wealthIndex - 1) / 2 + -m_index * i, 0.0f);
-            GameObject m_go = Instantiate(m_wealthCell, m_pos, Quaternion.identity);
-            // With worldPositionStays false, m_pos becomes the local position under Content.
-            m_go.transform.SetParent(t, false);
-            Text m_text2 = m_go.transform.Find("diamond2").GetComponent<Text>();
-            Text m_text4 = m_go.transform.Find("diamond4").GetComponent<Text>();
-            m_text2.text = string.Empty + m_index2;
-            m_text4.text = string.Empty + m_getDiamonds[i];
+            int diamondCost = WealthActivity.Instance().getIntById((i + 1).ToString(), "diamond_cost");
+            Vector3 position = new Vector3(0.0f, rowHeight * (m_wealthIndex - 1) / 2 + -rowHeight * i, 0.0f);
+            GameObject cell = Instantiate(m_wealthCell, position, Quaternion.identity);
+            // With worldPositionStays false, position becomes the local position under Content.
+            cell.transform.SetParent(t, false);
+            Text costText = cell.transform.Find("diamond2").GetComponent<Text>();
+            Text gainText = cell.transform.Find("diamond4").GetComponent<Text>();
+            costText.text = string.Empty + diamondCost;
+            gainText.text = string.Empty + m_getDiamonds[i];
         }
         // Content height is 47 per row, e.g. 141 for 3 rows.
-        m_rt.sizeDelta = new Vector2(m_rt.sizeDelta.x, m_index * m_wealthIndex);
+        m_rt.sizeDelta = new Vector2(m_rt.sizeDelta.x, rowHeight * m_wealthIndex);
 
         if (m_wealthIndex == 0)
         {
@@ -221,8 +221,8 @@ public class WealthChange : MonoBehaviour
             MoneyActivityChange.m_moneyActivity.SetActive(false);
             m_isOpen = true;
 
-            GameObject m_shopCorrectToast = Instantiate(Resources.Load("MoneyActivity/wealthActivity"), Vector3.zero, Quaternion.identity) as GameObject;
-            m_shopCorrectToast.name = "wealthActivity";
+            GameObject panel = Instantiate(Resources.Load("MoneyActivity/wealthActivity"), Vector3.zero, Quaternion.identity) as GameObject;
+            panel.name = "wealthActivity";
         }
     }
 
@@ -288,13 +288,13 @@ public class WealthChange : MonoBehaviour
             return;
         }
 
-        int m_ran = GetRandomDiamond();
+        int gain = GetRandomDiamond();
         // This must precede the increment, or the reward lands in the next row's slot.
-        m_getDiamonds[m_wealthIndex] = m_ran;
+        m_getDiamonds[m_wealthIndex] = gain;
 
         PlayerDataManager.GetInstance().DiamondsChange(-(int)m_diamond_cost);
-        PlayerDataManager.GetInstance().DiamondsChange(m_ran);
-        PopUiManager.GetInstance().ShowPresentPopUI(PopUiManager.EN_PopType.e_CustomGet, "恭喜您获得" + m_ran + "钻石", false, 0, null);
+        PlayerDataManager.GetInstance().DiamondsChange(gain);
+        PopUiManager.GetInstance().ShowPresentPopUI(PopUiManager.EN_PopType.e_CustomGet, "恭喜您获得" + gain + "钻石", false, 0, null);
         
         m_wealthIndex++;
         MoneyActivitySave.SaveAll();

@@ -11,7 +11,7 @@ public class weaponSyntheticBoard : MonoBehaviour {
     private Image                  m_tag;
     private Text                      m_name;
 
-    private List<Transform>   m_startlist;
+    private List<Transform>   m_starList;
     private List<Text>             m_attributelist;
     private List<Text>             m_attributeEndlist;
     bool m_isInit = false;
@@ -19,7 +19,7 @@ public class weaponSyntheticBoard : MonoBehaviour {
     /// Runs lazily from initStart or OnEnable, whichever comes first, because initStart can be
     /// called before the board is enabled. m_isInit stops a second run.
     /// </summary>
-    void zAwake()
+    void Init()
     {
         m_isInit = true;
         m_confirmButton = this.transform.Find("CurUi/Panel/confirmButton").GetComponent<Button>();
@@ -28,12 +28,12 @@ public class weaponSyntheticBoard : MonoBehaviour {
         m_name = this.transform.Find("CurUi/Panel/name").GetComponent<Text>();
 
         {// start
-            m_startlist = new List<Transform>();
+            m_starList = new List<Transform>();
             // Expects star children Image0 to Image9. All of them start hidden.
             for (int i = 0; i < 10; i++)
             {
                 Transform t = this.transform.Find("CurUi/Panel/start/Image" + i);
-                m_startlist.Add(t);
+                m_starList.Add(t);
                 t.gameObject.SetActive(false);
             }
         }
@@ -59,7 +59,7 @@ public class weaponSyntheticBoard : MonoBehaviour {
     {
         if (!m_isInit)
         {
-            zAwake();
+            Init();
         }
         m_name.text = _WeaponInif.m_Name;
 
@@ -67,13 +67,13 @@ public class weaponSyntheticBoard : MonoBehaviour {
         m_Ico.sprite = IconManager.Instance.GetSpriteByImgName(ico);
         m_Ico.SetNativeSize();
 
-        for (int i = 0; i < m_startlist.Count; i++)
+        for (int i = 0; i < m_starList.Count; i++)
         {
             // Visible stars are m_StarNum + type - 1. With 3 stars, type 1 shows 3 and type 2
             // shows 4.
             if (i >= _WeaponInif.m_StarNum + (_type - 1))
             {
-                m_startlist[i].gameObject.SetActive(false);
+                m_starList[i].gameObject.SetActive(false);
             }
             else
             {
@@ -84,14 +84,14 @@ public class weaponSyntheticBoard : MonoBehaviour {
                     // Each call adds new effect instances under the stars. Nothing here removes
                     // them.
                     GameObject effect = GameObject.Instantiate(Resources.Load("effect/ef_shengxing_xingxingchuxian")) as GameObject;
-                    effect.transform.SetParent(m_startlist[i].transform, false);
+                    effect.transform.SetParent(m_starList[i].transform, false);
                 }
                 else if(i == _WeaponInif.m_StarNum)
                 {
                     GameObject effect = GameObject.Instantiate(Resources.Load("effect/ef_shengxing_xingxingchuxian")) as GameObject;
-                    effect.transform.SetParent(m_startlist[i].transform, false);
+                    effect.transform.SetParent(m_starList[i].transform, false);
                 }
-                m_startlist[i].gameObject.SetActive(true);
+                m_starList[i].gameObject.SetActive(true);
             }
         }
 
@@ -159,7 +159,7 @@ public class weaponSyntheticBoard : MonoBehaviour {
     {
         if (!m_isInit)
         {
-            zAwake();
+            Init();
         }
         // Confirm destroys the board at once. OnDisable clears the listener, so each enable holds
         // exactly one.

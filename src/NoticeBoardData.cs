@@ -86,11 +86,11 @@ public class NoticeBoardData
         List<int> _indexList = RandomIndex();
         for (int i = 0; i< 20; i++)
         {
-            RankData tempData = new RankData();
-            tempData.m_netRank = 0;
-            tempData.m_nikeName = RankManager.Instance.ComposeName().ToString();
-            tempData.m_netScore = _indexList[i];
-            InfiniteRankData.Add(tempData);
+            RankData rankData = new RankData();
+            rankData.m_netRank = 0;
+            rankData.m_nikeName = RankManager.Instance.ComposeName().ToString();
+            rankData.m_netScore = _indexList[i];
+            InfiniteRankData.Add(rankData);
         }
 
         //按照分数排序
@@ -110,8 +110,8 @@ public class NoticeBoardData
     {
         List<int> _indexList = new List<int>();
         int[] _ranIndex = new int[100];
-        int _getInt;
-        int ListCount = 0;
+        int _swap;
+        int _pickedCount = 0;
         for (int i = 0; i < _ranIndex.Length; i++)
         {
             _ranIndex[i] = i;
@@ -120,20 +120,20 @@ public class NoticeBoardData
         {
             int p1 = UnityEngine.Random.Range(0, 100);
             int p2 = UnityEngine.Random.Range(0, 100);
-            _getInt = _ranIndex[p1];
+            _swap = _ranIndex[p1];
             _ranIndex[p1] = _ranIndex[p2];
-            _ranIndex[p2] = _getInt;
+            _ranIndex[p2] = _swap;
         }
         for (int i = 0; i < _ranIndex.Length; i++)
         {
-            if (ListCount >= 20)
+            if (_pickedCount >= 20)
             {
                 break;
             }
             if (_ranIndex[i] >= 40)
             {
                 _indexList.Add(_ranIndex[i]);
-                ListCount++;
+                _pickedCount++;
             }
         }
 

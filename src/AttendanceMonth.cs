@@ -193,7 +193,7 @@ public class AttendanceMonth: MonoBehaviour
     {
         // Five items per row. Height is a 105 header plus 105 per row, e.g. 31 days gives
         // ceil(31/5) = 7 rows, so 105 + 735 = 840.
-        float item_count = 5f;
+        float itemsPerRow = 5f;
 
         // The height is set only the first time, when the scroll is looked up.
         if (m_scroll == null)
@@ -202,7 +202,7 @@ public class AttendanceMonth: MonoBehaviour
 
             RectTransform rectTransform = (RectTransform)m_scroll;
 
-            rectTransform.sizeDelta = new Vector3(0, 105f + 105f * Mathf.CeilToInt(GetMonthDays() / item_count), 0);
+            rectTransform.sizeDelta = new Vector3(0, 105f + 105f * Mathf.CeilToInt(GetMonthDays() / itemsPerRow), 0);
         }
 
 
@@ -216,20 +216,20 @@ public class AttendanceMonth: MonoBehaviour
             // creates attItem_1 to attItem_30.
             for (int i = 0; i < 32; i++)
             {
-                int num = i + 1;
+                int day = i + 1;
 
                 //day limt
-                if (num > GetMonthDays())
+                if (day > GetMonthDays())
                     return;
 
-                GameObject tx = Instantiate(m_itemPrefab, Vector3.zero, Quaternion.identity);
-                tx.transform.SetParent(m_scroll, false);
-                tx.name = "attItem_" + num;
-                tx.GetComponent<AttendanceItem>().CreateItemStatus(
-                     csv.getIntById(num.ToString(), "items_ID"),
-                     csv.getIntById(num.ToString(), "items_type"),
-                     csv.getIntById(num.ToString(), "items_nub"),
-                     csv.getIntById(num.ToString(), "VIP_level")
+                GameObject item = Instantiate(m_itemPrefab, Vector3.zero, Quaternion.identity);
+                item.transform.SetParent(m_scroll, false);
+                item.name = "attItem_" + day;
+                item.GetComponent<AttendanceItem>().CreateItemStatus(
+                     csv.getIntById(day.ToString(), "items_ID"),
+                     csv.getIntById(day.ToString(), "items_type"),
+                     csv.getIntById(day.ToString(), "items_nub"),
+                     csv.getIntById(day.ToString(), "VIP_level")
                      );
 
             }
@@ -288,11 +288,11 @@ public class AttendanceMonth: MonoBehaviour
             // The stored count plus one is the row key for today, e.g. 4 days claimed gives
             // attItem_5 and csv row "5". These lookups must stay ahead of SetAttendanceMonthDay,
             // which writes count + 1 to "attendanceMonthDays".
-            Transform itemobj = transform.Find("scroll/attItem_" + (SaveManager.Instance.GetAttendanceMonthDay() + 1));
+            Transform itemTransform = transform.Find("scroll/attItem_" + (SaveManager.Instance.GetAttendanceMonthDay() + 1));
 
-            if (itemobj != null)
+            if (itemTransform != null)
             {
-                AttendanceItem item = itemobj.GetComponent<AttendanceItem>();
+                AttendanceItem item = itemTransform.GetComponent<AttendanceItem>();
 
                 if (item != null)
                 {

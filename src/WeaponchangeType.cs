@@ -124,20 +124,20 @@ public class WeaponchangeType : MonoBehaviour,IPointerDownHandler{
             WeaponDataManager.instance.weponChangeType(0);
             // Uses the id digits above the thousands as a 1-based list index. 5000 gives 5 - 1 =
             // 4. Any id under 1000 gives -1, so no jump happens.
-            int tempNum = PlayerDataManager.GetInstance().GetFirstWeaponIDs() / 1000 % 100 - 1;
-            if (tempNum >= 0)
+            int weaponIndex = PlayerDataManager.GetInstance().GetFirstWeaponIDs() / 1000 % 100 - 1;
+            if (weaponIndex >= 0)
             {
-                WeaponDataManager.instance.weaponGotoIndex(tempNum); 
+                WeaponDataManager.instance.weaponGotoIndex(weaponIndex); 
             }
         }
         else if (this.gameObject.name.Equals("ImageWep2"))
         {
             WeaponDataManager.instance.m_showAllWeapon = false;
             WeaponDataManager.instance.weponChangeType(1);
-            int tempNum = PlayerDataManager.GetInstance().GetSecondWeaponIDs() / 1000 % 100 - 1;
-            if (tempNum >= 0)
+            int weaponIndex = PlayerDataManager.GetInstance().GetSecondWeaponIDs() / 1000 % 100 - 1;
+            if (weaponIndex >= 0)
             {
-                WeaponDataManager.instance.weaponGotoIndex(tempNum);
+                WeaponDataManager.instance.weaponGotoIndex(weaponIndex);
             }
             // Only the second-category tab reports guide step 57.
             vp_GlobalEvent<int>.Send("GUIDE_FINISH", 57);
@@ -146,10 +146,10 @@ public class WeaponchangeType : MonoBehaviour,IPointerDownHandler{
         {
             WeaponDataManager.instance.m_showAllWeapon = false;
             WeaponDataManager.instance.weponChangeType(2);
-            int tempNum = PlayerDataManager.GetInstance().GetThirdWeaponIDs() / 1000 % 100 - 1;
-            if (tempNum >= 0)
+            int weaponIndex = PlayerDataManager.GetInstance().GetThirdWeaponIDs() / 1000 % 100 - 1;
+            if (weaponIndex >= 0)
             {
-                WeaponDataManager.instance.weaponGotoIndex(tempNum);
+                WeaponDataManager.instance.weaponGotoIndex(weaponIndex);
             }
         }
         else if (this.gameObject.name.Equals("ImageWep4"))

@@ -76,12 +76,12 @@ public class weaponsItem : MonoBehaviour {
         int highest_star = wpnConfig.Instance().getIntById(weaponID.ToString(), "highest_star");
         // Ownership is checked on the highest-star variant. The key "<weaponID>_<highest_star>"
         // resolves to the id that GetSameGun counts.
-        string temp = weaponID +"_"+ highest_star;
-        int newid = WeaponStarManager.Instance.GetWeaponID(temp);
+        string starKey = weaponID +"_"+ highest_star;
+        int highestStarId = WeaponStarManager.Instance.GetWeaponID(starKey);
         GunData gunData = GunDataManager.Instance.GetGunDataByWeaponID(weaponID);
 
         //未拥有
-        if (GunDataManager.Instance.GetSameGun(newid) == 0)
+        if (GunDataManager.Instance.GetSameGun(highestStarId) == 0)
         {
             int wpn_shop_ID = wpnConfig.Instance().getIntById(weaponID.ToString(), "wpn_shop_ID");
             float buyPrice = BuyManager.GetInstance().GetKindsById((BuyManager.EN_KindType)wpn_shop_ID).goodPrice;
@@ -103,9 +103,9 @@ public class weaponsItem : MonoBehaviour {
         }
         else
         {
-            int type = wpnConfig.Instance().getIntById(newid.ToString(), "wpn_type");
+            int type = wpnConfig.Instance().getIntById(highestStarId.ToString(), "wpn_type");
             // wpn_type is 1-based. P_weaponData[type - 1] holds the equipped weapon for that type.
-            if (PlayerDataManager.GetInstance().P_weaponData[type - 1].m_weaponID == newid)
+            if (PlayerDataManager.GetInstance().P_weaponData[type - 1].m_weaponID == highestStarId)
             {
                 m_stateText.text = "已装备";
                 m_diamond.SetActive(false);
@@ -124,8 +124,8 @@ public class weaponsItem : MonoBehaviour {
                 weaponItemState = 1;
             }
             // The upgrade marker is keyed on the current star, not the highest-star id.
-            temp = weaponID + "_" + GunDataManager.Instance.GetGunDataByWeaponID(weaponID).WeaponStar;
-            if (WeaponDataManager.instance.IsWeaponUp(temp))
+            starKey = weaponID + "_" + GunDataManager.Instance.GetGunDataByWeaponID(weaponID).WeaponStar;
+            if (WeaponDataManager.instance.IsWeaponUp(starKey))
             {
                 m_UpIdentify.gameObject.SetActive(true);
             }

@@ -43,28 +43,28 @@ public class pvpAdvancedBoard : MonoBehaviour {
         m_confirmButton.onClick.RemoveAllListeners();
     }
     /// <summary>
-    /// _boardType follows the enum order: 0 Advanced, 1 DailyReward. Any other value leaves str
-    /// empty.
+    /// _boardType follows the enum order: 0 Advanced, 1 DailyReward. Any other value leaves
+    /// rewardColumn empty.
     /// </summary>
     public void InitScore(int _score,int _boardType)
     {
         this.gameObject.SetActive(true);
         BoardType _type = (BoardType)_boardType;
-        string str = string.Empty;
+        string rewardColumn = string.Empty;
         DataReportManager.EN_ITEMSOURCE itemSourceType = DataReportManager.EN_ITEMSOURCE.ITEM_WHERE;
         switch (_type)
         {
             case BoardType.Advanced:
                 m_tag.sprite = IconManager.Instance.GetSpriteByImgName("pvp/pvpmian_text6");
                 m_bg.gameObject.SetActive(true);
-                str = "Division_reward";
+                rewardColumn = "Division_reward";
                 m_confirmButtonText.text = "确认";
                 itemSourceType = DataReportManager.EN_ITEMSOURCE.ITEM_PVPAYSN_SUCCESS_PUSH;
                 break;
             case BoardType.DailyReward:
                 m_tag.sprite = IconManager.Instance.GetSpriteByImgName("pvp/pvpmian_text7");
                 m_bg.gameObject.SetActive(false);
-                str = "Day_reward";
+                rewardColumn = "Day_reward";
                 m_confirmButtonText.text = "领取";
                 itemSourceType = DataReportManager.EN_ITEMSOURCE.ITEM_PVPINTERFACE;
                 break;
@@ -80,7 +80,7 @@ public class pvpAdvancedBoard : MonoBehaviour {
         m_ico.sprite = PVP_PublicMethod.GetDivisionLogo(divisionNum);
         m_DanText.text = PVP_points.Instance().getById(divisionNum.ToString(), "Division");
 
-        string rewardStr = PVP_points.Instance().getById(divisionNum.ToString(), str);
+        string rewardStr = PVP_points.Instance().getById(divisionNum.ToString(), rewardColumn);
 
         GameDefine.ObjectInfo[] rewardInfos = RewardManager.GetReward(rewardStr);
         for (int i = 0; i < rewardInfos.Length; i++)
@@ -98,8 +98,8 @@ public class pvpAdvancedBoard : MonoBehaviour {
                 item.name = "AdvancedRewardItems" + i;
             }
             item.gameObject.SetActive(true);
-            AdvancedRewardItem perItem = item.GetComponent<AdvancedRewardItem>();
-            perItem.init(rewardInfos[i]);
+            AdvancedRewardItem rewardItem = item.GetComponent<AdvancedRewardItem>();
+            rewardItem.init(rewardInfos[i]);
 
             // Granted on display, not on confirm. Every InitScore call grants again, tagged with
             // the source for the board type.

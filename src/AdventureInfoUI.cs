@@ -94,10 +94,10 @@ public class AdventureInfoUI : MonoBehaviour {
             Awake();
         }
 
-        isLockChapter(levelNum, isLock, chapterIndex);
+        ShowLockState(levelNum, isLock, chapterIndex);
     }
 
-    private void isLockChapter(ObscuredInt levelNum, ObscuredBool isLock, ObscuredInt chapterIndex)
+    private void ShowLockState(ObscuredInt levelNum, ObscuredBool isLock, ObscuredInt chapterIndex)
     {
         m_levelNum = levelNum;
         // The lock set and the unlocked set are always toggled to opposite states.

@@ -1360,14 +1360,14 @@ public class DataReportManager
         int count = DotRecord.Instance().num();
         for (int i = 0; i < count; ++i)
         {
-            int haveMin = DotRecord.Instance().getInt(i, "pre_guide_point_min");
-            int haveMax = DotRecord.Instance().getInt(i, "pre_guide_point_max");
-            int pointRecord = DotRecord.Instance().getInt(i, "type");
+            int minStep = DotRecord.Instance().getInt(i, "pre_guide_point_min");
+            int maxStep = DotRecord.Instance().getInt(i, "pre_guide_point_max");
+            int rowType = DotRecord.Instance().getInt(i, "type");
             // The guide step minus one is compared against an inclusive min and max range.
             // Example: step 5 gives 4, which matches a row with the same type, min 3 and max 4.
             int curStep = GuideSystem.Instance().getStep() - 1;
 
-            if (type == pointRecord && haveMin <= curStep && haveMax >= curStep)
+            if (type == rowType && minStep <= curStep && maxStep >= curStep)
             {
                 guideRecord(DotRecord.Instance().getInt(i, "bianhao"));
                 break;
@@ -1412,10 +1412,9 @@ public class DataReportManager
             GetItemByUseVirtu(m_itemBuy[reason], 1, num);
         }
 
-        string itemType = string.Empty;
         // Appends the cleared-stage count of ModeGroup[1]. For example, 12 gives "_解锁关卡_12", and
         // data3 becomes the item name followed by that suffix.
-        itemType = string.Format("_解锁关卡_{0}", SaveManager.Instance.ModeGroup[1].GetThroughGateNumber());
+        string stageSuffix = string.Format("_解锁关卡_{0}", SaveManager.Instance.ModeGroup[1].GetThroughGateNumber());
 
         // Here reason indexes m_itemBuy as an EN_ITEMBUY value, unlike Gain, where it indexes
         // m_itemSource. The cast drops the fraction, so 12.9 is sent as 12.
@@ -1424,7 +1423,7 @@ public class DataReportManager
         string eventId = "moneyconsume";
         m_dic.Add("data1", m_moneyType[mtype]);
         m_dic.Add("data2", num.ToString());
-        m_dic.Add("data3", m_itemBuy[reason]+ itemType);
+        m_dic.Add("data3", m_itemBuy[reason]+ stageSuffix);
         DREvent.onEvent(eventId, m_dic);
     }
 
@@ -1450,8 +1449,8 @@ public class DataReportManager
         m_dic.Add("data2", num.ToString());
         // data3 reads "<mode name>_<source text>_关卡_<stage>". For example, source ITEM_SIGN at
         // stage 5 ends in "_签到获得_关卡_5".
-        string strTemp = string.Format("{0}_{1}_关卡_{2}", GlobalLevelData.Instance.GetCurModeTypeName(), m_itemSource[reason], GlobalLevelData.Instance.GetStageNumber());
-        m_dic.Add("data3", strTemp);
+        string sourceAtStage = string.Format("{0}_{1}_关卡_{2}", GlobalLevelData.Instance.GetCurModeTypeName(), m_itemSource[reason], GlobalLevelData.Instance.GetStageNumber());
+        m_dic.Add("data3", sourceAtStage);
         DREvent.onEvent(eventId, m_dic);
     }
 
@@ -1536,11 +1535,11 @@ public class DataReportManager
     }
     #endregion
 
-    private void buyItem(int itemId, int itemType, int num, double money, int moneyType, int r)
+    private void buyItem(int itemId, int itemType, int num, double money, int moneyType, int reason)
     {
         // All four ints are table indexes: itemId into m_itemBuy, itemType into m_itemType,
-        // moneyType into m_moneyType, r into m_itemSource.
-        DRItem.buy(m_itemBuy[itemId], m_itemType[itemType], num, money, m_moneyType[moneyType], m_itemSource[r]);
+        // moneyType into m_moneyType, reason into m_itemSource.
+        DRItem.buy(m_itemBuy[itemId], m_itemType[itemType], num, money, m_moneyType[moneyType], m_itemSource[reason]);
 
         // RMB purchases (2) send "buy", then "buyexchange" with "成功", then close the TalkingData
         // charge opened under orderId. Virtual currency (1) is reported as an item purchase
@@ -1550,7 +1549,7 @@ public class DataReportManager
             m_dic.Clear();
             string eventId = "buy";
             m_dic.Add("data1", m_itemBuy[itemId]);
-            m_dic.Add("data2", m_itemSource[r]);
+            m_dic.Add("data2", m_itemSource[reason]);
             m_dic.Add("data3", GlobalLevelData.Instance.GetMaxLevelName());
             DREvent.onEvent(eventId, m_dic);
 
@@ -1558,7 +1557,7 @@ public class DataReportManager
             m_dic.Clear();
             eventId = "buyexchange";
             m_dic.Add("data1", m_itemBuy[itemId]);
-            m_dic.Add("data2", m_itemSource[r]);
+            m_dic.Add("data2", m_itemSource[reason]);
             m_dic.Add("data3", "成功");
             DREvent.onEvent(eventId, m_dic);
 

@@ -290,8 +290,8 @@ public class DataReportManager
     public enum EN_ITEMTYPE
     {
         /// <summary>
-        /// Values index m_itemType. GetWeaponsDebris and ConsumeWeaponsDebris hard-code slot 13,
-        /// which is ITEM_WEAPONSDEBRIS, so renumbering this enum changes their category text.
+        /// Values index m_itemType. GetWeaponsDebris and ConsumeWeaponsDebris read slot
+        /// ITEM_WEAPONSDEBRIS, so renumbering this enum changes their category text.
         /// </summary>
         ITEM_WEAPON = 1,//武器
         ITEM_BAG,//礼包
@@ -463,7 +463,7 @@ public class DataReportManager
     //物品货币类型
     private string[] m_moneyType = new string[] { "","钻石","RMB","金币","荣誉币"};
     /// <summary>
-    /// Uses the same numbering as m_moneyType and as the literal mtype values in Lost and Gain: 1
+    /// Uses the same numbering as m_moneyType and as the mtype values in Lost and Gain: 1
     /// diamond, 2 RMB, 3 gold, 4 honor coin.
     /// </summary>
     public enum EN_MONEYTYPE
@@ -564,18 +564,18 @@ public class DataReportManager
     }
     #endregion
     /// <summary>
-    /// reason is an EN_ITEMSOURCE value used as an index into m_itemSource. Slot 13 of m_itemType
-    /// is the weapon-fragment category.
+    /// reason is an EN_ITEMSOURCE value used as an index into m_itemSource. Slot ITEM_WEAPONSDEBRIS
+    /// of m_itemType is the weapon-fragment category.
     /// </summary>
     public void GetWeaponsDebris(string debrisName, int num, int reason)
     {
         string eventId = "pieceadd";
-        GetItemForGame(eventId, debrisName, m_itemType[13], num, m_itemSource[reason]);
+        GetItemForGame(eventId, debrisName, m_itemType[(int)EN_ITEMTYPE.ITEM_WEAPONSDEBRIS], num, m_itemSource[reason]);
     }
     public void ConsumeWeaponsDebris(string debrisName, int num, int reason)
     {
         string eventId = "piececonsume";
-        ConsumeItemForGame(eventId, debrisName, m_itemType[13], num, m_itemSource[reason]);
+        ConsumeItemForGame(eventId, debrisName, m_itemType[(int)EN_ITEMTYPE.ITEM_WEAPONSDEBRIS], num, m_itemSource[reason]);
     }
     /// <param name="getNum">碎片获得量</param>
     public void FragGet(string fragName, int getNum, EN_ITEMSOURCE source)
@@ -1407,7 +1407,7 @@ public class DataReportManager
     {
         // Diamond spending (mtype 1) is also reported to TalkingData as a purchase of one unit
         // costing num.
-        if(mtype == 1)
+        if(mtype == (int)EN_MONEYTYPE.MONEY_DIAMOND)
         {
             GetItemByUseVirtu(m_itemBuy[reason], 1, num);
         }
@@ -1436,7 +1436,7 @@ public class DataReportManager
     /// <param name="left">货币剩余量</param>
     private void Gain(int mtype, int reason, long num, long left)
     {
-        if (mtype == 1)
+        if (mtype == (int)EN_MONEYTYPE.MONEY_DIAMOND)
         {
             // Only diamonds (mtype 1) go to TalkingData as a reward.
             TDGAVirtualCurrency.OnReward(num, m_itemSource[reason]);
@@ -1748,8 +1748,8 @@ public class DataReportManager
     /// <param name="left">剩余</param>
     public void useGold(int reason,double use,long left)
     {
-        // 3 is gold. reason is an EN_ITEMBUY index into m_itemBuy, not a source.
-        Lost(3, reason, use, left);
+        // reason is an EN_ITEMBUY index into m_itemBuy, not a source.
+        Lost((int)EN_MONEYTYPE.MONEY_GOLD, reason, use, left);
     }
 
     /// <summary>
@@ -1760,8 +1760,8 @@ public class DataReportManager
     /// <param name="left">剩余</param>
     public void getGoldNew(int reason, long num, long left)
     {
-        // 3 is gold. reason is an EN_ITEMSOURCE index.
-        Gain(3, reason,  num, left);
+        // reason is an EN_ITEMSOURCE index.
+        Gain((int)EN_MONEYTYPE.MONEY_GOLD, reason,  num, left);
     }
     /// <summary>
     /// 货币消耗
@@ -1774,7 +1774,7 @@ public class DataReportManager
         // The kind's EN_ITEMBUY id becomes the reason, so the spend reports the same item name as
         // buyItem.
         int[] id = GetIdType(kindid);
-        Lost(1, id[0], use, left);
+        Lost((int)EN_MONEYTYPE.MONEY_DIAMOND, id[0], use, left);
     }
 
     /// <summary>
@@ -1785,23 +1785,23 @@ public class DataReportManager
     /// <param name="left">剩余</param>
     public void getDiamondNew(int reason, long num, long left)
     {
-        Gain(1, reason, num, left);
+        Gain((int)EN_MONEYTYPE.MONEY_DIAMOND, reason, num, left);
     }
     /// <summary>
     /// 获得荣誉币
     /// </summary>
     public void GetHonor(int reason, long num, long left)
     {
-        // 4 is honor coin. reason is an EN_ITEMSOURCE index.
-        Gain(4, reason, num, left);
+        // reason is an EN_ITEMSOURCE index.
+        Gain((int)EN_MONEYTYPE.MONEY_HONOR, reason, num, left);
     }
     /// <summary>
     /// 消耗荣誉币
     /// </summary>
     public void UseHonor(int reason, double use, long left)
     {
-        // 4 is honor coin. reason is an EN_ITEMBUY index.
-        Lost(4, reason, use, left);
+        // reason is an EN_ITEMBUY index.
+        Lost((int)EN_MONEYTYPE.MONEY_HONOR, reason, use, left);
     }
     public void GetStars(int a,int b,int c)
     {

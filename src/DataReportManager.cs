@@ -1584,7 +1584,7 @@ public class DataReportManager
         int moneyType = goods.goodUnit == GameDefine.EN_UnitType.UnitRMB ? 2 : goods.goodUnit == GameDefine.EN_UnitType.UnitGold ? 3 : 1;
         // The price passes through float, so it arrives with float precision. For example, 0.1
         // becomes 0.100000001490116 as a double.
-        double money = (float)goods.goodPrice;
+        double money = goods.goodPrice;
 
         int[] id = GetIdType(kindId);
 
@@ -1691,7 +1691,7 @@ public class DataReportManager
         }
         BuyManager.KindsInfo goods = BuyManager.GetInstance().GetKindsById(kindId);
         int moneyType = goods.goodUnit != GameDefine.EN_UnitType.UnitRMB ? 1 : 2;
-        double money = (float)goods.goodPrice;
+        double money = goods.goodPrice;
 
         int[] id = GetIdType(kindId);
 
@@ -1722,7 +1722,7 @@ public class DataReportManager
         }
         BuyManager.KindsInfo goods = BuyManager.GetInstance().GetKindsById(kindId);
         int moneyType = goods.goodUnit != GameDefine.EN_UnitType.UnitRMB ? 1 : 2;
-        double money = (float)goods.goodPrice;
+        double money = goods.goodPrice;
 
         int[] id = GetIdType(kindId);
 

@@ -405,7 +405,7 @@ public class GameStatistics
         // "1,1,0,25,6,8,2,1,3,80,95,2,1,0,0,1,0,2" means all enemies killed, hostage unhurt, timer
         // not ended, 25 kills, combo 6, 8 headshots, and so on down to 0 revives, then 1 medic, 0
         // rocket and 2 machine gun headshots.
-        PlayerPrefs.SetString("GameStatistics" + _levelNum, (int)isM_killAllEnemy + "," + (int)isM_hostageNotHurt + "," + (int)isM_timeEnd + "," +
+        PlayerPrefs.SetString("GameStatistics" + _levelNum, isM_killAllEnemy + "," + isM_hostageNotHurt + "," + isM_timeEnd + "," +
                                                              m_killEnemyCount + "," + m_maxCommboCount + "," + m_hitHeadCount + "," + m_grenadeHitHeadCount + "," +
                                                              m_snipeHitHeadCount + "," + m_crateCount + "," + m_hpPercent + "," + m_costTime + "," +
                                                              m_grenadeCount + "," + m_hpItemCount + "," + m_rpgCount + "," + PlayerRebornCount + "," +

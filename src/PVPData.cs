@@ -187,7 +187,7 @@ public class PVPData
 
         netReq.match_type = (int)GlobalData.CurPvpType;
 
-        HttpUtility.Instance.HttpRequest(3, false, true, (uint)uitype, netReq, OnGetMatchData);
+        HttpUtility.Instance.HttpRequest(3, false, true, uitype, netReq, OnGetMatchData);
     }
 
     private void OnGetMatchData(uint cmd, byte[] content)
@@ -264,7 +264,7 @@ public class PVPData
         uint uitype = 1011;
         var netReq = new bj.CSEnterFightReq();
 
-        HttpUtility.Instance.HttpRequest(2, false, false, (uint)uitype, netReq, OnEnterFight);
+        HttpUtility.Instance.HttpRequest(2, false, false, uitype, netReq, OnEnterFight);
     }
 
     private void OnEnterFight(uint cmd, byte[] content)

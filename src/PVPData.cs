@@ -133,16 +133,16 @@ public class PVPData
         CSVReader csv = GlobalData.CurPvpMode == PVP_MODE.P_matching ? pvp_level_all_match.Instance() : pvp_level_all.Instance();
         for (int i = 0; i < csv.num(); i++)
         {
-            PvpRoleData data1 = new PvpRoleData();
+            PvpRoleData robot = new PvpRoleData();
 
 
             // In matching mode the name is taken from PvpAiList by row index, so that list needs
             // at least as many entries as the table has rows, or this throws
             // ArgumentOutOfRangeException.
-            data1.m_name = GlobalData.CurPvpMode != PVP_MODE.P_matching ? string.Format("机器人{0}", i + 1) : PvpAiList[i].name;
-            data1.m_team = (EnemyModel.E_PVP_TEAM)csv.getInt(i, "enemy_team");
+            robot.m_name = GlobalData.CurPvpMode != PVP_MODE.P_matching ? string.Format("机器人{0}", i + 1) : PvpAiList[i].name;
+            robot.m_team = (EnemyModel.E_PVP_TEAM)csv.getInt(i, "enemy_team");
 
-            PvpTeamDic[PVP_Define.AllTeam].Add(data1);
+            PvpTeamDic[PVP_Define.AllTeam].Add(robot);
         }
     }
 
@@ -153,7 +153,7 @@ public class PVPData
     /// </summary>
     public void UploadCheatInfo()
     {
-        uint uitype = 1017;
+        uint cmd = 1017;
         var netReq = new bj.UploadRoleReq();
 
         netReq.cheat_info = new bj.CheatInfo();
@@ -165,7 +165,7 @@ public class PVPData
         netReq.cheat_info.consume_gold = (uint)(int)(float)SaveManager.Instance.LoadCostGold();
         netReq.cheat_info.consume_diamond = (uint)(int)(float)SaveManager.Instance.LoadCostDiamond();
 
-        HttpUtility.Instance.HttpRequest(2, false, false, uitype, netReq, OnUploadCheatInfo);
+        HttpUtility.Instance.HttpRequest(2, false, false, cmd, netReq, OnUploadCheatInfo);
     }
 
     private void OnUploadCheatInfo(uint cmd, byte[] content)
@@ -182,12 +182,12 @@ public class PVPData
 
     private void GetMatchData()
     {
-        uint uitype = 1009;
+        uint cmd = 1009;
         var netReq = new bj.CSMatchReq();
 
         netReq.match_type = (int)GlobalData.CurPvpType;
 
-        HttpUtility.Instance.HttpRequest(3, false, true, uitype, netReq, OnGetMatchData);
+        HttpUtility.Instance.HttpRequest(3, false, true, cmd, netReq, OnGetMatchData);
     }
 
     private void OnGetMatchData(uint cmd, byte[] content)
@@ -261,10 +261,10 @@ public class PVPData
 
     private void EnterFight()
     {
-        uint uitype = 1011;
+        uint cmd = 1011;
         var netReq = new bj.CSEnterFightReq();
 
-        HttpUtility.Instance.HttpRequest(2, false, false, uitype, netReq, OnEnterFight);
+        HttpUtility.Instance.HttpRequest(2, false, false, cmd, netReq, OnEnterFight);
     }
 
     private void OnEnterFight(uint cmd, byte[] content)
@@ -311,10 +311,10 @@ public class PVPData
         // gives 200, and a higher-level slot 1 with Attack 100 gives 150 instead.
         ObscuredInt wpn_id = gun.WeaponID;
         // A parts level of 0 counts as 1 for the comparison below.
-        ObscuredInt star = WeaponDataManager.instance.GetParts((int)wpn_id).m_gunLevel == 0 ? 1 : WeaponDataManager.instance.GetParts((int)wpn_id).m_gunLevel;
-        ObscuredInt _star = gun.WeaponStar;
+        ObscuredInt partsLevel = WeaponDataManager.instance.GetParts((int)wpn_id).m_gunLevel == 0 ? 1 : WeaponDataManager.instance.GetParts((int)wpn_id).m_gunLevel;
+        ObscuredInt star = gun.WeaponStar;
         // Weapon table key is "weaponId_star", e.g. weapon 3 at star 2 gives "3_2".
-        ObscuredString key = wpn_id + "_" + _star;
+        ObscuredString key = wpn_id + "_" + star;
         ST_WEAPON data = WeaponDataManager.instance.GetWeaponData(key);
         ObscuredFloat ATK = data.Attack * 10;
 
@@ -325,21 +325,21 @@ public class PVPData
             GunData gun_1 = GunDataManager.Instance.QueryGun((int)PlayerDataManager.GetInstance().P_weaponData[1].m_UniqueID);
 
             ObscuredInt wpn_id_1 = gun_1.WeaponID;
-            ObscuredInt star_1 = WeaponDataManager.instance.GetParts((int)wpn_id_1).m_gunLevel == 0 ? 1 : WeaponDataManager.instance.GetParts((int)wpn_id_1).m_gunLevel;
-            ObscuredInt _star_1 = gun_1.WeaponStar;
-            ObscuredString key_1 = wpn_id_1 + "_" + _star_1;
+            ObscuredInt partsLevel_1 = WeaponDataManager.instance.GetParts((int)wpn_id_1).m_gunLevel == 0 ? 1 : WeaponDataManager.instance.GetParts((int)wpn_id_1).m_gunLevel;
+            ObscuredInt star_1 = gun_1.WeaponStar;
+            ObscuredString key_1 = wpn_id_1 + "_" + star_1;
 
-            if (star_1 > star)
+            if (partsLevel_1 > partsLevel)
             {
                 ST_WEAPON data_1 = WeaponDataManager.instance.GetWeaponData(key_1);
                 ATK = data_1.Attack * 1.5f;
             }
-            else if (star_1 == star && _star_1 > _star)
+            else if (partsLevel_1 == partsLevel && star_1 > star)
             {
                 ST_WEAPON data_1 = WeaponDataManager.instance.GetWeaponData(key_1);
                 ATK = data_1.Attack * 1.5f;
             }
-            else if (star_1 == star)
+            else if (partsLevel_1 == partsLevel)
             {
                 ST_WEAPON data_1 = WeaponDataManager.instance.GetWeaponData(key);
                 ATK = data_1.Attack * 10;

@@ -30,9 +30,7 @@ public class PVP_PublicMethod
             power += PlayerDataManager.GetInstance().m_weaponData[2].Weapon_all_combat;
         }
 
-        ObscuredInt _power = (int)power;
-
-        return _power;
+        return (int)power;
     }
 
     /// <summary>
@@ -57,8 +55,7 @@ public class PVP_PublicMethod
         //英雄属性加成  
         power += hero_up.Instance().getIntById(id, "hero_combat_add");
 
-        ObscuredInt _power = (int)power;
-        return _power;
+        return (int)power;
     }
 
     /// <summary>
@@ -97,8 +94,7 @@ public class PVP_PublicMethod
         //英雄属性加成
         power += hero_up.Instance().getIntById(id, "hero_combat_add");
 
-        ObscuredInt _power = (int)power;
-        return _power;
+        return (int)power;
     }
 
     public static ObscuredInt GetPvpDrop(ObscuredInt _score)
@@ -177,7 +173,6 @@ public class PVP_PublicMethod
         // Divisions come in tiers of five: (d-1)/5 picks Bronze through Superior, e.g. 7 gives
         // tier 1, Silver. Past the fifth tier it falls back to Bronze.
         int index = (_division - 1) / 5;
-        int division = _division - index * 5;
 
         switch (index)
         {
@@ -201,7 +196,6 @@ public class PVP_PublicMethod
     {
         // Same tiers as GetDivisionLogo, but returns null outside tiers 0..4.
         int index = (_division - 1) / 5;
-        int division = _division - index * 5;
 
         switch (index)
         {

@@ -20,16 +20,16 @@ public class FileHandle
     {
         StreamWriter sw;
         // Directory and name are joined with "//".
-        FileInfo t = new FileInfo(path + "//" + name);
-        if (!t.Exists)
+        FileInfo file = new FileInfo(path + "//" + name);
+        if (!file.Exists)
         {
             //如果此文件不存在则创建
-            sw = t.CreateText();
+            sw = file.CreateText();
         }
         else
         {
             //如果此文件存在则打开
-            sw = t.AppendText();
+            sw = file.AppendText();
         }
         //以行的形式写入信息
         sw.WriteLine(info);
@@ -74,24 +74,24 @@ public class FileHandle
     public void WriteFile(string path, string name, string[] info)
     {
         StreamWriter sw;
-        FileInfo t = new FileInfo(path + "//" + name);
+        FileInfo file = new FileInfo(path + "//" + name);
         //如果此文件存在则打开
-        sw = t.AppendText();
+        sw = file.AppendText();
         //以行的形式写入信息
-        string s = string.Empty;
+        string line = string.Empty;
         for (int i = 0; i < info.Length; i++)
         {
             if (i < info.Length - 1)
             {
-                s = s + info[i] + "#";
+                line = line + info[i] + "#";
             }
             else
             {
-                s += info[i];
+                line += info[i];
             }
         }
 
-        sw.WriteLine(s);
+        sw.WriteLine(line);
         sw.Flush();
         //关闭流
         sw.Close();
@@ -112,9 +112,9 @@ public class FileHandle
     private string LoadFile(string path, string name)
     {
         // Returns only the first line: "error" when the file is missing, null when it is empty.
-        FileInfo t = new FileInfo(path + "//" + name);
+        FileInfo file = new FileInfo(path + "//" + name);
 
-        if (!t.Exists)
+        if (!file.Exists)
         {
             return "error";
         }

@@ -67,12 +67,12 @@ public class GameStatistics
         UDActMgr.Instance.StatisticsData(EN_CDTYPE.KillEnemy, enemyCount);
 
         //活动双技法
-        PlayerData playerDate = vp_GlobalEventReturn<PlayerData>.Send(EventName.GETPLAYERDATA);
+        PlayerData playerData = vp_GlobalEventReturn<PlayerData>.Send(EventName.GETPLAYERDATA);
         // Weapon types run from 1 to 3. Each kill clears the flag of every type other than the one
         // held, so a flag still true at the end means every kill used that type.
         for (int i = 1; i <= 3; i++)
         {
-            if (Convert.ToInt32(playerDate.WeaponData.wpn_type) != i)
+            if (Convert.ToInt32(playerData.WeaponData.wpn_type) != i)
             {
                 setOnlyUseWeapon(i, false);
             }
@@ -356,39 +356,39 @@ public class GameStatistics
     {
         // The value is the comma list written by SaveLevelData, stored under "GameStatistics" plus
         // the level number, e.g. "GameStatistics5".
-        string sLevel = PlayerPrefs.GetString("GameStatistics" + _levelNum);
-        if (!string.IsNullOrEmpty(sLevel))
+        string saved = PlayerPrefs.GetString("GameStatistics" + _levelNum);
+        if (!string.IsNullOrEmpty(saved))
         {
-            List<int> numSL = new List<int>();
+            List<int> savedValues = new List<int>();
             // Every run of digits becomes one number, so separators are ignored and a minus sign
             // is dropped: a saved -3 loads as 3. Fewer than 15 numbers throws
             // ArgumentOutOfRangeException, and a run past int.MaxValue throws OverflowException.
             // A string saved with only the first 15 numbers loads the last three counts as 0.
-            MatchCollection mc = Regex.Matches(sLevel, @"\d+");
-            foreach (Match match in mc)
+            MatchCollection matches = Regex.Matches(saved, @"\d+");
+            foreach (Match match in matches)
             {
-                numSL.Add(int.Parse(match.Value));
+                savedValues.Add(int.Parse(match.Value));
             }
             // The index order must match SaveLevelData. m_ForGunNum and m_PropNum are not in the
             // string and keep whatever values they had.
-            m_killAllEnemy = numSL[0] == 1 ? true : false;
-            m_hostageNotHurt = numSL[1] == 1 ? true : false;
-            m_timeEnd = numSL[2] == 1 ? true : false;
-            m_killEnemyCount = numSL[3];
-            m_maxCommboCount = numSL[4];
-            m_hitHeadCount = numSL[5];
-            m_grenadeHitHeadCount = numSL[6];
-            m_snipeHitHeadCount = numSL[7];
-            m_crateCount = numSL[8];
-            m_hpPercent = numSL[9];
-            m_costTime = numSL[10];
-            m_grenadeCount = numSL[11];
-            m_hpItemCount = numSL[12];
-            m_rpgCount = numSL[13];
-            PlayerRebornCount = numSL[14];
-            m_addHPHitHeadCount = numSL.Count > 15 ? numSL[15] : 0;
-            m_rpgHitHeadCount = numSL.Count > 16 ? numSL[16] : 0;
-            m_MACHI_HitHeadCount = numSL.Count > 17 ? numSL[17] : 0;
+            m_killAllEnemy = savedValues[0] == 1 ? true : false;
+            m_hostageNotHurt = savedValues[1] == 1 ? true : false;
+            m_timeEnd = savedValues[2] == 1 ? true : false;
+            m_killEnemyCount = savedValues[3];
+            m_maxCommboCount = savedValues[4];
+            m_hitHeadCount = savedValues[5];
+            m_grenadeHitHeadCount = savedValues[6];
+            m_snipeHitHeadCount = savedValues[7];
+            m_crateCount = savedValues[8];
+            m_hpPercent = savedValues[9];
+            m_costTime = savedValues[10];
+            m_grenadeCount = savedValues[11];
+            m_hpItemCount = savedValues[12];
+            m_rpgCount = savedValues[13];
+            PlayerRebornCount = savedValues[14];
+            m_addHPHitHeadCount = savedValues.Count > 15 ? savedValues[15] : 0;
+            m_rpgHitHeadCount = savedValues.Count > 16 ? savedValues[16] : 0;
+            m_MACHI_HitHeadCount = savedValues.Count > 17 ? savedValues[17] : 0;
             return true;
         }
         // With no saved string, every field is left untouched.
@@ -535,7 +535,7 @@ public class MissionInfo
     public static bool isFinishMission(int missionType, float missionValue)
     {
         // The player data is fetched for every type but is only read by the weapon mission.
-        PlayerData ply = vp_GlobalEventReturn<PlayerData>.Send(EventName.GETPLAYERDATA);
+        PlayerData playerData = vp_GlobalEventReturn<PlayerData>.Send(EventName.GETPLAYERDATA);
 
         if (missionType == GlobalLevelConstValue.MissionTypeAllEnemyDied)
         {
@@ -584,7 +584,7 @@ public class MissionInfo
         {
             // The weapon held now must match the mission value, and that type's flag must still be
             // true. missionValue must be 1 to 3 for the flag lookup.
-            if (Convert.ToInt32(ply.WeaponData.wpn_type) == missionValue)
+            if (Convert.ToInt32(playerData.WeaponData.wpn_type) == missionValue)
                 return GameStatistics.getIsOnlyWeapon()[(int)missionValue - 1];
             return false;
         }

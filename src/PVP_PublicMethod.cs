@@ -145,10 +145,10 @@ public class PVP_PublicMethod
 
     public static int GetDivision( int _score )
     {
-        int num = PVP_points.Instance().num();
+        int rowCount = PVP_points.Instance().num();
         // Returns the 1-based division. The top division applies only when the last threshold is
         // above 0, and a score below the first band returns 0.
-        int total = PVP_points.Instance().getIntById(num.ToString(), "total_point");
+        int total = PVP_points.Instance().getIntById(rowCount.ToString(), "total_point");
         if (_score >= total && total > 0)
         {
             return PVP_points.Instance().num();

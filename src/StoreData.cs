@@ -62,8 +62,7 @@ public class ServerAdress
     {
         get
         {
-            string _prefix = ServerAdress.AllAddress;
-            return _prefix + ":8100/bj";
+            return ServerAdress.AllAddress + ":8100/bj";
         }
     }
 
@@ -71,8 +70,7 @@ public class ServerAdress
     {
         get
         {
-            string _prefix = ServerAdress.AllAddress;
-            return _prefix + ":9080/";
+            return ServerAdress.AllAddress + ":9080/";
         }
     }
 
@@ -80,8 +78,7 @@ public class ServerAdress
     {
         get
         {
-            string _prefix = ServerAdress.AllAddress;
-            return _prefix + ":9300/xlfps";
+            return ServerAdress.AllAddress + ":9300/xlfps";
         }
     }
 
@@ -98,15 +95,13 @@ public class ServerAdress
         {
             newBytes[i] = datas[i];
         }
-        byte[] ret = encry.Decrypt(newBytes);
-        return ret;
+        return encry.Decrypt(newBytes);
     }
 
 
     public static byte[] Uncompress(byte[] datas)
     {
-        byte[] ret = Ionic.Zlib.ZlibStream.UncompressBuffer(datas);
-        return ret;
+        return Ionic.Zlib.ZlibStream.UncompressBuffer(datas);
     }
 }
 

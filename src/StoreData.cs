@@ -22,25 +22,25 @@ public class ServerAdress
     private static bool m_change = false;
     
     //test add
-    private static string testInAdd = "http://192.168.1.252";
+    private static string testAddress = "http://192.168.1.252";
     
     //outter
-    private static string ipadd = "http://203.0.113.2";
-    private static string stradd = "http://game-server.example";
+    private static string ipAddress = "http://203.0.113.2";
+    private static string hostAddress = "http://game-server.example";
     
-    static Encryption encry = new Encryption();
+    static Encryption encryption = new Encryption();
 
     public static string AllAddress
     {
         get {
 			if(!string.IsNullOrEmpty(FunctionSwitch.SERVER_ADDRESS) && FunctionSwitch.SERVER_ADDRESS != "-1") return FunctionSwitch.SERVER_ADDRESS;
 			if(FunctionSwitch.m_isDebug){
-				m_alladdress = testInAdd;
+				m_alladdress = testAddress;
 			}else{
 				if(!m_change){
-					m_alladdress = ipadd;
+					m_alladdress = ipAddress;
 				}else{
-					m_alladdress = stradd;
+					m_alladdress = hostAddress;
 				}
 			}
             return m_alladdress;
@@ -49,10 +49,10 @@ public class ServerAdress
         {
 			if(!FunctionSwitch.m_isDebug){
 				m_change = !m_change;
-				if(m_alladdress == ipadd){
-					m_alladdress = stradd;
+				if(m_alladdress == ipAddress){
+					m_alladdress = hostAddress;
 				}else{
-					m_alladdress = ipadd;
+					m_alladdress = ipAddress;
 				}
 			}
         }
@@ -85,7 +85,7 @@ public class ServerAdress
 
     public static byte[] DataEncrypt(string content)
     {
-		return encry.Encrypt(System.Text.Encoding.UTF8.GetBytes(content));
+		return encryption.Encrypt(System.Text.Encoding.UTF8.GetBytes(content));
     }
 
     public static byte[] DataDecode(byte[] datas)
@@ -95,7 +95,7 @@ public class ServerAdress
         {
             newBytes[i] = datas[i];
         }
-        return encry.Decrypt(newBytes);
+        return encryption.Decrypt(newBytes);
     }
 
 

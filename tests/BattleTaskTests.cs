@@ -449,11 +449,11 @@ public class BattleTaskTests : EngineTest
         Assert.Equal(new[] { DT.OilExplosion, DT.EnemyExplosion }, side.m_hits);
         Assert.Empty(bomb.m_hits);
         // Two enemies in one blast of 40 each lose 40 to 44; the blast is left as it came.
-        EnemyModel[] hurt = { BattleObjectTests2.Enemy("a", P(20, 0, 0)), BattleObjectTests2.Enemy("b", P(21, 0, 0)) };
+        EnemyModel[] hurt = { PickupAndSkillTests.Enemy("a", P(20, 0, 0)), PickupAndSkillTests.Enemy("b", P(21, 0, 0)) };
         bomb.transform.position = P(20.5f, 0, 0);
         var blast = new DamageInfo(null, DT.EnemyExplosion, bomb.transform, 40);
         BattleUtil.AttackMulti(blast, 2, 1 << Layers.Enemy);
-        Assert.All(hurt, h => BattleObjectTests2.AssertLost(40, h));
+        Assert.All(hurt, h => PickupAndSkillTests.AssertLost(40, h));
         Assert.Equal(40f, blast.DamageF);
 
         // GetAttackStu's values per damage type.

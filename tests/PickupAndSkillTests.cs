@@ -6,7 +6,7 @@ using Msg = GameDefine.MessageType;
 using Option = SceneItemManager.SceneItemOption;
 
 /// <summary>Scene pickups, the supply drop and the player's skills, run as the battle runs them.</summary>
-public class BattleObjectTests2 : EngineTest
+public class PickupAndSkillTests : EngineTest
 {
     static Transform Point(string name, Vector3 pos, Transform parent = null)
     {

@@ -127,7 +127,7 @@ public class BattleObjectTests : EngineTest, IDisposable
         }
         Assert.Equal(GameDefine.E_GameState.E_GameOver, data.m_gameState);
         Assert.Contains(AnalyticsRecorder.Calls, c => c.Key == "DREvent.onEvent" && (string)c.Value[0] == "levelcrop");
-        // Winning: G8's test, through DebugManager, which sends it.
+        // Winning: in the next test, through DebugManager, which sends it.
     }
 
     [Fact]
